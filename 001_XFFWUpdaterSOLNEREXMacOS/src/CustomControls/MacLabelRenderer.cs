@@ -1,0 +1,25 @@
+using Xamarin.Forms;
+using Xamarin.Forms.Platform.MacOS;
+using System.ComponentModel;
+
+namespace XF_FWUpdaterSOLNEREX.MacOS.CustomControls
+{
+    public class MacLabelRenderer : LabelRenderer
+    {
+        /// <summary>
+        /// On element property changed.
+        /// </summary>
+        /// <param name="sender">Sender.</param>
+        /// <param name="e">Event.</param>
+        protected override void OnElementPropertyChanged(object sender, PropertyChangedEventArgs e)
+        {
+            if (e.PropertyName == Label.TextProperty.PropertyName)
+            {
+                // Text changes also reapply the colour, because the native label can lose its
+                // colour when its text is set.
+                Control.TextColor = Element.TextColor.ToNSColor();
+            }
+            base.OnElementPropertyChanged(sender, e);
+        }
+    }
+}

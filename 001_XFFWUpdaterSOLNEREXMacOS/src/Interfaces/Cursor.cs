@@ -1,0 +1,18 @@
+using XF_FWUpdaterSOLNEREX.Interfaces;
+
+namespace XF_FWUpdaterSOLNEREX.MacOS.Interfaces
+{
+    /// <summary>
+    /// On macOS both cursor calls do nothing.
+    /// </summary>
+    public class Cursor : ICursor
+    {
+        public void SetArrowCursor()
+        {
+        }
+
+        public void SetWaitCursor()
+        {
+        }
+    }
+}

@@ -1,0 +1,16 @@
+using XF_FWUpdaterSOLNEREX.Interfaces;
+using Foundation;
+
+namespace XF_FWUpdaterSOLNEREX.MacOS.Interfaces
+{
+    public class ResourcesHelper : IResourcesHelper
+    {
+        /// <summary>
+        /// Returns the app bundle's resources folder.
+        /// </summary>
+        public string GetResourcesPath()
+        {
+            return NSBundle.MainBundle.ResourcePath;
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace XF_CoreCommon {
+    /// <summary>
+    /// Message addresses each platform supplies.
+    /// </summary>
+    public interface IAddressesDef {
+        uint PC_ADDRESS { get; }
+        uint BROADCAST_ADDRESS { get; }
+    }
+}

@@ -1,0 +1,21 @@
+using XF_CoreCommon;
+
+namespace XF_CoreCommon.MacOS{
+	/// <summary>
+	/// Mac implementation of IFIRRipple, forwarding each XF_CoreCommon.FIRRipple member unchanged.
+	/// </summary>
+	public class FIRRipple : IFIRRipple
+	{
+		public XF_CoreCommon.FIRRipple r60{
+			get{return XF_CoreCommon.FIRRipple.r60;}
+		}
+
+		public XF_CoreCommon.FIRRipple r80{
+			get{return XF_CoreCommon.FIRRipple.r80;}
+		}
+
+		public XF_CoreCommon.FIRRipple r100{
+			get{return XF_CoreCommon.FIRRipple.r100;}
+		}
+	}
+}

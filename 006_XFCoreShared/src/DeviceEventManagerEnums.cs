@@ -1,0 +1,119 @@
+namespace XF_CoreShared
+{
+    #region DiscoveryEventManager Enumerators
+
+    internal enum BrowsingState
+    {
+        BrowsingState_Stopped,
+        BrowsingState_Started
+    }
+
+    /// <summary>
+    /// Its one field is private with no accessor shown.
+    /// </summary>
+    internal struct BrowsingStateMsg
+    {
+        private BrowsingState state;
+    }
+
+    internal enum BrowsingEventType
+    {
+        BrowsingEvent_Undefined,
+        BrowsingEvent_ThreadDeath,
+
+        BrowsingEvent_Request_Start,
+        BrowsingEvent_Request_Stop,
+
+        BrowsingEvent_NTF_Event,
+
+        BrowsingEvent_ACK_Start,
+        BrowsingEvent_ACK_Stop,
+    };
+
+    internal struct DanteVersion
+    {
+        private byte major;
+        private byte minor;
+        private ushort bugfix;
+    }
+
+    /// <summary>
+    /// Order-based values; adding members in the middle renumbers the rest.
+    /// </summary>
+    public enum DiscoverEventType
+    {
+        DiscoverEvent_Undefined,
+        DiscoverEvent_ThreadDeath,
+
+        DiscoverEvent_Request_Start,
+        DiscoverEvent_Request_Stop,
+
+        DiscoverEvent_NTF_State,
+        DiscoverEvent_NTF_DevicesList,
+        DiscoverEvent_NTF_DyscoveryEnded,
+
+        DiscoverEvent_ACK_Start,
+        DiscoverEvent_ACK_Stop,
+
+        DiscoverEvent_NTF_AsyncMsg,
+    };
+
+    public enum DiscoveryState
+    {
+        DiscoveryState_Stopped,
+        DiscoveryState_Started
+    }
+
+    /// <summary>
+    /// Values are 0, 1 and 2; CommunicationMode uses 0 and 2 for Virtual and TCP, so the two do not
+    /// line up.
+    /// </summary>
+    public enum DiscoveryWith
+    {
+        Virtual, Multicast, TCP
+    }
+
+    public enum FingerPrintingState
+    {
+        FingerPrintingState_Stopped,
+        FingerPrintingState_Started
+    }
+
+    public enum FingerPrintEventType
+    {
+        FingerPrintEvent_Undefined,
+        FingerPrintEvent_ThreadDeath,
+
+        FingerPrintEvent_Request_Start,
+        FingerPrintEvent_Request_Stop,
+
+        FingerPrintEvent_NTF_MultiServer,
+
+        FingerPrintEvent_ACK_Start,
+        FingerPrintEvent_ACK_Stop,
+    };
+
+    /// <summary>
+    /// Order-based values, so levels are not strictly increasing in detail: ErrorsOnly is 2, after
+    /// WarningsOnly at 1.
+    /// </summary>
+    public enum LogLevel
+    {
+        None,
+        WarningsOnly,
+        ErrorsOnly,
+        ErrorsAndWarnings,
+        EnterExitTracing,
+        Verbose,
+    };
+
+    public enum SocketConnectorActivityStatus
+    {
+        TryOpeningPortParsingIP,
+        TryOpeningPortInvalidIP,
+        TryOpeningPortBeginListening,
+        TryOpeningPortStateChange,
+        TryConnect,
+    }
+    #endregion DiscoveryEventManager Enumerators
+}//namespace

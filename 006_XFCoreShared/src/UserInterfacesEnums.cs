@@ -1,0 +1,172 @@
+namespace XF_CoreShared
+{
+    /// <summary>
+    /// Starts at 1, so 0 means no screen; later members are numbered in order.
+    /// </summary>
+    public enum ChildUIID
+    {
+        ADMINSETTINGSUI = 1,
+        AMPLICONFIGUI,
+        AMPLIOVERVIEWUI,
+        BACKPANELHEDDUI,
+        BLUETOOTHMANAGERUI,
+        CHANGEPASSWORDUI,
+        CONNECTIONMATRIXUI,
+        CONTROLPANELUI,
+        CREATEUNBLOCKINGHASHUI,
+        CUSTOMIZEFIRMWAREFILEUI,
+        DEBUGLOGUI,
+        DEVICESETTINGSUI,
+        DEVLOGMANAGERUI,
+        DEVPINDIAGNOSTICSUI,
+        DISCOVERYIPRANGEUI,
+        DISPLAYXOVERUI,
+        EDITORFIRUI,
+        ENTERNAMEUI,
+        ENTERPASSWORDUI,
+        EXPORTADMINDEVICEUI,
+        FASTDISCOVERYUI,
+        FIRDIALOGINFOUI,
+        GENERALSETTINGSUI,
+        GENERATEUI,
+        GPIOCONFIGUI,
+        IDENTIFICATIONANCPROCUI,
+        IDENTIFICATIONNOISEMASKINGPROCUI,
+        IDENTIFICATIONPROCUI,
+        INPUTCODECSETTINGSUI,
+        INSERTSUPERADMINPSWD,
+        INSERTUNBLOCKINGHASHUI,
+        IRIDENTIFICATIONUI,
+        LCDPASSWORDMANAGERUI,
+        LICENSEACTIVATORUI,
+        LOCKSETTINGSUI,
+        NETWORKLISTENINGUI,
+        OUTPUTCODECSETTINGSUI,
+        PRESETMANAGERUI,
+        RECONNECTDEVICEUI,
+        SPEAKERBLOCKMANAGERUI,
+        SWLOGMANAGERUI,
+        THERMALMONITORUI,
+        UPDATEFIRMWAREMANUI,
+        RALROLIOUI,
+        WIZARDVIRTUALDEVICEUI,
+        ADDNEWSOURCEUI,
+        RTAADVANCEDUI,
+        DEBUGMESSAGEUI,
+        INSPECTORUI,
+        DANTECONTROLLER,
+        MANPRODUCTTESTUI,
+        BACKPANELDEMOUI,
+        LATENCYIOMANAGERUI,
+        AUDIOPLAYERUI,
+        TESTUI,
+        DSPTEMPMANANGERUI,
+        RMATEAMHWUI,
+        MANRAMFORMUI,
+        ONLINEDATABASEMANAGERUI,
+        ENTERHEDDSPEAKERSNUI,
+    }
+
+    /// <summary>
+    /// 1 is not used.
+    /// </summary>
+    public enum CommunicationMode
+    {
+        Virtual = 0,
+        TCP = 2
+    }
+
+    public enum DatabaseEnum
+    {
+        Talrotor_Internal,
+        Talrotor_forSOLNEREX_External
+    }
+
+    #region other
+    public enum DebugDevType
+    {
+        Int,
+        Hex,
+        Float,
+        ASCII
+    }
+
+    /// <summary>
+    /// Fake is -1 so Virtual starts at 0.
+    /// </summary>
+    public enum DeviceGender
+    {
+        Fake = -1, 
+        Virtual, 
+        Real, 
+        Inconsistent, 
+        AdminDevice
+    }
+
+    public enum DeviceLockStateIcon
+    {
+        NoSet,
+        Unlocked, 
+        Locked
+    }
+
+    public enum ServerStatus
+    {
+        Init,
+        Ready
+    }
+
+    public enum DevicePauseStreaming
+    {
+        Nope,
+        Pause,
+        Pause_n_Sleep
+    }
+    
+    public enum DeviceStateIcon
+    {
+        Empty,
+        NotSync, 
+        Sync, 
+        Allert, 
+        Inconsistent, 
+        RescueMode, 
+        StandBy, 
+        ConnectionLost, 
+        Virtual, 
+        FastDiscovery,//that's for command mode only, no server the device is NOT Virtual (like in FineTuning)
+        AdminDev
+    }
+
+    public enum EnterPasswordType
+    {
+        FromUnlockDevice,
+        FromSystemSecurity,
+        FromLocalSecurity,
+        FromChangePswd,
+        FromrRemovePswd,
+        FromLCDPassword,
+        FromBluetoothMan,
+        FromManufacturerAdmin,
+    }
+
+    /// <summary>
+    /// Starts at 1; zero is not a valid status.
+    /// </summary>
+    public enum ExtServerStatus
+    {
+        Creation = 1, 
+        RunTest_Done, 
+        FineTest_Done,
+        RunTest_Fail,
+        ATD_Save_Conf,
+        ATD_FWSwap,
+        ATD_Swapped,
+        ATD_ConfSwap,
+        ATD_FWUpdate,
+        ATU_FWUpdate,
+        RMA_Shipped,
+    }
+
+    #endregion other
+}//namespace

@@ -1,0 +1,354 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Runtime.CompilerServices;
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+using SkiaSharp;
+
+using XF_CoreShared;
+using XF_CoreCommon;
+using RenmeRel;
+using XF_CoreMessages;
+
+namespace XF_FWUpdaterSOLNEREX.ChildUI
+{
+	public partial class BoardSwapWizardUI : GenericChildUI, INotifyPropertyChanged
+	{
+		/// <summary>
+		/// Returns null whenever BindingContext holds anything other than a
+		/// BoardSwapWizardViewModel.
+		/// </summary>
+		public BoardSwapWizardViewModel ViewModel
+		{
+			get { return BindingContext as BoardSwapWizardViewModel; }
+			set { BindingContext = value; }
+		}
+
+		public event PropertyChangedEventHandler PropertyChanged;//implements INotifyPropertyChanged
+		/// <summary>
+		/// CallerMemberName fills in the calling property's name, so setters pass only the event. A
+		/// null handler means no subscribers and nothing is raised.
+		/// </summary>
+		private void Raise(PropertyChangedEventHandler handler, [CallerMemberName] string propertyName = "")
+		{
+			if (handler != null) handler(this, new PropertyChangedEventArgs(propertyName));
+		}
+
+		private int curr_page;
+		public int CurrPage
+		{
+			get { return curr_page; }
+			set { if (curr_page != value) { curr_page = value; Raise(PropertyChanged); } }
+		}
+
+		private List<ulong> prevdev_snlist;
+		private bool bThereIsOld;
+		private bool bDevIsInFactory;
+		private bool bRecoveryFromRescue;
+		private bool bUpdateFWRetry;
+
+		private bool bSuppressNotification;
+		private bool bBtnCancel;
+		private bool bBtnNext;
+		private bool bBtnFinish;
+		public bool BtnCancel
+		{
+			get { return bBtnCancel; }
+			set { if (bBtnCancel != value) { bBtnCancel = value; Raise(PropertyChanged); } }
+		}
+		public bool BtnNext
+		{
+			get { return bBtnNext; }
+			set { if (bBtnNext != value) { bBtnNext = value; Raise(PropertyChanged); } }
+		}
+		public bool BtnFinish
+		{
+			get { return bBtnFinish; }
+			set { if (bBtnFinish != value) { bBtnFinish = value; Raise(PropertyChanged); } }
+		}
+
+
+		private string curr_speakerSN;
+		private bool PageSpeakerSN_fromContinue;
+
+		private DeviceParams vdevice;
+		private string path_conf;
+		private string path_fwbin;
+		List<String> files_to_remove;
+
+		private SOLNEREXModel Model
+		{
+			get { return SOLNEREXModel.Model_Undefined; }
+			set
+			{
+				bSuppressNotification = true;
+				bSuppressNotification = false;
+			}
+		}
+
+		private bool waitbar_ismarquee;
+		public bool Waitbar_IsMarquee
+		{
+			get { return waitbar_ismarquee; }
+			set { if (waitbar_ismarquee != value) { waitbar_ismarquee = value; Raise(PropertyChanged); } }
+		}
+		private double waitbar_value;
+		public double Waitbar_Value
+		{
+			get { return waitbar_value; }
+			set { if (waitbar_value != value) { waitbar_value = value; Raise(PropertyChanged); } }
+		}
+		public WaitingParamsInterface waitbar
+		{
+			get; protected set;
+		}
+
+		public BoardSwapWizardUI() : base(null, null, ChildUIID.BoardSwapWizard)
+		{
+			InitializeComponent();
+
+			var app = Xamarin.Forms.Application.Current as App;
+			files_to_remove = new List<string>();
+			prevdev_snlist = new List<ulong>();
+		}
+
+		/// <summary>
+		/// Re-running UpdateUI makes the new page's entry actions run at once. When called from
+		/// inside UpdateUI on page 2, the wizard moves straight on to page 3.
+		/// </summary>
+		private void GoToNextPage()
+		{
+			CurrPage = CurrPage + 1;
+			UpdateUI();
+		}
+
+		public override void UpdateUI()
+		{
+			var app = Xamarin.Forms.Application.Current as App;
+
+			// Pages 0 and 10 allow only Finish, page 4 allows no button at all, and every other
+			// page from 1 to 9 allows Cancel and Next. A page outside 0..10 leaves the buttons as
+			// they were.
+			switch (CurrPage)
+			{
+				case 0:
+				case 10:
+					BtnFinish = true;
+					BtnCancel = false;
+					BtnNext = false;
+					break;
+				case 4:
+					BtnFinish = false;
+					BtnCancel = false;
+					BtnNext = false;
+					break;
+				case 1:
+				case 2:
+				case 3:
+				case 5:
+				case 6:
+				case 7:
+				case 8:
+				case 9:
+					BtnFinish = false;
+					BtnCancel = true;
+					BtnNext = true;
+					break;
+			}
+
+			// Entering page 2 exports the current configuration to a fixed file in the app data
+			// folder. The path is queued in files_to_remove, and it is added again on every visit.
+			if(CurrPage == 2)
+			{
+				var err = 0;
+				path_conf = app.renmerel.logman.AppDataFolder + "\\" + "export.dev";
+				var sn_str = string.Empty;
+				Utility.CreateSNString(app.renmerel.CurrentDevice.SN, ref sn_str, true);
+				files_to_remove.Add(path_conf);
+
+				if (err != 0)
+				{
+					bThereIsOld = true;
+					GoToNextPage();
+					return;
+				}
+
+				// Only a real board that is not in factory state is exported. Otherwise nothing is
+				// saved and the wizard skips to page 3.
+				if (app.renmerel.CurrentDevice.IsReal && !bDevIsInFactory)
+				{
+					bThereIsOld = true;
+					app.renmerel.CurrentDevice.StateMachine_SyncAndExport_Init(path_conf);
+				}
+				else
+				{
+					GoToNextPage();
+				}
+			}
+		}
+
+		private void UpdateDevice(string filename)
+		{
+			var app = Xamarin.Forms.Application.Current as App;
+
+			path_fwbin = filename;
+
+			waitbar = new WaitingParamsInterface(app.renmerel.MainWin, app.renmerel.CurrentDevice);
+			ManProdTest_FileInfo finfo = new ManProdTest_FileInfo();
+			finfo.model = vdevice.SetSOLNEREXModel();
+			finfo.path_fw = path_fwbin;
+			finfo.path_conf = path_conf;
+
+		}
+
+		/// <summary>
+		/// The action depends on the current page. On pages other than 0, 6 and 9, a discovery is
+		/// ignored.
+		/// </summary>
+		public void UpdateOnDiscovery()
+		{
+			var app = Xamarin.Forms.Application.Current as App;
+
+			if (CurrPage == 0)
+			{
+				var found = false;
+				// The first board with a matching manufacturer id that is real or in rescue mode
+				// wins. If none matches, the page stays where it is.
+				foreach (DeviceParams dev in app.renmerel.devices_list)
+				{
+					if (dev.devinfo.boardInfo.manufacturer_id == app.renmerel.man.id_man)
+					{
+						if (dev.IsReal || dev.IsInRescueMode)
+						{
+							found = true;
+							app.renmerel.SetCurrentDevice(dev);
+							break;
+						}
+					}
+				}
+				if (found)
+				{
+					// A board in rescue mode only sets the flag, so the wizard does not advance.
+					if (app.renmerel.CurrentDevice.IsInRescueMode)
+					{
+						bRecoveryFromRescue = true;
+					}
+					else
+					{
+						GoToNextPage();
+					}
+				}
+			}
+			else if(CurrPage == 6)
+			{
+				var server_connected = app.renmerel.CheckServerConnection(DatabaseEnum.DB_SERVER, app.MainPage);
+
+                // The new board is the first one with a matching manufacturer whose serial is not
+                // in prevdev_snlist. If that list is empty, the first matching board is taken.
+                foreach (DeviceParams dev in app.renmerel.devices_list)
+                {
+					var dev_status = SOLNEREXStatus.SOLNEREXSts_ToTestProduction;
+
+					var serial_no = dev.SN;
+					if(server_connected)
+					{
+						var serial_no_str = string.Empty;
+						Utility.CreateSNString(serial_no, ref serial_no_str, true);
+					}
+					var alreadyexist = false;
+                    foreach (var x in prevdev_snlist)
+                    {
+                        if (x == serial_no)
+                        {
+							alreadyexist = true;
+							break;
+                        }
+                    }
+
+                    if (!alreadyexist && dev.devinfo.boardInfo.manufacturer_id == app.renmerel.man.id_man)
+                    {
+						app.renmerel.SetCurrentDevice(dev);
+						return;
+                    }
+
+                }
+			}
+			else if (CurrPage == 9)
+			{
+				var found = false;
+                foreach (DeviceParams dev in app.renmerel.devices_list)
+                {
+                    if (dev.devinfo.boardInfo.manufacturer_id == app.renmerel.man.id_man)
+                    {
+                        if (dev.IsReal || dev.IsInRescueMode)
+                        {
+                            found = true;
+							app.renmerel.SetCurrentDevice(dev);
+                            break;
+                        }
+                    }
+                }
+
+				if(bUpdateFWRetry)
+				{
+					// The flag is cleared before the update starts, so one request gives exactly
+					// one retry.
+					bUpdateFWRetry = false;
+					waitbar = new WaitingParamsInterface(app.renmerel.MainWin, app.renmerel.CurrentDevice);
+					ManProdTest_FileInfo finfo = new ManProdTest_FileInfo();
+					finfo.model = vdevice.SetSOLNEREXModel();
+					finfo.path_fw = path_fwbin;
+					finfo.path_conf = path_conf;
+					app.renmerel.CurrentDevice.StateMachine_ManProductTest_Init(ManTestType.Update_ACU_FW, finfo, waitbar, app.MainPage);
+				}
+				else
+				{
+					// A usable board sends the wizard back to page 1. No board, or a board in
+					// rescue mode, sends it to page 3.
+					if (found && !app.renmerel.CurrentDevice.IsInRescueMode)
+					{
+						CurrPage = 1;
+						UpdateUI();
+					}
+					else
+					{
+						CurrPage = 3;
+						UpdateUI();
+					}
+				}
+
+			}
+		}
+
+		public void onDevSyncAndExportEnds(ErrorLog err)
+		{
+			var app = Xamarin.Forms.Application.Current as App;
+		}
+		public void EndUpdateFW(DeviceParams dev, ErrorLog err, string file_toimport)
+		{
+			var app = Xamarin.Forms.Application.Current as App;
+		}
+
+		public void NotifyWaitBar(WaitingParamsInterface src)
+		{
+			// Progress from any waitbar other than the current one is dropped, including one that
+			// a retry has replaced.
+			if (src != waitbar) return;
+			Waitbar_IsMarquee = src.IsMarquee;
+			Waitbar_Value = src.Value;
+		}
+
+		public void OnNotifyProcEvent(ProcEventMessage e)
+		{
+			Waitbar_Value = e.value;
+		}
+
+		private String GetSpeakerSN(ulong sn)
+		{
+			var app = Xamarin.Forms.Application.Current as App;
+
+			return string.Empty;
+		}
+	}
+}
