@@ -7,6 +7,8 @@ namespace PrisaRa
     {
         AspectFit,
         AspectFill,
-        Fill
+        Fill,
+        None,
+        Uniform = AspectFit
     }
 }

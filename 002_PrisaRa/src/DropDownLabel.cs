@@ -6,7 +6,6 @@ using SkiaSharp.Views.Forms;
 
 namespace PrisaRa
 {
-	public enum TriangleType { LiyedDown, Standing };
 
 	/// <summary>
 	/// The Skia canvas and the label share grid cell 0,0. The underline and arrow are drawn behind

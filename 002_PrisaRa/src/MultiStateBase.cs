@@ -408,6 +408,10 @@ namespace PrisaRa
                 drawRect.Top = rect.MidY - ih * ratio / 2;
                 drawRect.Bottom = rect.MidY + ih * ratio / 2;
             }
+            else if (this.StretchMode == StretchMode.None)
+            {
+                drawRect = SKRect.Create(rect.MidX - iw / 2, rect.MidY - ih / 2, iw, ih);
+            }
         }
         #endregion
 

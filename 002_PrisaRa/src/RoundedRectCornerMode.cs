@@ -12,5 +12,6 @@ namespace PrisaRa
         CircleBoth,
         CircleLeft,
         CircleRight,
+        All = CornerValue,
     }
 }

@@ -257,3 +257,62 @@ namespace Mac_CoreCommon
 		int DISPLAY_SEND_FREEZE { get; }
 	}
 }
+
+namespace Mac_CoreCommon
+{
+	/// <summary>
+	/// Static read-only properties exported from a native class; the binding generator turns this
+	/// interface into a managed class.
+	/// </summary>
+	[BaseType (typeof(NSObject))]
+	interface AddressesDef{
+		/// <summary>
+		/// Exported under a different name than the managed property, so renaming either side
+		/// breaks the selector lookup.
+		/// </summary>
+		[Static]
+		[Export ("BROADCAST_ADDR", ArgumentSemantic.UnsafeUnretained)]
+		uint BROADCAST_ADDRESS{ get; }
+
+		[Static]
+		[Export ("PC_ADDR", ArgumentSemantic.UnsafeUnretained)]
+		uint PC_ADDRESS{ get; }
+	}
+
+	/// <summary>
+	/// Exposes constants of the native broadcaster class as static managed properties.
+	/// </summary>
+	[BaseType (typeof(NSObject))]
+	interface BroadcasterDef{
+
+		/// <summary>
+		/// UnsafeUnretained here only affects property semantics; the value is a plain unsigned
+		/// integer, not an object.
+		/// </summary>
+		[Static]
+		[Export ("MAXDATALEN", ArgumentSemantic.UnsafeUnretained)]
+		uint MAXDATALEN{ get; }
+
+		/// <summary>
+		/// The opcode is a single byte, so the managed type must stay byte to match the native
+		/// return width.
+		/// </summary>
+		[Static]
+		[Export ("OPCODE_SEND_THEREISANOTHERONE", ArgumentSemantic.UnsafeUnretained)]
+		byte OPCODE_SEND_THEREISANOTHERONE{ get; }
+
+		/// <summary>
+		/// Kept alongside the current opcode so both announcement forms can be recognised.
+		/// </summary>
+		[Static]
+		[Export ("OPCODE_SEND_THEREISANOTHERONE_OLD", ArgumentSemantic.UnsafeUnretained)]
+		byte OPCODE_SEND_THEREISANOTHERONE_OLD{ get; }
+
+		/// <summary>
+		/// Signed int return; the unit of the timeout is whatever the native class defines.
+		/// </summary>
+		[Static]
+		[Export ("TIMEOUT_WAIT_RECEIVER", ArgumentSemantic.UnsafeUnretained)]
+		int TIMEOUT_WAIT_RECEIVER{ get; }
+	}
+}

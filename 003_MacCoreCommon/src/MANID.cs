@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using ObjCRuntime;
 using Foundation;
-using CoreCommon.Defines.Devices;
 
 namespace Mac_CoreCommon
 {

@@ -2,8 +2,6 @@ using System;
 using System.ComponentModel;
 using ObjCRuntime;
 using Foundation;
-using CoreCommon.Defines.Protocols;
-using iOSNavigation.Common;
 
 namespace Mac_CoreCommon
 {

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using XF_CoreCommon;
 using XF_CoreShared;
 
-using XF_CoreCommon.WCommon;
+using static XF_CoreCommon.WCommon;
 
 namespace RenmeRel.Messages
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
-using RenmeRel.Shared;
-using XF_CoreCommon.WCommon;
+using static XF_CoreCommon.WCommon;
 
 namespace RenmeRel.Messages
 {

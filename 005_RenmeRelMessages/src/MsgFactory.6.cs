@@ -8,7 +8,7 @@ using XF_DSPComponent;
 
 namespace RenmeRel.Messages
 {
-    public class MsgFactory    // simple messages, unrelated with current configuration
+    public partial class MsgFactory    // simple messages, unrelated with current configuration
     {
         static public ErrorLog Create_InitSync(ProtocolType protocol, uint rev, bool[] bLiveUsed, int curr_live, ref byte[] send_data, ref int len_send, ref int len_rcvd)
         {

@@ -2,9 +2,9 @@ using System;
 using System.Text;
 
 using XF_CoreCommon;
-using XF_CoreCommon.WCommon;
+using static XF_CoreCommon.WCommon;
 using XF_CoreShared;
-using ErrorLog = XF_CoreCommon.WCommon.ErrorLog;
+using ErrorLog = XF_CoreCommon.ErrorLog;
 
 namespace RenmeRel.Messages
 {

@@ -5,7 +5,7 @@ using XF_CoreShared;
 
 namespace RenmeRel.Messages
 {
-    public class MsgFactory
+    public partial class MsgFactory
     {
         public static ErrorLog Create_GetStreamingStatus_rev1064(UInt32 rev, GetRTInfoMan info_type, KeepAliveParamsMan kaParams, out byte[] send_data, ref Int32 len_send, ref Int32 len_rcvd)
         {

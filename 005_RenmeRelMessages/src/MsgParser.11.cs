@@ -2,12 +2,8 @@ using System;
 
 using System.Linq;
 using XF_CoreCommon;
-using XF_CoreCommon.WCommon;
+using static XF_CoreCommon.WCommon;
 
-using XF_CoreMessages.WMessages;
-using XF_DSPComponent.DSP;
-using static XF_CoreCommon.ErrorHandler;
-using static XF_CoreCommon.WCommon.DevOpcode;
 using XF_CoreShared;
 
 namespace RenmeRel.Messages

@@ -5,7 +5,7 @@ using System.Diagnostics;
 using System.Threading;
 
 using XF_CoreCommon;
-using XF_CoreCommon.WCommon;
+using static XF_CoreCommon.WCommon;
 using XF_CoreShared;
 
 

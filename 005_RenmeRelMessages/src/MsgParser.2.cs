@@ -2,7 +2,6 @@ using System;
 using XF_CoreCommon;
 using XF_CoreShared;
 using XF_DSPComponent;
-using RenmeRel.Enums;
 using static XF_CoreCommon.WCommon;
 
 namespace RenmeRel.Messages

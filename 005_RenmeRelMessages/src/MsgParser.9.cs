@@ -1,8 +1,5 @@
 using System;
 
-using BradaVia.XF_DSPComponent;
-using RenmeRel.XF_CoreCommon;
-using RenmeRel.XF_CoreShared;
 
 namespace RenmeRel.Messages
 {

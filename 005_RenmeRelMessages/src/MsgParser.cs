@@ -1,6 +1,6 @@
 using System;
 using XF_CoreCommon;
-using XF_CoreCommon.WCommon;
+using static XF_CoreCommon.WCommon;
 using XF_CoreShared;
 
 namespace RenmeRel.Messages
@@ -10,7 +10,7 @@ namespace RenmeRel.Messages
     /// <summary>
     /// Helper class to parse messages received from device.
     /// </summary>
-    public class MsgParser
+    public partial class MsgParser
     {
         #region private functions
         /// <summary>

@@ -97,7 +97,7 @@ namespace XF_CoreCommon.MacOS {
         public XF_CoreCommon.ErrorLog Bluetoothmodelmismatch { get { return (XF_CoreCommon.ErrorLog)Mac_CoreCommon.ErrorLogEnum.Bluetoothmodelmismatch; } }
         public XF_CoreCommon.ErrorLog Savingfile { get { return (XF_CoreCommon.ErrorLog)Mac_CoreCommon.ErrorLogEnum.Savingfile; } }
         public XF_CoreCommon.ErrorLog Needtcprestart { get { return (XF_CoreCommon.ErrorLog)Mac_CoreCommon.ErrorLogEnum.Needtcprestart; } }
-        public XF_CoreCommon.ErrorLog MsglenTooLong { get { return (XF_CoreCommon.ErrorLog)Mac_CoreCommon.ErrorLogEnum.MsglenTooLong; } }
+        public XF_CoreCommon.ErrorLog MsglenTooLong { get { return (XF_CoreCommon.ErrorLog)Mac_CoreCommon.ErrorLogEnum.MsglenToolong; } }
         public XF_CoreCommon.ErrorLog UpdatefwNeedchangefw { get { return (XF_CoreCommon.ErrorLog)Mac_CoreCommon.ErrorLogEnum.UpdatefwNeedchangefw; } }
         public XF_CoreCommon.ErrorLog UpdatefwNeedreset { get { return (XF_CoreCommon.ErrorLog)Mac_CoreCommon.ErrorLogEnum.UpdatefwNeedreset; } }
         public XF_CoreCommon.ErrorLog UpdfwHeader { get { return (XF_CoreCommon.ErrorLog)Mac_CoreCommon.ErrorLogEnum.UpdfwHeader; } }
@@ -107,23 +107,23 @@ namespace XF_CoreCommon.MacOS {
         /// identical.
         /// </summary>
         public XF_CoreCommon.ErrorLog WaitobjTimeout { get {
-                Mac_CoreCommon.ErrorLogEnum errorlog = Mac_CoreCommon.ErrorLogEnum.WaitobjTimeout;
+                Mac_CoreCommon.ErrorLogEnum errorlog = Mac_CoreCommon.ErrorLogEnum.WaitTimeout;
                 var errog = (XF_CoreCommon.ErrorLog)errorlog;
                 return errog;
             } }
-        public XF_CoreCommon.ErrorLog WaitobjAbandoned { get { return (XF_CoreCommon.ErrorLog)Mac_CoreCommon.ErrorLogEnum.WaitobjAbandoned; } }
-        public XF_CoreCommon.ErrorLog WaitobjFailed { get { return (XF_CoreCommon.ErrorLog)Mac_CoreCommon.ErrorLogEnum.WaitobjFailed; } }
+        public XF_CoreCommon.ErrorLog WaitobjAbandoned { get { return (XF_CoreCommon.ErrorLog)Mac_CoreCommon.ErrorLogEnum.WaitAbandoned; } }
+        public XF_CoreCommon.ErrorLog WaitobjFailed { get { return (XF_CoreCommon.ErrorLog)Mac_CoreCommon.ErrorLogEnum.WaitFailed; } }
         /// <summary>
         /// Name used as it stands from the native enum.
         /// </summary>
         public XF_CoreCommon.ErrorLog GetParamsLVMismatch { get { return (XF_CoreCommon.ErrorLog)Mac_CoreCommon.ErrorLogEnum.GetParamsLVMismatch; } }
-        public XF_CoreCommon.ErrorLog IdentPerceptTimeout { get { return (XF_CoreCommon.ErrorLog)Mac_CoreCommon.ErrorLogEnum.IdentPerceptTimeout; } }
-        public XF_CoreCommon.ErrorLog IdentPerceptLoadlibrary { get { return (XF_CoreCommon.ErrorLog)Mac_CoreCommon.ErrorLogEnum.IdentPerceptLoadlibrary; } }
-        public XF_CoreCommon.ErrorLog IdentPerceptGetproccaddr { get { return (XF_CoreCommon.ErrorLog)Mac_CoreCommon.ErrorLogEnum.IdentPerceptGetproccaddr; } }
-        public XF_CoreCommon.ErrorLog IdentPerceptNutslibrary { get { return (XF_CoreCommon.ErrorLog)Mac_CoreCommon.ErrorLogEnum.IdentPerceptNutslibrary; } }
-        public XF_CoreCommon.ErrorLog IdentStateInconsistent { get { return (XF_CoreCommon.ErrorLog)Mac_CoreCommon.ErrorLogEnum.IdentStateInconsistent; } }
-        public XF_CoreCommon.ErrorLog IdentFileCreate { get { return (XF_CoreCommon.ErrorLog)Mac_CoreCommon.ErrorLogEnum.IdentFileCreate; } }
-        public XF_CoreCommon.ErrorLog IdentMissingDevack { get { return (XF_CoreCommon.ErrorLog)Mac_CoreCommon.ErrorLogEnum.IdentMissingDevack; } }
+        public XF_CoreCommon.ErrorLog IdentPerceptTimeout { get { return (XF_CoreCommon.ErrorLog)Mac_CoreCommon.ErrorLogEnum.IdentErrorPerceptTimeout; } }
+        public XF_CoreCommon.ErrorLog IdentPerceptLoadlibrary { get { return (XF_CoreCommon.ErrorLog)Mac_CoreCommon.ErrorLogEnum.IdentErrorPerceptLoadlibrary; } }
+        public XF_CoreCommon.ErrorLog IdentPerceptGetproccaddr { get { return (XF_CoreCommon.ErrorLog)Mac_CoreCommon.ErrorLogEnum.IdentErrorPerceptGetproccaddr; } }
+        public XF_CoreCommon.ErrorLog IdentPerceptNutslibrary { get { return (XF_CoreCommon.ErrorLog)Mac_CoreCommon.ErrorLogEnum.IdentErrorPerceptNutslibrary; } }
+        public XF_CoreCommon.ErrorLog IdentStateInconsistent { get { return (XF_CoreCommon.ErrorLog)Mac_CoreCommon.ErrorLogEnum.IdentErrorStateInconsistent; } }
+        public XF_CoreCommon.ErrorLog IdentFileCreate { get { return (XF_CoreCommon.ErrorLog)Mac_CoreCommon.ErrorLogEnum.IdentErrorFileCreate; } }
+        public XF_CoreCommon.ErrorLog IdentMissingDevack { get { return (XF_CoreCommon.ErrorLog)Mac_CoreCommon.ErrorLogEnum.IdentErrorMissingDevack; } }
         /// <summary>
         /// Name used as it stands from the native enum.
         /// </summary>

@@ -39,8 +39,8 @@ namespace XF_CoreCommon.MacOS{
 			get{return XF_CoreCommon.FWType.ANC;}
 		}
 
-		public XF_CoreCommon.FWType PrilaTia{
-			get{return XF_CoreCommon.FWType.PrilaTia;}
+		public XF_CoreCommon.FWType BTAudio{
+			get{return XF_CoreCommon.FWType.BTAudio;}
 		}
 
 		public XF_CoreCommon.FWType Audio3D{

@@ -16,14 +16,14 @@ namespace XF_CoreCommon.MacOS{
 		public int RENMEZO				{get{return Mac_CoreCommon.MANID.RENMEZO;}}
 		public int EVRANOR			{get{return Mac_CoreCommon.MANID.EVRANOR;}}
 		public int TORRENIA		{get{return Mac_CoreCommon.MANID.TORRENIA;}}
-		public int PRILATIA			{get{return Mac_CoreCommon.MANID.PRILATIA;}}
+		public int BTAUDIO			{get{return Mac_CoreCommon.MANID.PRILATIA;}}
 		public int GARSALIN		{get{return Mac_CoreCommon.MANID.GARSALIN;}}
 		public int MAG				{get{return Mac_CoreCommon.MANID.MAG;}}
-		public int NORLEFEN				{get{return Mac_CoreCommon.MANID.NORLEFEN;}}
+		public int FBT				{get{return Mac_CoreCommon.MANID.NORLEFEN;}}
 		public int TALROTOR			{get{return Mac_CoreCommon.MANID.TALROTOR;}}
 		public int AUTOINIT			{get{return Mac_CoreCommon.MANID.AUTOINIT;}}
 		public int RALVONOR			{get{return Mac_CoreCommon.MANID.RALVONOR;}}
-		public int DALDAREL				{get{return Mac_CoreCommon.MANID.DALDAREL;}}
+		public int LSS				{get{return Mac_CoreCommon.MANID.LSS;}}
 		public int DEMO				{get{return Mac_CoreCommon.MANID.DEMO;}}
 		/// <summary>
 		/// IsADMIN, IsAUTOINIT and IsRALROLIO sit among the identifiers and are forwarded

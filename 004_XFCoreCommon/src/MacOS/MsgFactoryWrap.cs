@@ -18,7 +18,7 @@ namespace XF_CoreCommon.MacOS
         {
             NSData _snd_data = NSData.FromArray(snd_data);
             NSData _msg = null;
-            int _res = Mac_CoreCommon.MsgFactoryWrap.CreateCompleteMessagePacket(rcv_address, snd_address, _snd_data, snd_size, iPkg, bFirst, proto, out _msg);
+            int _res = Mac_CoreCommon.MsgFactoryWrap.CreateCompleteMessagePacket(rcv_address, snd_address, _snd_data, snd_size, iPkg, bFirst, (Mac_CoreCommon.ProtocolType)proto, out _msg);
             // Assumes the native call always sets the message; a null one throws here, even when
             // the result code reports a failure.
             msg = _msg.ToArray();
@@ -42,7 +42,7 @@ namespace XF_CoreCommon.MacOS
         public int Create_SetStartStreaming(XF_CoreCommon.ProtocolType protocol, out byte[] _send_data, ref int _len_send, ref int _len_rcvd)
         {
             NSData _send_dataTemp = null;
-            int _res = Mac_CoreCommon.MsgFactoryWrap.Create_SetStartStreaming(protocol, out _send_dataTemp, ref _len_send, ref _len_rcvd);
+            int _res = Mac_CoreCommon.MsgFactoryWrap.Create_SetStartStreaming((Mac_CoreCommon.ProtocolType)protocol, out _send_dataTemp, ref _len_send, ref _len_rcvd);
             _send_data = _send_dataTemp.ToArray();
             return _res;
         }
@@ -50,7 +50,7 @@ namespace XF_CoreCommon.MacOS
         public int Create_SetStopStreaming(XF_CoreCommon.ProtocolType protocol, out byte[] _send_data, ref int _len_send, ref int _len_rcvd)
         {
             NSData _send_dataTemp = null;
-            int _res = Mac_CoreCommon.MsgFactoryWrap.Create_SetStopStreaming(protocol, out _send_dataTemp, ref _len_send, ref _len_rcvd);
+            int _res = Mac_CoreCommon.MsgFactoryWrap.Create_SetStopStreaming((Mac_CoreCommon.ProtocolType)protocol, out _send_dataTemp, ref _len_send, ref _len_rcvd);
             _send_data = _send_dataTemp.ToArray();
             return _res;
         }
@@ -58,7 +58,7 @@ namespace XF_CoreCommon.MacOS
         public int Create_SendCurrLiveMem(XF_CoreCommon.ProtocolType protocol, uint _rev, int _lv_audio, int _lv_data, out byte[] _send_data, ref int _len_send, ref int _len_rcvd)
         {
             NSData _send_dataTemp = null;
-            int _res = Mac_CoreCommon.MsgFactoryWrap.Create_SendCurrLiveMem(protocol, _rev, _lv_audio, _lv_data, out _send_dataTemp, ref _len_send, ref _len_rcvd);
+            int _res = Mac_CoreCommon.MsgFactoryWrap.Create_SendCurrLiveMem((Mac_CoreCommon.ProtocolType)protocol, _rev, _lv_audio, _lv_data, out _send_dataTemp, ref _len_send, ref _len_rcvd);
             _send_data = _send_dataTemp.ToArray();
             return _res;
         }
@@ -72,7 +72,7 @@ namespace XF_CoreCommon.MacOS
             Mac_CoreCommon.AsyncFlag _flagTemp = new Mac_CoreCommon.AsyncFlag();
             AsyncFlag_CopyToNative(_flag, ref _flagTemp);            
             NSData _send_dataTemp = null;
-            int _res = Mac_CoreCommon.MsgFactoryWrap.Create_EnableAsyncComm(protocol, _rev, _flagTemp, out _send_dataTemp, ref _len_send, ref _len_rcvd);
+            int _res = Mac_CoreCommon.MsgFactoryWrap.Create_EnableAsyncComm((Mac_CoreCommon.ProtocolType)protocol, _rev, _flagTemp, out _send_dataTemp, ref _len_send, ref _len_rcvd);
             _send_data = _send_dataTemp.ToArray();
             return _res;
         }
@@ -80,7 +80,7 @@ namespace XF_CoreCommon.MacOS
         public int Create_SetChannelPage(XF_CoreCommon.ProtocolType protocol, int page, out byte[] _send_data, ref int _len_send, ref int _len_rcvd)
         {
             NSData _send_dataTemp = null;
-            int _res = Mac_CoreCommon.MsgFactoryWrap.Create_SetChannelPage(protocol, page, out _send_dataTemp, ref _len_send, ref _len_rcvd);
+            int _res = Mac_CoreCommon.MsgFactoryWrap.Create_SetChannelPage((Mac_CoreCommon.ProtocolType)protocol, page, out _send_dataTemp, ref _len_send, ref _len_rcvd);
             _send_data = _send_dataTemp.ToArray();
             return _res;
         }
@@ -92,7 +92,7 @@ namespace XF_CoreCommon.MacOS
         {
             NSData _send_dataTemp = null;
             NSData _dataTemp = NSData.FromArray(data);
-            int _res = Mac_CoreCommon.MsgFactoryWrap.Create_SendRecordFirmware(protocol, idxFW, mem_addr, rec_type, type, bClearFlash, _dataTemp, len_data, out _send_dataTemp, ref _len_send, ref _len_rcvd);
+            int _res = Mac_CoreCommon.MsgFactoryWrap.Create_SendRecordFirmware((Mac_CoreCommon.ProtocolType)protocol, idxFW, mem_addr, (Mac_CoreCommon.SendRecordType)rec_type, type, bClearFlash, _dataTemp, len_data, out _send_dataTemp, ref _len_send, ref _len_rcvd);
             _send_data = _send_dataTemp.ToArray();
             return _res;
         }

@@ -78,7 +78,7 @@ namespace XF_CoreCommon.MacOS
             dst.isMock = (src.isMock != 0);
             dst.name = new string(src.name);
             dst.fw_rev = src.fw_rev;
-            dst.fw_type = (FWType)src.fw_type;
+            dst.fw_type = (XF_CoreCommon.FWType)src.fw_type;
             dst.multifw = src.multifw;
             dst.man_id = src.man_id;
             dst.mac = src.mac;

@@ -11,7 +11,7 @@ namespace XF_CoreCommon.MacOS
 
         public int GetSWRevChange(XF_CoreCommon.CompVersion comp, int manid)
         {
-            return Mac_CoreCommon.SWCompVersion.GetSWRevChange(comp, manid);
+            return Mac_CoreCommon.SWCompVersion.GetSWRevChange((Mac_CoreCommon.CompVersion)comp, manid);
         }
 
         #endregion

@@ -1,0 +1,8 @@
+using Xamarin.Forms;
+
+namespace PrisaRa
+{
+    public class LEntry : Entry
+    {
+    }
+}
