@@ -1,3 +1,4 @@
+[assembly: Xamarin.Forms.Dependency(typeof(XF_CoreCommon.MacOS.BroadcasterDef))]
 namespace XF_CoreCommon.MacOS
 {
     /// <summary>

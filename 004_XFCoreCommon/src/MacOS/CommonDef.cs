@@ -3,6 +3,8 @@ using System;
 using XF_CoreCommon;
 
 using XF_CoreCommon.MacOS;
+[assembly: Xamarin.Forms.Dependency(typeof(XF_CoreCommon.MacOS.CommonDef))]
+[assembly: Xamarin.Forms.Dependency(typeof(XF_CoreCommon.MacOS.NativeUtility))]
 
 namespace XF_CoreCommon.MacOS
 {

@@ -1,3 +1,4 @@
+[assembly: Xamarin.Forms.Dependency(typeof(XF_CoreCommon.MacOS.DevLogOpcode))]
 namespace XF_CoreCommon.MacOS {
     /// <summary>
     /// Exposes the device-log opcodes held in Mac_CoreCommon.DevLogOpcode through IDevLogOpcode.

@@ -1,4 +1,5 @@
 using XF_CoreCommon;
+[assembly: Xamarin.Forms.Dependency(typeof(XF_CoreCommon.MacOS.DiscoveryMode))]
 
 namespace XF_CoreCommon.MacOS{
 	/// <summary>

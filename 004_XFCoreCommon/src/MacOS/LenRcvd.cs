@@ -1,3 +1,4 @@
+[assembly: Xamarin.Forms.Dependency(typeof(XF_CoreCommon.MacOS.LenRcvd))]
 namespace XF_CoreCommon.MacOS {
     /// <summary>
     /// Exposes the received-message lengths held in Mac_CoreCommon.LenRcvd through ILenRcvd, so

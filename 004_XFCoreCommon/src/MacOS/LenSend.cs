@@ -1,5 +1,6 @@
 using System;
 using Xamarin.Forms;
+[assembly: Xamarin.Forms.Dependency(typeof(XF_CoreCommon.MacOS.LenSend))]
 
 namespace XF_CoreCommon.MacOS
 {

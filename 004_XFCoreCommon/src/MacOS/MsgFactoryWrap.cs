@@ -1,6 +1,7 @@
 using System.Linq;
 using Foundation;
 using Mac_CoreCommon;
+[assembly: Xamarin.Forms.Dependency(typeof(XF_CoreCommon.MacOS.MsgFactoryWrap))]
 
 namespace XF_CoreCommon.MacOS
 {

@@ -1,6 +1,7 @@
 using System.Linq;
 using Foundation;
 using Mac_CoreCommon;
+[assembly: Xamarin.Forms.Dependency(typeof(XF_CoreCommon.MacOS.MsgParserWrap))]
 
 namespace XF_CoreCommon.MacOS
 {
@@ -54,9 +55,10 @@ namespace XF_CoreCommon.MacOS
             dst.SN = src.SN;
             dst.bBusy = (char)(src.bBusy ? 1 : 0);
             dst.bBusy_byMe = (char)(src.bBusy_byMe ? 1 : 0);
+            dst.bDHCP = (char)(src.bDHCP ? 1 : 0);
             dst.isMock = (char)(src.isMock ? 1 : 0);
             // Throws when the name is null.
-            dst.name = src.name.ToCharArray();
+            dst.name = src.name.PadRight(13, (char)0).ToCharArray(0, 13);
             dst.fw_rev = src.fw_rev;
             // The enum passes through short, so its values must fit that range.
             dst.fw_type = (Mac_CoreCommon.FWType)((short)src.fw_type);
@@ -75,6 +77,7 @@ namespace XF_CoreCommon.MacOS
             dst.SN = src.SN;
             dst.bBusy = (src.bBusy != 0);
             dst.bBusy_byMe = (src.bBusy_byMe != 0);
+            dst.bDHCP = (src.bDHCP != 0);
             dst.isMock = (src.isMock != 0);
             dst.name = new string(src.name);
             dst.fw_rev = src.fw_rev;

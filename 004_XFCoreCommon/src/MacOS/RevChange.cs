@@ -1,4 +1,5 @@
 using Mac_CoreCommon;
+[assembly: Xamarin.Forms.Dependency(typeof(XF_CoreCommon.MacOS.RevChange))]
 
 namespace XF_CoreCommon.MacOS
 {

@@ -1,5 +1,6 @@
 using Mac_CoreCommon;
 using System.Linq;
+[assembly: Xamarin.Forms.Dependency(typeof(XF_CoreCommon.MacOS.Utils))]
 
 namespace XF_CoreCommon.MacOS {
     /// <summary>

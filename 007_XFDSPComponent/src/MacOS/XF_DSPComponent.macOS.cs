@@ -2,6 +2,7 @@ using System;
 using Xamarin.Forms;
 using XF_CoreCommon;
 using Mac_DSPComponent;
+[assembly: Dependency(typeof(XF_DSPComponent.MacOS.DSPWrapper))]
 
 namespace XF_DSPComponent.MacOS
 {

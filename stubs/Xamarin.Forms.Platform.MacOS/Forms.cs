@@ -1,0 +1,98 @@
+// Stand-in for Xamarin.Forms.Platform.macOS's Forms class: Init sets the platform services that
+// Xamarin.Forms asks for (main-thread dispatch, timers, the program's assemblies for
+// DependencyService and the Registrar).
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
+using System.Security.Cryptography;
+using System.Text;
+using System.Threading;
+using System.Threading.Tasks;
+using Xamarin.Forms.Internals;
+using Xamarin.Forms.Platform.MacOS;
+
+namespace Xamarin.Forms
+{
+	public static class Forms
+	{
+		public static bool IsInitialized { get; private set; }
+
+		public static void Init ()
+		{
+			if (IsInitialized)
+				return;
+			IsInitialized = true;
+			Device.PlatformServices = new MacOSPlatformServices ();
+			Device.SetIdiom (TargetIdiom.Desktop);
+			DependencyService.Register<ISystemResourcesProvider, SystemResourcesProvider> ();
+			Registrar.RegisterAll (new [] { typeof (ExportRendererAttribute) });
+		}
+
+		class SystemResourcesProvider : ISystemResourcesProvider
+		{
+			public IResourceDictionary GetSystemResources () => new ResourceDictionary ();
+		}
+
+		class MacOSPlatformServices : IPlatformServices
+		{
+			Assembly [] assemblies;
+
+			public bool IsInvokeRequired => false;
+			public OSAppTheme RequestedTheme => OSAppTheme.Unspecified;
+			public string RuntimePlatform => Device.macOS;
+
+			public void BeginInvokeOnMainThread (Action action) => action ();
+
+			public Ticker CreateTicker () => new TimerTicker ();
+
+			// The program's assemblies: every library beside it, loaded, so DependencyService and the
+			// Registrar see the registrations of parts not yet touched.
+			public Assembly [] GetAssemblies ()
+			{
+				if (assemblies == null) {
+					var list = new List<Assembly> (AppDomain.CurrentDomain.GetAssemblies ());
+					foreach (var dll in Directory.GetFiles (AppContext.BaseDirectory, "*.dll")) {
+						var name = Path.GetFileNameWithoutExtension (dll);
+						if (name.StartsWith ("System.") || name.StartsWith ("Microsoft.") || list.Exists (a => a.GetName ().Name == name))
+							continue;
+						try {
+							list.Add (Assembly.Load (AssemblyName.GetAssemblyName (dll)));
+						} catch (BadImageFormatException) {
+						}
+					}
+					assemblies = list.ToArray ();
+				}
+				return assemblies;
+			}
+
+			public string GetHash (string input) => GetMD5Hash (input);
+			public string GetMD5Hash (string input) => Convert.ToHexString (MD5.HashData (Encoding.UTF8.GetBytes (input)));
+			public Color GetNamedColor (string name) => Color.Default;
+			public double GetNamedSize (NamedSize size, Type targetElementType, bool useOldSizes) => size switch {
+				NamedSize.Micro => 9, NamedSize.Small => 11, NamedSize.Medium => 13, NamedSize.Large => 17, _ => 13
+			};
+			public SizeRequest GetNativeSize (VisualElement view, double widthConstraint, double heightConstraint) => new SizeRequest (new Size (Math.Min (widthConstraint, 100), Math.Min (heightConstraint, 20)));
+			public Task<Stream> GetStreamAsync (Uri uri, CancellationToken cancellationToken) => throw new NotSupportedException ();
+			public IIsolatedStorageFile GetUserStoreForApplication () => throw new NotSupportedException ();
+			public void OpenUriAction (Uri uri) { }
+			public void QuitApplication () { }
+
+			public void StartTimer (TimeSpan interval, Func<bool> callback)
+			{
+				Timer timer = null;
+				timer = new Timer (_ => BeginInvokeOnMainThread (() => {
+					if (!callback ())
+						timer.Dispose ();
+				}), null, interval, interval);
+			}
+		}
+
+		class TimerTicker : Ticker
+		{
+			Timer timer;
+			protected override void EnableTimer () => timer = new Timer (_ => SendSignals (), null, 16, 16);
+			protected override void DisableTimer () => timer?.Dispose ();
+		}
+	}
+}
