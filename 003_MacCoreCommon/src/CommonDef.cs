@@ -631,6 +631,14 @@ namespace Mac_CoreCommon
 		}
 		static readonly IntPtr selNUMCHDSP_MAX_HLHandle = Selector.GetHandle ("NUMCHDSP_MAX_HL");
 
+		[Export("NUMCHDSP_16ch")]
+		public static int NUMCHDSP_16ch {
+			get {
+				return Messaging.int_objc_msgSend (class_ptr, selNUMCHDSP_16chHandle);
+			}
+		}
+		static readonly IntPtr selNUMCHDSP_16chHandle = Selector.GetHandle ("NUMCHDSP_16ch");
+
 		[Export("NUMCHSW_MAX")]
 		public static int NUMCHSW_MAX {
 			get {

@@ -595,5 +595,14 @@ namespace Mac_CoreCommon {
 				return global::ApiDefinition.Messaging.int_objc_msgSend (class_ptr, selEXTSERVER_ACK_OUTMODDATAHandle);
 			}
 		}
-	}
+	
+		static readonly IntPtr selNOSMPC_KEEPALIVESTREAMHandle = Selector.GetHandle ("NOSMPC_KEEPALIVESTREAM");
+		[BindingImpl (BindingImplOptions.GeneratedCode | BindingImplOptions.Optimizable)]
+		[Export ("NOSMPC_KEEPALIVESTREAM")]
+		public static int NOSMPC_KEEPALIVESTREAM {
+			get {
+				return global::ApiDefinition.Messaging.int_objc_msgSend (class_ptr, selNOSMPC_KEEPALIVESTREAMHandle);
+			}
+		}
+}
 }

@@ -766,6 +766,61 @@ namespace Mac_CoreCommon {
 		}
 
 		[BindingImpl (BindingImplOptions.GeneratedCode | BindingImplOptions.Optimizable)]
+		const string selNOSLMBRD_ADVSTREAM32_CLIPP = "NOSLMBRD_ADVSTREAM32_CLIPP";
+		static readonly IntPtr selNOSLMBRD_ADVSTREAM32_CLIPPHandle = Selector.GetHandle ("NOSLMBRD_ADVSTREAM32_CLIPP");
+		[BindingImpl (BindingImplOptions.GeneratedCode | BindingImplOptions.Optimizable)]
+		[Export ("NOSLMBRD_ADVSTREAM32_CLIPP")]
+		public static int NOSLMBRD_ADVSTREAM32_CLIPP {
+			get {
+				return global::ApiDefinition.Messaging.int_objc_msgSend (class_ptr, selNOSLMBRD_ADVSTREAM32_CLIPPHandle);
+			}
+		}
+
+		[BindingImpl (BindingImplOptions.GeneratedCode | BindingImplOptions.Optimizable)]
+		const string selNOSLMBRD_ADVSTREAM32_CLIPPIN = "NOSLMBRD_ADVSTREAM32_CLIPPIN";
+		static readonly IntPtr selNOSLMBRD_ADVSTREAM32_CLIPPINHandle = Selector.GetHandle ("NOSLMBRD_ADVSTREAM32_CLIPPIN");
+		[BindingImpl (BindingImplOptions.GeneratedCode | BindingImplOptions.Optimizable)]
+		[Export ("NOSLMBRD_ADVSTREAM32_CLIPPIN")]
+		public static int NOSLMBRD_ADVSTREAM32_CLIPPIN {
+			get {
+				return global::ApiDefinition.Messaging.int_objc_msgSend (class_ptr, selNOSLMBRD_ADVSTREAM32_CLIPPINHandle);
+			}
+		}
+
+		[BindingImpl (BindingImplOptions.GeneratedCode | BindingImplOptions.Optimizable)]
+		const string selNOSLMBRD_ADVSTREAM16_VU_OLD = "NOSLMBRD_ADVSTREAM16_VU_OLD";
+		static readonly IntPtr selNOSLMBRD_ADVSTREAM16_VU_OLDHandle = Selector.GetHandle ("NOSLMBRD_ADVSTREAM16_VU_OLD");
+		[BindingImpl (BindingImplOptions.GeneratedCode | BindingImplOptions.Optimizable)]
+		[Export ("NOSLMBRD_ADVSTREAM16_VU_OLD")]
+		public static int NOSLMBRD_ADVSTREAM16_VU_OLD {
+			get {
+				return global::ApiDefinition.Messaging.int_objc_msgSend (class_ptr, selNOSLMBRD_ADVSTREAM16_VU_OLDHandle);
+			}
+		}
+
+		[BindingImpl (BindingImplOptions.GeneratedCode | BindingImplOptions.Optimizable)]
+		const string selNOSLMBRD_ADVSTREAM16_VU_CLIPPIN = "NOSLMBRD_ADVSTREAM16_VU_CLIPPIN";
+		static readonly IntPtr selNOSLMBRD_ADVSTREAM16_VU_CLIPPINHandle = Selector.GetHandle ("NOSLMBRD_ADVSTREAM16_VU_CLIPPIN");
+		[BindingImpl (BindingImplOptions.GeneratedCode | BindingImplOptions.Optimizable)]
+		[Export ("NOSLMBRD_ADVSTREAM16_VU_CLIPPIN")]
+		public static int NOSLMBRD_ADVSTREAM16_VU_CLIPPIN {
+			get {
+				return global::ApiDefinition.Messaging.int_objc_msgSend (class_ptr, selNOSLMBRD_ADVSTREAM16_VU_CLIPPINHandle);
+			}
+		}
+
+		[BindingImpl (BindingImplOptions.GeneratedCode | BindingImplOptions.Optimizable)]
+		const string selNOSLMBRD_KEEPALIVESTREAM_OLD = "NOSLMBRD_KEEPALIVESTREAM_OLD";
+		static readonly IntPtr selNOSLMBRD_KEEPALIVESTREAM_OLDHandle = Selector.GetHandle ("NOSLMBRD_KEEPALIVESTREAM_OLD");
+		[BindingImpl (BindingImplOptions.GeneratedCode | BindingImplOptions.Optimizable)]
+		[Export ("NOSLMBRD_KEEPALIVESTREAM_OLD")]
+		public static int NOSLMBRD_KEEPALIVESTREAM_OLD {
+			get {
+				return global::ApiDefinition.Messaging.int_objc_msgSend (class_ptr, selNOSLMBRD_KEEPALIVESTREAM_OLDHandle);
+			}
+		}
+
+		[BindingImpl (BindingImplOptions.GeneratedCode | BindingImplOptions.Optimizable)]
 		const string selOUTMOD_ACK_CONF = "OUTMOD_ACK_CONF";
 		static readonly IntPtr selOUTMOD_ACK_CONFHandle = Selector.GetHandle ("OUTMOD_ACK_CONF");
 		[BindingImpl (BindingImplOptions.GeneratedCode | BindingImplOptions.Optimizable)]

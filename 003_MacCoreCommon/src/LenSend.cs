@@ -1329,6 +1329,28 @@ namespace Mac_CoreCommon {
 		}
 
 		[BindingImpl (BindingImplOptions.GeneratedCode | BindingImplOptions.Optimizable)]
+		const string selNOSLMPC_GETADVSTREAM_OLD = "NOSLMPC_GETADVSTREAM_OLD";
+		static readonly IntPtr selNOSLMPC_GETADVSTREAM_OLDHandle = Selector.GetHandle ("NOSLMPC_GETADVSTREAM_OLD");
+		[BindingImpl (BindingImplOptions.GeneratedCode | BindingImplOptions.Optimizable)]
+		[Export ("NOSLMPC_GETADVSTREAM_OLD")]
+		public static int NOSLMPC_GETADVSTREAM_OLD {
+			get {
+				return global::ApiDefinition.Messaging.int_objc_msgSend (class_ptr, selNOSLMPC_GETADVSTREAM_OLDHandle);
+			}
+		}
+
+		[BindingImpl (BindingImplOptions.GeneratedCode | BindingImplOptions.Optimizable)]
+		const string selNOSLMPC_KEEPALIVESTREAM = "NOSLMPC_KEEPALIVESTREAM";
+		static readonly IntPtr selNOSLMPC_KEEPALIVESTREAMHandle = Selector.GetHandle ("NOSLMPC_KEEPALIVESTREAM");
+		[BindingImpl (BindingImplOptions.GeneratedCode | BindingImplOptions.Optimizable)]
+		[Export ("NOSLMPC_KEEPALIVESTREAM")]
+		public static int NOSLMPC_KEEPALIVESTREAM {
+			get {
+				return global::ApiDefinition.Messaging.int_objc_msgSend (class_ptr, selNOSLMPC_KEEPALIVESTREAMHandle);
+			}
+		}
+
+		[BindingImpl (BindingImplOptions.GeneratedCode | BindingImplOptions.Optimizable)]
 		const string selOUTMOD_GET_CONF = "OUTMOD_GET_CONF";
 		static readonly IntPtr selOUTMOD_GET_CONFHandle = Selector.GetHandle ("OUTMOD_GET_CONF");
 		[BindingImpl (BindingImplOptions.GeneratedCode | BindingImplOptions.Optimizable)]

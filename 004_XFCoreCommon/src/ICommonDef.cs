@@ -32,6 +32,7 @@ namespace XF_CoreCommon
 		int NUMCHSW_MAX { get; }
 		int NUMCHDSP_MAX { get; }
 		int NUMCHDSP_MAX_HL { get; }
+		int NUMCHDSP_16ch { get; }
 		int SIZEOFHEADER { get; }
 		int DSPNAME_MAXLEN { get; }
 		int NUMBAND_EQDSP { get; }

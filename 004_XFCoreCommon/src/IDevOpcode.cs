@@ -330,6 +330,7 @@ namespace XF_CoreCommon
 		/// NOS codes form a separate group for advanced streaming status.
 		/// </summary>
 		int NOS_MPC_GETADVSTREAMST { get; }
+		int NOS_MPC_KEEPALIVESTREAM { get; }
 		int NOS_MBRD_STRADVST_IO { get; }
 		int NOS_MBRD_STRST { get; }
 		int NOS_MBRD_STRADVST_CPU { get; }

@@ -590,6 +590,11 @@ namespace XF_CoreCommon
 
 		int NOS_LMBRD_STRADVST { get; } /*Len_of_lmbrd_stradvst*/
 		int NOS_LMBRD_STRST { get; }  /*Len_of_lmbrd_strst*/
+		int NOS_LMBRD_ADVSTREAM32_CLIPP { get; }
+		int NOS_LMBRD_ADVSTREAM32_CLIPPIN { get; }
+		int NOS_LMBRD_ADVSTREAM16_VU_OLD { get; }
+		int NOS_LMBRD_ADVSTREAM16_VU_CLIPPIN { get; }
+		int NOS_LMBRD_KEEPALIVESTREAM_OLD { get; }
 
 
 	} /*ILenRcvd*/
@@ -811,6 +816,8 @@ namespace XF_CoreCommon
 		int BROADCAST_SET_ETHINFO { get; }  /*Len_of_broadcast_set_ethinfo*/
 
 		int NOS_LMPC_GETADVSTREAMST { get; } /*Len_of_LMPC_GetAdvStreamingSt*/
+		int NOS_LMPC_GETADVSTREAM_OLD { get; }
+		int NOS_LMPC_KEEPALIVESTREAM { get; }
 
 	}  /*LenSend*/
 

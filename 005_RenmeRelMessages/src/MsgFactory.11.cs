@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Text;
 using XF_CoreCommon;
 using static XF_CoreCommon.WCommon;
+using ErrorLog = XF_CoreCommon.ErrorLog;
 using XF_CoreShared;
 
 namespace RenmeRel.Messages

@@ -3,6 +3,11 @@ using XF_CoreCommon;
 using XF_CoreShared;
 using XF_DSPComponent;
 using static XF_CoreCommon.WCommon;
+using ApplicationTab = XF_CoreCommon.ApplicationTab;
+using EQType = XF_CoreCommon.EQType;
+using ErrorLog = XF_CoreCommon.ErrorLog;
+using FilterShape = XF_CoreCommon.FilterShape;
+using PerceptFilterType = XF_CoreCommon.PerceptFilterType;
 
 namespace RenmeRel.Messages
 {

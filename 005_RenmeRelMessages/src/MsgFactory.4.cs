@@ -1,6 +1,9 @@
 using System;
 using System.Collections.Generic;
+using XF_CoreCommon;
+using XF_CoreShared;
 using static XF_CoreCommon.WCommon;
+using FilterShape = XF_CoreCommon.FilterShape;
 
 namespace RenmeRel.Messages
 {
@@ -125,10 +128,10 @@ namespace RenmeRel.Messages
             // The channel count decides how many mixer entries are packed: 8 below _16CHANNEL, 16
             // below _32CHANNEL, otherwise 32. Each loop also stops at the array length, so a short
             // array leaves its remaining bytes at zero.
-            int numDSPChannels = WCommon.CommonDef.NUMCHDSP_32ch;
+            int numDSPChannels = WCommon.CommonDef.NUMCHDSP_MAX_HL;
             if (rev < CommonDef.GetFWRevChange(RevChange._16CHANNEL))
             {
-                numDSPChannels = WCommon.CommonDef.NUMCHDSP_8ch;
+                numDSPChannels = WCommon.CommonDef.NUMCHDSP_MAX;
             }
             else if (rev < CommonDef.GetFWRevChange(RevChange._32CHANNEL))
             {
@@ -362,7 +365,7 @@ namespace RenmeRel.Messages
                     else
                     {
                         int xtd_version = rev < CommonDef.GetFWRevChange(RevChange._32CHANNEL)
-                            ? CommonDef.NUMCHDSP_16ch : CommonDef.NUMCHDSP_32ch;
+                            ? CommonDef.NUMCHDSP_16ch : CommonDef.NUMCHDSP_MAX_HL;
                         xtd_version = Math.Min(xtd_version, map[iCh].input.Length);
                         for (int i = 0; i < xtd_version; i++)
                         {

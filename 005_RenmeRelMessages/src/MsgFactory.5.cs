@@ -1,5 +1,9 @@
 using System;
 using static XF_CoreCommon.WCommon;
+using ApplicationTab = XF_CoreCommon.ApplicationTab;
+using EQFilterType = XF_CoreCommon.EQFilterType;
+using ErrorLog = XF_CoreCommon.ErrorLog;
+using FWType = XF_CoreCommon.FWType;
 using XF_CoreShared;
 using XF_CoreCommon;
 

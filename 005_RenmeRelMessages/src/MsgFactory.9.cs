@@ -3,6 +3,7 @@ using System.Text;
 
 using XF_CoreCommon;
 using static XF_CoreCommon.WCommon;
+using FilterShape = XF_CoreCommon.FilterShape;
 using XF_CoreShared;
 using ErrorLog = XF_CoreCommon.ErrorLog;
 

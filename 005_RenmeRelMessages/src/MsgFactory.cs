@@ -94,8 +94,8 @@ namespace RenmeRel.Messages
             var bVuMeter = 0;
 
             if (info_type == WCommon.GetRTInfoMan.CPULoad) {
-                opcode = (byte)WCommon.DevOpcode.NOS_MPC_GETADVSTREAM;
-                len_send = WCommon.LenSend.NOS_LMPC_GETADVSTREAM;
+                opcode = (byte)WCommon.DevOpcode.NOS_MPC_GETADVSTREAMST;
+                len_send = WCommon.LenSend.NOS_LMPC_GETADVSTREAMST;
                 if (rev < WCommon.CommonDef.GetFWRevChange(WCommon.RevChange._16CHANNEL))
                 {
                     len_send = WCommon.LenSend.NOS_LMPC_GETADVSTREAM_OLD;
@@ -106,7 +106,7 @@ namespace RenmeRel.Messages
                     // although nothing extra is written into it.
                     len_send++;
                 }
-                len_rcvd = WCommon.LenRcvd.NOS_LMBRD_ADVSTREAM63_GAINCOMP;
+                len_rcvd = WCommon.LenRcvd.NOS_LMBRD_STRADVST;
                 if (rev < WCommon.CommonDef.GetFWRevChange(WCommon.RevChange.CLIPPINIO))
                 {
                     len_rcvd = WCommon.LenRcvd.NOS_LMBRD_ADVSTREAM32_CLIPP;
@@ -120,8 +120,8 @@ namespace RenmeRel.Messages
             }
             else if (info_type == WCommon.GetRTInfoMan.VUMeter)
             {
-                opcode = (byte)WCommon.DevOpcode.NOS_MPC_GETADVSTREAM;
-                len_send = WCommon.LenSend.NOS_LMPC_GETADVSTREAM;
+                opcode = (byte)WCommon.DevOpcode.NOS_MPC_GETADVSTREAMST;
+                len_send = WCommon.LenSend.NOS_LMPC_GETADVSTREAMST;
                 if (rev < WCommon.CommonDef.GetFWRevChange(WCommon.RevChange._16CHANNEL))
                 {
                     len_send = WCommon.LenSend.NOS_LMPC_GETADVSTREAM_OLD;
@@ -131,7 +131,7 @@ namespace RenmeRel.Messages
                     len_send++;
                 }
 
-                len_rcvd = WCommon.LenRcvd.NOS_LMBRD_ADVSTREAM16_VU;
+                len_rcvd = WCommon.LenRcvd.NOS_LMBRD_STRADVST;
                 if (rev < WCommon.CommonDef.GetFWRevChange(WCommon.RevChange.CLIPPINIO))
                 {
                     len_rcvd = WCommon.LenRcvd.NOS_LMBRD_ADVSTREAM16_VU_OLD;
@@ -143,8 +143,8 @@ namespace RenmeRel.Messages
             }
             else if (info_type == WCommon.GetRTInfoMan.AmpliMonitor)
             {
-                opcode = (byte)WCommon.DevOpcode.NOS_MPC_GETADVSTREAM;
-                len_send = WCommon.LenSend.NOS_LMPC_GETADVSTREAM;
+                opcode = (byte)WCommon.DevOpcode.NOS_MPC_GETADVSTREAMST;
+                len_send = WCommon.LenSend.NOS_LMPC_GETADVSTREAMST;
                 if (rev < WCommon.CommonDef.GetFWRevChange(WCommon.RevChange._16CHANNEL))
                 {
                     len_send = WCommon.LenSend.NOS_LMPC_GETADVSTREAM_OLD;
@@ -154,13 +154,13 @@ namespace RenmeRel.Messages
                     len_send++;
                 }
 
-                len_rcvd = WCommon.LenRcvd.NOS_LMBRD_ADVSTREAM63_GAINCOMP;
+                len_rcvd = WCommon.LenRcvd.NOS_LMBRD_STRADVST;
             }
             else
             {
                 opcode = (byte)WCommon.DevOpcode.NOS_MPC_KEEPALIVESTREAM;
                 len_send = WCommon.LenSend.NOS_LMPC_KEEPALIVESTREAM;
-                len_rcvd = WCommon.LenRcvd.NOS_LMBRD_KEEPALIVESTREAM;
+                len_rcvd = WCommon.LenRcvd.NOS_LMBRD_STRST;
                 if (rev < WCommon.CommonDef.GetFWRevChange(WCommon.RevChange.WARNINGDELAY_OUTOFRANGE))
                 {
                     len_rcvd = WCommon.LenRcvd.NOS_LMBRD_KEEPALIVESTREAM_OLD;

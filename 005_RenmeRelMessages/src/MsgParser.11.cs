@@ -3,6 +3,11 @@ using System;
 using System.Linq;
 using XF_CoreCommon;
 using static XF_CoreCommon.WCommon;
+using ApplicationTab = XF_CoreCommon.ApplicationTab;
+using EQFilterType = XF_CoreCommon.EQFilterType;
+using EQType = XF_CoreCommon.EQType;
+using ErrorLog = XF_CoreCommon.ErrorLog;
+using PerceptFilterType = XF_CoreCommon.PerceptFilterType;
 
 using XF_CoreShared;
 
@@ -30,11 +35,11 @@ namespace RenmeRel.Messages
 
             int iWho = (int)ETap.TAP_IN;
 
-            if(ret_data[0] == IOMOD_ACK_EQCUSTOM)
+            if(ret_data[0] == DevOpcode.IOMOD_ACK_EQCUSTOM)
             {
                 err = ErrorLog.GetParamsIsEQCustom;
             }
-            else if(ret_data[0] != IOMOD_ACK_EQ)
+            else if(ret_data[0] != DevOpcode.IOMOD_ACK_EQ)
             {
                 err = ErrorLog.Ackunknown;
             }
@@ -141,7 +146,7 @@ namespace RenmeRel.Messages
                 if(curr_eq >= EQType.EnumLast)
                 {
                     curr_eq = EQType.Unknown;
-                    OutDebugInvalidData(IOMOD_GET_EQ);
+                    OutDebugInvalidData(DevOpcode.IOMOD_GET_EQ);
                     bInvalidData = true;
                 }
 
@@ -175,7 +180,7 @@ namespace RenmeRel.Messages
                     {
                         // Checking is done in a separate pass after all bands are decoded, so one
                         // bad band never stops the others from being read.
-                        bInvalidData |= CheckFloatData(ref EQ_GetVal.geq30[i].gain, 0, IOMOD_GET_EQ);
+                        bInvalidData |= CheckFloatData(ref EQ_GetVal.geq30[i].gain, 0, DevOpcode.IOMOD_GET_EQ);
                     }
                 }
                 else if(EQ_GetVal.curr_eq == EQType.PEQ5p2)
@@ -244,17 +249,17 @@ namespace RenmeRel.Messages
                         if(EQ_GetVal.peq5[i].type >= EQFilterType.EQFilterType_LastEnum)
                         {
                             EQ_GetVal.peq5[i].type = EQFilterType.Bell_Buttw;
-                            OutDebugInvalidData(INMOD_GET_DATA);
+                            OutDebugInvalidData(DevOpcode.INMOD_GET_DATA);
                             bInvalidData = true;
                         }
                     }
                     // set dev data replaced invalid value
                     for(int i = 0; i < CommonDef.NUMBAND_PEQ5; i++)
                     {
-                        bInvalidData |= CheckFloatData(ref EQ_GetVal.peq5[i].gain, 0, IOMOD_GET_EQ);
-                        bInvalidData |= CheckFloatData(ref EQ_GetVal.peq5[i].Q, 0, IOMOD_GET_EQ);
-                        bInvalidData |= CheckFloatData(ref EQ_GetVal.peq5[i].freq, 0, IOMOD_GET_EQ);
-                        bInvalidData |= CheckFloatData(ref EQ_GetVal.peq5[i].ripple, 0, IOMOD_GET_EQ);
+                        bInvalidData |= CheckFloatData(ref EQ_GetVal.peq5[i].gain, 0, DevOpcode.IOMOD_GET_EQ);
+                        bInvalidData |= CheckFloatData(ref EQ_GetVal.peq5[i].Q, 0, DevOpcode.IOMOD_GET_EQ);
+                        bInvalidData |= CheckFloatData(ref EQ_GetVal.peq5[i].freq, 0, DevOpcode.IOMOD_GET_EQ);
+                        bInvalidData |= CheckFloatData(ref EQ_GetVal.peq5[i].ripple, 0, DevOpcode.IOMOD_GET_EQ);
                     }
                 }
                 else if(EQ_GetVal.curr_eq == EQType.PEQ10)
@@ -320,7 +325,7 @@ namespace RenmeRel.Messages
                         if(EQ_GetVal.peq10[i].type >= EQFilterType.EQFilterType_LastEnum)
                         {
                             EQ_GetVal.peq10[i].type = EQFilterType.Bell_Buttw;
-                            OutDebugInvalidData(INMOD_GET_DATA);
+                            OutDebugInvalidData(DevOpcode.INMOD_GET_DATA);
                             bInvalidData = true;
                         }
                     }
@@ -328,10 +333,10 @@ namespace RenmeRel.Messages
                     // set dev data replaced invalid value
                     for(int i = 0; i < CommonDef.NUMBAND_PEQ10; i++)
                     {
-                        bInvalidData |= CheckFloatData(ref EQ_GetVal.peq10[i].gain, 0, IOMOD_GET_EQ);
-                        bInvalidData |= CheckFloatData(ref EQ_GetVal.peq10[i].Q, 0, IOMOD_GET_EQ);
-                        bInvalidData |= CheckFloatData(ref EQ_GetVal.peq10[i].freq, 0, IOMOD_GET_EQ);
-                        bInvalidData |= CheckFloatData(ref EQ_GetVal.peq10[i].ripple, 0, IOMOD_GET_EQ);
+                        bInvalidData |= CheckFloatData(ref EQ_GetVal.peq10[i].gain, 0, DevOpcode.IOMOD_GET_EQ);
+                        bInvalidData |= CheckFloatData(ref EQ_GetVal.peq10[i].Q, 0, DevOpcode.IOMOD_GET_EQ);
+                        bInvalidData |= CheckFloatData(ref EQ_GetVal.peq10[i].freq, 0, DevOpcode.IOMOD_GET_EQ);
+                        bInvalidData |= CheckFloatData(ref EQ_GetVal.peq10[i].ripple, 0, DevOpcode.IOMOD_GET_EQ);
                     }
 
                 }
@@ -367,7 +372,7 @@ namespace RenmeRel.Messages
                         if(EQ_GetVal.pheq[i].type >= EQFilterType.EQFilterType_LastEnum)
                         {
                             EQ_GetVal.pheq[i].type = EQFilterType.Bell_Buttw;
-                            OutDebugInvalidData(INMOD_GET_DATA);
+                            OutDebugInvalidData(DevOpcode.INMOD_GET_DATA);
                             bInvalidData = true;
                         }
                     }
@@ -375,9 +380,9 @@ namespace RenmeRel.Messages
                     // set dev data replaced invalid value
                     for(int i = 0; i < CommonDef.NUMBAND_PhEQ; i++)
                     {
-                        bInvalidData |= CheckFloatData(ref EQ_GetVal.pheq[i].angle, 0, IOMOD_GET_EQ);
-                        bInvalidData |= CheckFloatData(ref EQ_GetVal.pheq[i].Q, 0, IOMOD_GET_EQ);
-                        bInvalidData |= CheckFloatData(ref EQ_GetVal.pheq[i].freq, 0, IOMOD_GET_EQ);
+                        bInvalidData |= CheckFloatData(ref EQ_GetVal.pheq[i].angle, 0, DevOpcode.IOMOD_GET_EQ);
+                        bInvalidData |= CheckFloatData(ref EQ_GetVal.pheq[i].Q, 0, DevOpcode.IOMOD_GET_EQ);
+                        bInvalidData |= CheckFloatData(ref EQ_GetVal.pheq[i].freq, 0, DevOpcode.IOMOD_GET_EQ);
                     }
                 }
                 else if(EQ_GetVal.curr_eq == EQType.PEQ10_v15b || EQ_GetVal.curr_eq == EQType.PhEQ_v15b)
@@ -465,7 +470,7 @@ namespace RenmeRel.Messages
                         if(EQ_GetVal.peq10[i].type >= EQFilterType.EQFilterType_LastEnum)
                         {
                             EQ_GetVal.peq10[i].type = EQFilterType.Bell_Buttw;
-                            OutDebugInvalidData(INMOD_GET_DATA);
+                            OutDebugInvalidData(DevOpcode.INMOD_GET_DATA);
                             bInvalidData = true;
                         }
                     }
@@ -473,10 +478,10 @@ namespace RenmeRel.Messages
                     // set dev data replaced invalid value
                     for(int i = 0; i < CommonDef.NUMBAND_PEQ10; i++)
                     {
-                        bInvalidData |= CheckFloatData(ref EQ_GetVal.peq10[i].gain, 0, IOMOD_GET_EQ);
-                        bInvalidData |= CheckFloatData(ref EQ_GetVal.peq10[i].Q, 0, IOMOD_GET_EQ);
-                        bInvalidData |= CheckFloatData(ref EQ_GetVal.peq10[i].freq, 0, IOMOD_GET_EQ);
-                        bInvalidData |= CheckFloatData(ref EQ_GetVal.peq10[i].ripple, 0, IOMOD_GET_EQ);
+                        bInvalidData |= CheckFloatData(ref EQ_GetVal.peq10[i].gain, 0, DevOpcode.IOMOD_GET_EQ);
+                        bInvalidData |= CheckFloatData(ref EQ_GetVal.peq10[i].Q, 0, DevOpcode.IOMOD_GET_EQ);
+                        bInvalidData |= CheckFloatData(ref EQ_GetVal.peq10[i].freq, 0, DevOpcode.IOMOD_GET_EQ);
+                        bInvalidData |= CheckFloatData(ref EQ_GetVal.peq10[i].ripple, 0, DevOpcode.IOMOD_GET_EQ);
                     }
 
                     for(int i = 0; i < CommonDef.NUMBAND_PhEQ; i++)
@@ -484,7 +489,7 @@ namespace RenmeRel.Messages
                         if(EQ_GetVal.pheq[i].type >= EQFilterType.EQFilterType_LastEnum)
                         {
                             EQ_GetVal.pheq[i].type = EQFilterType.Bell_Buttw;
-                            OutDebugInvalidData(INMOD_GET_DATA);
+                            OutDebugInvalidData(DevOpcode.INMOD_GET_DATA);
                             bInvalidData = true;
                         }
                     }
@@ -492,9 +497,9 @@ namespace RenmeRel.Messages
                     // set dev data replaced invalid value
                     for(int i = 0; i < CommonDef.NUMBAND_PhEQ; i++)
                     {
-                        bInvalidData |= CheckFloatData(ref EQ_GetVal.pheq[i].angle, 0, INMOD_GET_DATA);
-                        bInvalidData |= CheckFloatData(ref EQ_GetVal.pheq[i].Q, 0, INMOD_GET_DATA);
-                        bInvalidData |= CheckFloatData(ref EQ_GetVal.pheq[i].freq, 0, INMOD_GET_DATA);
+                        bInvalidData |= CheckFloatData(ref EQ_GetVal.pheq[i].angle, 0, DevOpcode.INMOD_GET_DATA);
+                        bInvalidData |= CheckFloatData(ref EQ_GetVal.pheq[i].Q, 0, DevOpcode.INMOD_GET_DATA);
+                        bInvalidData |= CheckFloatData(ref EQ_GetVal.pheq[i].freq, 0, DevOpcode.INMOD_GET_DATA);
                     }
                 }
 
@@ -590,7 +595,7 @@ namespace RenmeRel.Messages
         {
             ErrorLog err = ErrorLog.Success;
 
-            if(ret_data[0] != IOMOD_ACK_EQCUSTOM)
+            if(ret_data[0] != DevOpcode.IOMOD_ACK_EQCUSTOM)
             {
                 err = ErrorLog.Ackunknown;
             }
@@ -887,7 +892,7 @@ namespace RenmeRel.Messages
         {
             ErrorLog err = ErrorLog.Success;
 
-            if(ret_data[0] != LIVEMEM_ACK_DATA)
+            if(ret_data[0] != DevOpcode.LIVEMEM_ACK_DATA)
             {
                 err = ErrorLog.Ackunknown;
             }
@@ -915,11 +920,11 @@ namespace RenmeRel.Messages
                 // fires whenever any of those bits is set. The flags are still applied.
                 if((ret_data[2] & 0xf8) != 0)
                 {
-                    OutDebugInvalidData(LIVEMEM_GET_DATA);
+                    OutDebugInvalidData(DevOpcode.LIVEMEM_GET_DATA);
                 }
 
                 // The preset is taken straight from the byte and only checked afterwards.
-                CheckSignedIntData(ref info.preset, LIVEMEM_GET_DATA);
+                CheckSignedIntData(ref info.preset, DevOpcode.LIVEMEM_GET_DATA);
             }
 
             return err;

@@ -6,6 +6,7 @@ using System.Threading;
 
 using XF_CoreCommon;
 using static XF_CoreCommon.WCommon;
+using ErrorLog = XF_CoreCommon.ErrorLog;
 using XF_CoreShared;
 
 

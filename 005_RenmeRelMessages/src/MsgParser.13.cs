@@ -1,5 +1,6 @@
 using System;
 using static XF_CoreCommon.WCommon;
+using ErrorLog = XF_CoreCommon.ErrorLog;
 using XF_CoreShared;
 
 namespace RenmeRel.Messages

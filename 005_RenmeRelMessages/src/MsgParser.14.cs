@@ -1,5 +1,10 @@
 using System;
 using System.Linq;
+using static XF_CoreCommon.WCommon;
+using EQFilterType = XF_CoreCommon.EQFilterType;
+using EQType = XF_CoreCommon.EQType;
+using ErrorLog = XF_CoreCommon.ErrorLog;
+using FWType = XF_CoreCommon.FWType;
 using XF_CoreCommon;
 using XF_CoreShared;
 using XF_DSPComponent;

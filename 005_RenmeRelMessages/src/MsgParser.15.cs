@@ -1,5 +1,8 @@
 using System;
 using XF_CoreCommon;
+using static XF_CoreCommon.WCommon;
+using ErrorLog = XF_CoreCommon.ErrorLog;
+using PerceptFilterType = XF_CoreCommon.PerceptFilterType;
 using XF_CoreShared;
 
 namespace RenmeRel.Messages

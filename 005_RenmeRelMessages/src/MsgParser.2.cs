@@ -3,6 +3,8 @@ using XF_CoreCommon;
 using XF_CoreShared;
 using XF_DSPComponent;
 using static XF_CoreCommon.WCommon;
+using ErrorLog = XF_CoreCommon.ErrorLog;
+using FWType = XF_CoreCommon.FWType;
 
 namespace RenmeRel.Messages
 {

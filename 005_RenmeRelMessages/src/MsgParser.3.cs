@@ -2,7 +2,8 @@ namespace RenmeRel.Messages
 {
     using System;
 
-    using XF_CoreCommon.WCommon;
+    using static XF_CoreCommon.WCommon;
+    using ErrorLog = XF_CoreCommon.ErrorLog;
     using XF_CoreShared;
 
     public partial class MsgParser

@@ -1,6 +1,7 @@
 using System;
 using XF_CoreCommon;
 using static XF_CoreCommon.WCommon;
+using ErrorLog = XF_CoreCommon.ErrorLog;
 using XF_CoreShared;
 
 namespace RenmeRel.Messages

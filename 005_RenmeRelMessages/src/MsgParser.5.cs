@@ -2,6 +2,7 @@ using System;
 using XF_CoreCommon;
 using XF_CoreShared;
 using static XF_CoreCommon.WCommon;
+using ErrorLog = XF_CoreCommon.ErrorLog;
 
 namespace RenmeRel.Messages
 {

@@ -1,5 +1,7 @@
 using System;
 
+using XF_CoreCommon;
+using XF_CoreShared;
 
 namespace RenmeRel.Messages
 {

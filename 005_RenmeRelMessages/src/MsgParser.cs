@@ -1,6 +1,9 @@
 using System;
 using XF_CoreCommon;
 using static XF_CoreCommon.WCommon;
+using ErrorLog = XF_CoreCommon.ErrorLog;
+using GetRTBlockInfoMan = XF_CoreCommon.GetRTBlockInfoMan;
+using GetRTInfoMan = XF_CoreCommon.GetRTInfoMan;
 using XF_CoreShared;
 
 namespace RenmeRel.Messages

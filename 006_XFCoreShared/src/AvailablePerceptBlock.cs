@@ -16,5 +16,11 @@ namespace XF_CoreShared
         AdvOutput = Output * 33,  //SIA OUTPUT AVANZATO
         AdvInOut = InOut * 33,  //SIA INPUT CHE OUTPUT AVANZATI
 
+        // Names used for "no block" and "block present" by the mock and library loaders.
+        NoBlock = None,
+        NO_BLOCK = None,
+        ReverbFDN = InOut,
+        PB1_CUT = InOut,
+
     }
 }

@@ -1,7 +1,13 @@
 namespace XF_CoreShared
 {
     using System;
-    using XF_CoreCommon.WCommon;
+    using XF_CoreCommon;
+    using static XF_CoreCommon.WCommon;
+    using ApplicationTab = XF_CoreCommon.ApplicationTab;
+    using EQDynCurve = XF_CoreCommon.EQDynCurve;
+    using EQFilterType = XF_CoreCommon.EQFilterType;
+    using EQType = XF_CoreCommon.EQType;
+    using FilterShape = XF_CoreCommon.FilterShape;
 
     public class MixerMap
     {

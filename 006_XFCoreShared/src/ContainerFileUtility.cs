@@ -197,13 +197,15 @@ namespace XF_CoreShared
             {
                 byte[] container_byte = new byte[containter_size];
 
-                // The entry count at offset 0 is never written and stays zero here.
+                // The entry count at offset 0 is written once all entries are in.
                 int index = 4;
+                int nfiles = 0;
 
                 for (int j = 0; j < counter; j++)
                 {
                     if (File.Exists(file_list[j]))
                     {
+                        nfiles++;
                         int old_index = index;
 
                         UInt64 _file_size = (UInt64)getfilesize(file_list[j]);
@@ -245,6 +247,7 @@ namespace XF_CoreShared
                     }
                 }
 
+                Array.Copy(BitConverter.GetBytes(nfiles), 0, container_byte, 0, 4);
                 FileStream fp1 = new FileStream(out_file, FileMode.Create, FileAccess.Write);
                 if (fp1 != null)
                 {

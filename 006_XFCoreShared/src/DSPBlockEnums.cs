@@ -144,7 +144,14 @@ namespace XF_CoreShared
     {
         Butterworth, 
         Chebyshev1,
-        Undefined = 3
+        Undefined = 3,
+        BUTTERWORTH = Butterworth,
+        Chebyshev = Chebyshev1,
+        UNDEF = Undefined,
+        Unknown = Undefined,
+        InValid = Undefined,
+        ignore = Undefined,
+        EQ_Uninitialized = Undefined
     }
 
     public enum FilterShapeCtrlState
@@ -168,6 +175,7 @@ namespace XF_CoreShared
         _36dBoct = 36,
         _42dBoct = 42,
         _48dBoct = 48,
+        Slope24 = _24dBoct,
     }
 
     #region DOUBLE BUFFERING
@@ -195,6 +203,8 @@ namespace XF_CoreShared
         _8192 = 8192,
         _16384 = 16384,
         _32768 = 32768,
+        x512 = _512,
+        Len1024 = _1024,
     }
 
 
@@ -205,6 +215,12 @@ namespace XF_CoreShared
         _4 = 4,
         _8 = 8,
         _16 = 16,
+        // Names used by the message parsers (decimation factor, or the code order 0..4 of the
+        // custom FIR reply); NONE means no decimation.
+        FIRDEC_NONE = _1,
+        Dec1 = _1, Dec2 = _2, Dec4 = _4, Dec8 = _8, Dec16 = _16,
+        x1 = _1, OneAndHalf = _1, Two = _2, Four = _4, Eight = _8, Sixteen = _16,
+        DECF_8KHz = _1, DECF_16KHz = _2, DECF_32KHz = _4, DECF_64KHz = _8, DECF_128KHz = _16,
     }
 
     public enum FIRLoadType

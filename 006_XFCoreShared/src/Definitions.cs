@@ -1,3 +1,6 @@
+using EQFilterType = XF_CoreCommon.EQFilterType;
+using FWType = XF_CoreCommon.FWType;
+using FilterShape = XF_CoreCommon.FilterShape;
 using System;
 
 using XF_DSPComponent;

@@ -56,12 +56,34 @@ namespace XF_CoreShared
         DiscoverEvent_ACK_Stop,
 
         DiscoverEvent_NTF_AsyncMsg,
+
+        // Names of the communication core (DISCOVER_TYPE_*) and of the discovery worker.
+        DISCOVER_TYPE_START = DiscoverEvent_Request_Start,
+        DISCOVER_TYPE_STOP = DiscoverEvent_Request_Stop,
+        DISCOVER_TYPE_STATERCV = DiscoverEvent_NTF_State,
+        DISCOVER_TYPE_DEVICERCV = DiscoverEvent_NTF_DevicesList,
+        DISCOVER_TYPE_DISCOVERY_ENDED = DiscoverEvent_NTF_DyscoveryEnded,
+        DISCOVER_TYPE_START_ACK = DiscoverEvent_ACK_Start,
+        DISCOVER_TYPE_STOP_ACK = DiscoverEvent_ACK_Stop,
+        DISCOVER_TYPE_BLOCKING_CALL_RETURN = DiscoverEvent_NTF_AsyncMsg,
+
+        EVENT_DISCOVERY_THREAD_END = DiscoverEvent_ThreadDeath,
+        EVENT_FROM_CORE_START_DISCOVERY = DiscoverEvent_Request_Start,
+        EVENT_FROM_CORE_END_DISCOVERY = DiscoverEvent_Request_Stop,
+        EVENT_DISCOVERY_STATE_NTF = DiscoverEvent_NTF_State,
+        EVENT_DISCOVERY_DEVICE_FOUND = DiscoverEvent_NTF_DevicesList,
+        EVENT_DISCOVERY_DEVICE_END = DiscoverEvent_NTF_DyscoveryEnded,
+        EVENT_DISCOVERY_DONE = DiscoverEvent_NTF_DyscoveryEnded,
+        EVENT_DISCOVERY_START_ACK = DiscoverEvent_ACK_Start,
+        EVENT_DISCOVERY_END_ACK = DiscoverEvent_ACK_Stop,
     };
 
     public enum DiscoveryState
     {
         DiscoveryState_Stopped,
-        DiscoveryState_Started
+        DiscoveryState_Started,
+        IDLE = DiscoveryState_Stopped,
+        SEARCHING = DiscoveryState_Started
     }
 
     /// <summary>
@@ -91,6 +113,17 @@ namespace XF_CoreShared
 
         FingerPrintEvent_ACK_Start,
         FingerPrintEvent_ACK_Stop,
+
+        FINGERPRINT_TYPE_START = FingerPrintEvent_Request_Start,
+        FINGERPRINT_TYPE_STOP = FingerPrintEvent_Request_Stop,
+        FINGERPRINT_TYPE_SERVER_DETECTED = FingerPrintEvent_NTF_MultiServer,
+        FINGERPRINT_TYPE_START_ACK = FingerPrintEvent_ACK_Start,
+        FINGERPRINT_TYPE_STOP_ACK = FingerPrintEvent_ACK_Stop,
+        Req_start_fingerprint = FingerPrintEvent_Request_Start,
+        Req_stop_fingerprint = FingerPrintEvent_Request_Stop,
+        NewServer = FingerPrintEvent_NTF_MultiServer,
+        Ack_start_fingerprint = FingerPrintEvent_ACK_Start,
+        Ack_stop_fingerprint = FingerPrintEvent_ACK_Stop,
     };
 
     /// <summary>

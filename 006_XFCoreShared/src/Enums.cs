@@ -39,7 +39,28 @@ namespace XF_CoreShared
         gotoFirstFW,
         gotoSecondFW,
         SetBoot,
-        RestartCurrent
+        RestartCurrent,
+        // Device modes as the factory names them (FW_*), and the state machines' names.
+        FW_OP = gotoTarget,
+        FW_UPD = gotoBootloader,
+        FW_DEF = Restart,
+        FW_REC = gotoFirstFW,
+        PrevStatus = SetBoot,
+        Target = gotoTarget,
+        kTarget = gotoTarget,
+        display = gotoTarget,
+        ContinueAPP = gotoTarget,
+        ForceAPP = gotoTarget,
+        AMPLIADC_to_APP = gotoTarget,
+        AMPLIADC_to_DSP = gotoTarget,
+        bootloader = gotoBootloader,
+        kBootloader = gotoBootloader,
+        SwitchToBootloader = gotoBootloader,
+        AMPLIADC_to_BOOTL = gotoBootloader,
+        restart = Restart,
+        mem0rescue = gotoFirstFW,
+        mem1rescue = gotoSecondFW,
+        currentrescue = RestartCurrent
     }
 
     public enum ErrorUpdateFW
@@ -51,7 +72,18 @@ namespace XF_CoreShared
         SUCCESS, PCBCORE, PCBBOARD, DSPMODEL, MCUMODEL, FLASH, CLOCK, MANID, NUMIN, NUMOUT, RS232, RS485, RSUSB, ETHERNET,
         ADCTYPE, ADCIDX, ADCCH, DACTYPE, DACIDX, DACCH, AMPLITYPE, AMPLIIDX, AMPLICH, SN, BLUETOOTH, LICENCE, NUMAUXAD,
         NUMAUXIN, NUMAUXOUT, AUXADTYPE, AUXADCH, AUXINTYPE, AUXINCH, AUXOUTTYPE, AUXOUTCH, PREMICTYPE, PREMICIDX,
-        PREMICCH, BTMODEL, GPIOTYPE, BOARDFAMILY, FIXHWREVISION, BOARDSN = 48
+        PREMICCH, BTMODEL, GPIOTYPE, BOARDFAMILY, FIXHWREVISION, BOARDSN = 48,
+        // Names of the board-check step for the same codes.
+        NoError = SUCCESS, no_errors = SUCCESS, core_ver = PCBCORE, board_ver = PCBBOARD, dsp_model = DSPMODEL,
+        mcu_model = MCUMODEL, flash_model = FLASH, dsp_clock = CLOCK, manufacturer_id = MANID, num_HW_in = NUMIN,
+        num_HW_out = NUMOUT, num_RS232 = RS232, num_RS485 = RS485, num_USB = RSUSB, num_Eth = ETHERNET,
+        pin_adc_type = ADCTYPE, pin_adc_index = ADCIDX, pin_adc_ch = ADCCH, pin_dac_type = DACTYPE,
+        pin_dac_index = DACIDX, pin_dac_ch = DACCH, pin_amp_type = AMPLITYPE, pin_amp_index = AMPLIIDX,
+        pin_amp_ch = AMPLICH, sn = SN, num_Bluetooth = BLUETOOTH, num_aux_ad = NUMAUXAD, num_aux_in = NUMAUXIN,
+        num_aux_out = NUMAUXOUT, pin_aux_ad_type = AUXADTYPE, pin_aux_ad_ch = AUXADCH, pin_aux_in_type = AUXINTYPE,
+        pin_aux_in_ch = AUXINCH, pin_aux_out_type = AUXOUTTYPE, pin_aux_out_ch = AUXOUTCH, pin_premic_type = PREMICTYPE,
+        pin_premic_index = PREMICIDX, pin_premic_ch = PREMICCH, bt_model = BTMODEL, gpio_config = GPIOTYPE,
+        board_family = BOARDFAMILY, hwfix_revision = FIXHWREVISION, daughterSN = BOARDSN
     }
     #endregion Admin & PCB Board Upload-Download Enumerators
 }//namespace

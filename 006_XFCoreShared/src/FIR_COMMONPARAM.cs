@@ -1,8 +1,10 @@
+using FIRFilterDesign = XF_CoreCommon.FIRFilterDesign;
+using FilterShape = XF_CoreCommon.FilterShape;
 using System;
 using System.IO;
 using XF_DSPComponent;
 using XF_CoreCommon;
-using XF_CoreCommon.WCommon;
+using static XF_CoreCommon.WCommon;
 
 namespace XF_CoreShared
 {
@@ -163,9 +165,9 @@ namespace XF_CoreShared
             freq1 = fp.ReadDouble();
             freq2 = fp.ReadDouble();
 
-            win_type = (WCommon.FIRFilterWin)fp.ReadInt32();
+            win_type = (FIRFilterWin)fp.ReadInt32();
 
-            shape = (WCommon.FilterShape)fp.ReadInt32();
+            shape = (FilterShape)fp.ReadInt32();
 
             len = (FIRFilterLen)fp.ReadInt32();
             decf = (FIRFilterDec)fp.ReadInt32();
@@ -180,7 +182,7 @@ namespace XF_CoreShared
                 ripple_fixed = fp.ReadDouble();
                 slope_fixed = (FilterSlope)fp.ReadInt32();
                 tBand = fp.ReadDouble();
-                pm_type = (WCommon.FIRFilterPM)fp.ReadInt32();
+                pm_type = (FIRFilterPM)fp.ReadInt32();
 
                 len_accurate = fp.ReadInt32();
 

@@ -1,4 +1,4 @@
-using XF_CoreCommon.WCommon;
+using static XF_CoreCommon.WCommon;
 
 namespace XF_CoreShared
 {

@@ -1,8 +1,10 @@
+using ApplicationTab = XF_CoreCommon.ApplicationTab;
+using PerceptFilterType = XF_CoreCommon.PerceptFilterType;
 using System;
 using System.IO;
 using XF_DSPComponent;
 using XF_CoreCommon;
-using XF_CoreCommon.WCommon;
+using static XF_CoreCommon.WCommon;
 
 namespace XF_CoreShared
 {

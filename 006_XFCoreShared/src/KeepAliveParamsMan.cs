@@ -1,6 +1,10 @@
 namespace XF_CoreShared
 {
-    using XF_CoreCommon.WCommon;
+    using XF_CoreCommon;
+    using static XF_CoreCommon.WCommon;
+    using AmpMaxScaleMan = XF_CoreCommon.AmpMaxScaleMan;
+    using GetRTBlockInfoMan = XF_CoreCommon.GetRTBlockInfoMan;
+    using VoltMaxScaleMan = XF_CoreCommon.VoltMaxScaleMan;
 
     /// <summary>
     /// Keep-alive request parameters. A value of -1 in the monitor frequencies is the starting

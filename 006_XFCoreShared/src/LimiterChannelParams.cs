@@ -1,4 +1,3 @@
-using Xamarin.Essentials;
 
 using XF_CoreCommon;
 

@@ -3,7 +3,7 @@ using System.IO;
 using System.Collections.Generic;
 using System.Linq.Expressions;
 using XF_CoreCommon;
-using XF_CoreCommon.WCommon;
+using static XF_CoreCommon.WCommon;
 using Xamarin.Forms;
 
 namespace XF_CoreShared

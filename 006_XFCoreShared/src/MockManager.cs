@@ -1,9 +1,11 @@
+using ErrorLog = XF_CoreCommon.ErrorLog;
+using FWType = XF_CoreCommon.FWType;
 using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Xml;
 using XF_CoreCommon;
-using XF_CoreCommon.WCommon;
+using static XF_CoreCommon.WCommon;
 
 namespace XF_CoreShared
 {

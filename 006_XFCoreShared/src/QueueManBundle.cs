@@ -1,5 +1,5 @@
 using System;
-using XF_CoreCommon.WCommon;
+using static XF_CoreCommon.WCommon;
 using XF_CoreCommon;
 
 namespace XF_CoreShared

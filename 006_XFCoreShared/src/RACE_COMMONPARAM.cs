@@ -1,6 +1,7 @@
+using FilterShape = XF_CoreCommon.FilterShape;
 using XF_DSPComponent;
 using XF_CoreCommon;
-using XF_CoreCommon.WCommon;
+using static XF_CoreCommon.WCommon;
 
 namespace XF_CoreShared
 {

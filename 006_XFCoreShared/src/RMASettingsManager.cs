@@ -1,4 +1,3 @@
-using RenmeRel.Utilities;
 using System;
 using System.Collections.Generic;
 using System.IO;

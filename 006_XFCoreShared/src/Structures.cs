@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using XF_CoreCommon;
 using static XF_CoreCommon.WCommon;
-using static XF_CoreCommon.WCommon.CommonDef;
 using static XF_CoreShared.LogManager.MemberInfoGetting;
 using Xamarin.Forms;
 
@@ -531,7 +530,7 @@ namespace XF_CoreShared
 			nPage = 0;
 			idPage = 0;
 
-			data = new byte[DEVLOG_VECTDATALEN];
+			data = new byte[CommonDef.DEVLOG_VECTDATALEN];
 		}
 
 		public void SaveInFile(BinaryWriter bw)
@@ -545,7 +544,7 @@ namespace XF_CoreShared
 
 			// Writes exactly DEVLOG_VECTDATALEN bytes one at a time, so data must hold at least
 			// that many entries or this throws.
-			for (int i = 0; i < DEVLOG_VECTDATALEN; i++)
+			for (int i = 0; i < CommonDef.DEVLOG_VECTDATALEN; i++)
 			{
 				bw.Write(data[i]);
 			}
@@ -562,7 +561,7 @@ namespace XF_CoreShared
 			nPage = (byte)br.ReadInt32();
 			idPage = br.ReadUInt32();
 
-			for (int i = 0; i < DEVLOG_VECTDATALEN; i++)
+			for (int i = 0; i < CommonDef.DEVLOG_VECTDATALEN; i++)
 			{
 				data[i] = br.ReadByte();
 			}

@@ -73,7 +73,8 @@ namespace XF_CoreShared
     public enum CommunicationMode
     {
         Virtual = 0,
-        TCP = 2
+        TCP = 2,
+        COMMUNICATION_MODE_AUTO_IP = TCP
     }
 
     public enum DatabaseEnum
@@ -100,7 +101,13 @@ namespace XF_CoreShared
         Virtual, 
         Real, 
         Inconsistent, 
-        AdminDevice
+        AdminDevice,
+        SimulatedDevice = Virtual,
+        Simulated = Virtual,
+        VIRTUAL = Virtual,
+        GENDER_DEVICE = Real,
+        Incompatible = Inconsistent,
+        AdminSettings = AdminDevice
     }
 
     public enum DeviceLockStateIcon
@@ -120,7 +127,25 @@ namespace XF_CoreShared
     {
         Nope,
         Pause,
-        Pause_n_Sleep
+        Pause_n_Sleep,
+        // Names of the communication layer and the state machines for the same three choices.
+        UNCHANGED = Nope,
+        STREAM_PAUSE = Pause,
+        STREAM_RESTART = Pause_n_Sleep,
+        PauseOnly = Pause,
+        PauseResume = Pause_n_Sleep,
+        NONE = Nope,
+        none = Nope,
+        kNONE = Nope,
+        no = Nope,
+        OFF = Nope,
+        DONT_PAUSE = Nope,
+        NoStop = Nope,
+        Disable = Nope,
+        yes = Pause,
+        Force = Pause,
+        PauseStreaming = Pause,
+        Default = Pause
     }
     
     public enum DeviceStateIcon

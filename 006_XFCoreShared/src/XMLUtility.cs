@@ -8,7 +8,7 @@ namespace XF_CoreShared
     /// <summary>
     /// This class provides utilities to read values in a set of type form an xml node
     /// </summary>
-    public class XMLUtility
+    public static class XMLUtility
     {
         /// <summary>
         /// From: T,F to bool
@@ -17,7 +17,7 @@ namespace XF_CoreShared
         /// <param name="attributeName">attribute name</param>
         /// <param name="defaultValue">default value</param>
         /// <returns>bool value read</returns>
-        public static bool? GetXMLBool(XmlNode node, string attributeName, bool? defaultValue)
+        public static bool? GetXMLBool(this XmlNode node, string attributeName, bool? defaultValue)
         {
             // Starts as the default, so a missing node, a missing or empty attribute, or any
             // unrecognised text returns the default unchanged.
@@ -54,7 +54,7 @@ namespace XF_CoreShared
         /// <param name="attributeName">attribute name</param>
         /// <param name="defaultValue">default value</param>
         /// <returns>int value read</returns>
-        public static int GetXMLInt(XmlNode node, string attributeName, int defaultValue)
+        public static int GetXMLInt(this XmlNode node, string attributeName, int defaultValue)
         {
             int res = defaultValue;
 
@@ -107,7 +107,7 @@ namespace XF_CoreShared
         /// <param name="attributeName">attribute name</param>
         /// <param name="str">readed string</param>
         /// <returns>length of the string read</returns>
-        public static int GetXMLStr(XmlNode node, string attributeName, ref string str)
+        public static int GetXMLStr(this XmlNode node, string attributeName, ref string str)
         {
 
             if (node == null)
@@ -192,7 +192,7 @@ namespace XF_CoreShared
         /// <param name="attributeName">attribute name</param>
         /// <param name="ppArray">array of integers</param>
         /// <returns>number of values read</returns>
-        public static int GetXMLIntArray(XmlNode node, string attributeName, ref int[] ppArray)
+        public static int GetXMLIntArray(this XmlNode node, string attributeName, ref int[] ppArray)
         {
             int nArray = 0;
 
@@ -237,7 +237,7 @@ namespace XF_CoreShared
         /// <param name="attributeName">attribute name</param>
         /// <param name="ppArray">array of doubles</param>
         /// <returns>number of values read</returns>
-        public static int GetXMLDoubleArray(XmlNode node, string attributeName, ref double[] ppArray)
+        public static int GetXMLDoubleArray(this XmlNode node, string attributeName, ref double[] ppArray)
         {
             int nArray = 0;
 

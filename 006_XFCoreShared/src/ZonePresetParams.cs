@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using XF_CoreCommon.WCommon;
+using static XF_CoreCommon.WCommon;
 
 namespace XF_CoreShared
 {

@@ -79,6 +79,7 @@ namespace XF_CoreCommon.MacOS
         public String XMLADMIN_KEY { get { return Mac_CoreCommon.CommonDef.XMLADMIN_KEY; } }
 
         public int NUMCHDSP_MAX_HL { get { return Mac_CoreCommon.CommonDef.NUMCHDSP_MAX_HL; } }
+        public int NUMCHDSP_16ch { get { return Mac_CoreCommon.CommonDef.NUMCHDSP_16ch; } }
         public int FIRPKG_LEN { get { return Mac_CoreCommon.CommonDef.FIRPKG_LEN; } }
         public int PERCEPT_MAXWAY { get { return Mac_CoreCommon.CommonDef.PERCEPT_MAXWAY; } }
         public int PERCEPT_MAXPOSITION { get { return Mac_CoreCommon.CommonDef.PERCEPT_MAXPOSITION; } }

@@ -1358,6 +1358,11 @@ namespace XF_CoreCommon.MacOS {
             get { return Mac_CoreCommon.DevOpcode.NOSMPC_GETADVSTREAMST; }
         }
 
+        public int NOS_MPC_KEEPALIVESTREAM
+        {
+            get { return Mac_CoreCommon.DevOpcode.NOSMPC_KEEPALIVESTREAM; }
+        }
+
         /// <summary>
         /// This is the same naming split as above. NOS_MBRD_* on the interface maps to NOSMBRD_* in
         /// the Mac library. All four NOS_MBRD members below follow this pattern.

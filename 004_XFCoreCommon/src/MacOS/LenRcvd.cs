@@ -130,5 +130,10 @@ namespace XF_CoreCommon.MacOS {
         /// underscore after NOS, the same mapping as the line above.
         /// </summary>
         public int NOS_LMBRD_STRST { get { return Mac_CoreCommon.LenRcvd.NOSLMBRD_STRST; } }
+        public int NOS_LMBRD_ADVSTREAM32_CLIPP { get { return Mac_CoreCommon.LenRcvd.NOSLMBRD_ADVSTREAM32_CLIPP; } }
+        public int NOS_LMBRD_ADVSTREAM32_CLIPPIN { get { return Mac_CoreCommon.LenRcvd.NOSLMBRD_ADVSTREAM32_CLIPPIN; } }
+        public int NOS_LMBRD_ADVSTREAM16_VU_OLD { get { return Mac_CoreCommon.LenRcvd.NOSLMBRD_ADVSTREAM16_VU_OLD; } }
+        public int NOS_LMBRD_ADVSTREAM16_VU_CLIPPIN { get { return Mac_CoreCommon.LenRcvd.NOSLMBRD_ADVSTREAM16_VU_CLIPPIN; } }
+        public int NOS_LMBRD_KEEPALIVESTREAM_OLD { get { return Mac_CoreCommon.LenRcvd.NOSLMBRD_KEEPALIVESTREAM_OLD; } }
     }
 }

@@ -1148,5 +1148,17 @@ namespace XF_CoreCommon.MacOS
 				return Mac_CoreCommon.LenSend.NOSLMPC_GETADVSTREAMST;
 			}
 		}
+
+		public Int32 NOS_LMPC_GETADVSTREAM_OLD {
+			get {
+				return Mac_CoreCommon.LenSend.NOSLMPC_GETADVSTREAM_OLD;
+			}
+		}
+
+		public Int32 NOS_LMPC_KEEPALIVESTREAM {
+			get {
+				return Mac_CoreCommon.LenSend.NOSLMPC_KEEPALIVESTREAM;
+			}
+		}
 	}
 }

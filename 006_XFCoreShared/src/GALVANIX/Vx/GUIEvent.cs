@@ -4,7 +4,7 @@ using Xamarin.Forms;
 using XF_CoreCommon;
 using XF_CoreShared;
 
-namespace GALVANIX.Vx
+namespace XF_CoreMessages
 {
     /// <summary>
     /// Single event object exchanged with the native core; the constructor pre-allocates every

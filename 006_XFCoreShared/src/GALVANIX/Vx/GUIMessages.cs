@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using XF_CoreCommon;
 using XF_CoreShared;
 
-namespace GALVANIX.Vx
+namespace XF_CoreMessages
 {
     public class SendMsg
     {

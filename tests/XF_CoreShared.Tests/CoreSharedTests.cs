@@ -1,0 +1,64 @@
+using System;
+using System.IO;
+using System.Text;
+using Xunit;
+using XF_CoreShared;
+
+namespace XF_CoreShared.Tests
+{
+	public class CoreSharedTests
+	{
+		static readonly string root = Path.Combine (Path.GetTempPath (), "XF_CoreShared.Tests." + Guid.NewGuid ().ToString ("N"));
+
+		public CoreSharedTests ()
+		{
+			Xamarin.Forms.Forms.Init ();
+			LogManager.IsConsoleApplication = true;
+			LogManager.Create (root);
+		}
+
+		[Fact]
+		public void AdapterChoiceIsSavedInTheSettingsFileAndReadBack ()
+		{
+			var first = new GeneralSWSettingsManager (root);
+			first.IPAdapter = new byte [] { 127, 0, 0, 1 };
+			first.NetAdapter = "lo";
+
+			var again = new GeneralSWSettingsManager (root);
+			Assert.Equal (new byte [] { 127, 0, 0, 1 }, again.IPAdapter);
+			Assert.Equal ("lo", again.NetAdapter);
+			Assert.True (File.Exists (Path.Combine (LogManager.Instance.AppDataFolder, "settings.xml")));
+			Assert.Equal (new byte [] { 127, 0, 0, 1 }, BitConverter.GetBytes (Utility.ReadRegKey ("IPAdapter", 0u)));
+			Assert.True (Utility.IsValidIP (again.IPAdapter));
+		}
+
+		[Fact]
+		public void LicenceWordsAreCryptedPerSerialNumberAndReadBack ()
+		{
+			ulong sn = 0x0004F00012345678, lic = 0x0000041000012080;
+			ulong crypted = LicenceManager.CryptLicence (sn, lic);
+
+			Assert.NotEqual (lic, crypted);
+			Assert.Equal (lic, LicenceManager.DeCryptLicence (sn, crypted));
+			Assert.NotEqual (lic, LicenceManager.DeCryptLicence (sn + 1, crypted));
+		}
+
+		[Fact]
+		public void ContainerIsWrittenAndItsEntriesExtracted ()
+		{
+			string dir = Path.Combine (root, "lib");
+			Directory.CreateDirectory (dir);
+			string a = Path.Combine (dir, "first.xml"), b = Path.Combine (dir, "second.xml");
+			File.WriteAllText (a, "<a/>");
+			File.WriteAllText (b, "<second val=\"1\"/>");
+			string container = Path.Combine (dir, "test.lib");
+
+			ContainerFileUtility.WriteContainer (2, a + "$" + b, container);
+			byte [] data = null;
+			int len = ContainerFileUtility.ExtractData (container, "second.xml", ref data, true);
+
+			Assert.Equal ("<second val=\"1\"/>", Encoding.UTF8.GetString (data, 0, len));
+			Assert.Equal (0, ContainerFileUtility.ExtractData (container, "missing.xml", ref data, true));
+		}
+	}
+}
