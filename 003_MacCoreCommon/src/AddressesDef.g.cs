@@ -29,6 +29,17 @@ namespace Mac_CoreCommon {
 		}
 
 		[BindingImpl (BindingImplOptions.GeneratedCode | BindingImplOptions.Optimizable)]
+		const string selNO_ADDR = "NO_ADDR";
+		static readonly IntPtr selNO_ADDRHandle = Selector.GetHandle ("NO_ADDR");
+		[BindingImpl (BindingImplOptions.GeneratedCode | BindingImplOptions.Optimizable)]
+		[Export ("NO_ADDR")]
+		public static uint NO_ADDRESS {
+			get {
+				return global::ApiDefinition.Messaging.UInt32_objc_msgSend (class_ptr, selNO_ADDRHandle);
+			}
+		}
+
+		[BindingImpl (BindingImplOptions.GeneratedCode | BindingImplOptions.Optimizable)]
 		static readonly IntPtr class_ptr = Class.GetHandle ("AddressesDef");
 		public override IntPtr ClassHandle { get { return class_ptr; } }
 

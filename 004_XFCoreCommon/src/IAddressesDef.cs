@@ -5,5 +5,6 @@ namespace XF_CoreCommon {
     public interface IAddressesDef {
         uint PC_ADDRESS { get; }
         uint BROADCAST_ADDRESS { get; }
+        uint NO_ADDRESS { get; }
     }
 }

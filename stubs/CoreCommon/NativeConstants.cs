@@ -414,7 +414,7 @@ namespace CoreCommon
 				["TIMEOUT_WAIT_RECEIVER"] = 100
 			},
 			["AddressesDef"] = new Dictionary<string, object> {
-				["BROADCAST_ADDR"] = 0xFFU, ["PC_ADDR"] = 0xFEU
+				["BROADCAST_ADDR"] = 0xFFU, ["PC_ADDR"] = 0xFEU, ["NO_ADDR"] = 0U
 			}
 		};
 	}

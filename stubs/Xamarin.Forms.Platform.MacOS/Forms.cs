@@ -9,6 +9,8 @@ using System.Security.Cryptography;
 using System.Text;
 using System.Threading;
 using System.Threading.Tasks;
+using AppKit;
+using Foundation;
 using Xamarin.Forms.Internals;
 using Xamarin.Forms.Platform.MacOS;
 
@@ -25,8 +27,17 @@ namespace Xamarin.Forms
 			IsInitialized = true;
 			Device.PlatformServices = new MacOSPlatformServices ();
 			Device.SetIdiom (TargetIdiom.Desktop);
+			Device.Info = new ScreenInfo ();
 			DependencyService.Register<ISystemResourcesProvider, SystemResourcesProvider> ();
 			Registrar.RegisterAll (new [] { typeof (ExportRendererAttribute) });
+		}
+
+		// The host's one screen, at scale 1.
+		class ScreenInfo : DeviceInfo
+		{
+			public override Size PixelScreenSize => new Size (1440, 900);
+			public override Size ScaledScreenSize => PixelScreenSize;
+			public override double ScalingFactor => 1;
 		}
 
 		class SystemResourcesProvider : ISystemResourcesProvider
@@ -38,11 +49,18 @@ namespace Xamarin.Forms
 		{
 			Assembly [] assemblies;
 
-			public bool IsInvokeRequired => false;
+			public bool IsInvokeRequired => !NSThread.IsMain;
 			public OSAppTheme RequestedTheme => OSAppTheme.Unspecified;
 			public string RuntimePlatform => Device.macOS;
 
-			public void BeginInvokeOnMainThread (Action action) => action ();
+			// Main-thread work waits in the NSApplication loop once there is one.
+			public void BeginInvokeOnMainThread (Action action)
+			{
+				if (NSApplication.SharedApplication == null)
+					action ();
+				else
+					NSApplication.SharedApplication.BeginInvokeOnMainThread (action);
+			}
 
 			public Ticker CreateTicker () => new TimerTicker ();
 
@@ -91,7 +109,7 @@ namespace Xamarin.Forms
 		class TimerTicker : Ticker
 		{
 			Timer timer;
-			protected override void EnableTimer () => timer = new Timer (_ => SendSignals (), null, 16, 16);
+			protected override void EnableTimer () => timer = new Timer (_ => Device.BeginInvokeOnMainThread (() => SendSignals ()), null, 16, 16);
 			protected override void DisableTimer () => timer?.Dispose ();
 		}
 	}

@@ -28,14 +28,14 @@ namespace Xamarin.Forms.Platform.MacOS
 		public TElement OldElement { get; }
 	}
 
-	public interface IVisualElementRenderer
+	public interface IVisualElementRenderer : IRegisterable
 	{
 		VisualElement Element { get; }
 		NSView NativeView { get; }
 		void SetElement (VisualElement element);
 	}
 
-	public class VisualElementRenderer<TElement> : NSView, IVisualElementRenderer where TElement : VisualElement
+	public partial class VisualElementRenderer<TElement> : NSView, IVisualElementRenderer where TElement : VisualElement
 	{
 		public TElement Element { get; private set; }
 		VisualElement IVisualElementRenderer.Element => Element;
@@ -46,6 +46,7 @@ namespace Xamarin.Forms.Platform.MacOS
 			var old = Element;
 			Element = (TElement) element;
 			OnElementChanged (new ElementChangedEventArgs<TElement> (old, Element));
+			OnElementSet (old);
 		}
 
 		protected virtual void OnElementChanged (ElementChangedEventArgs<TElement> e)

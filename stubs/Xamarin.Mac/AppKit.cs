@@ -7,12 +7,26 @@ using Foundation;
 
 namespace AppKit
 {
-	public class NSView : NSObject
+	public partial class NSView : NSObject
 	{
 		readonly List<NSView> subviews = new List<NSView> ();
 		readonly List<NSGestureRecognizer> gestureRecognizers = new List<NSGestureRecognizer> ();
 
-		public virtual CGRect Frame { get; set; }
+		CGRect frame;
+
+		// Like AppKit, a frame of another size goes through SetFrameSize.
+		public virtual CGRect Frame {
+			get => frame;
+			set {
+				bool resized = value.Width != frame.Width || value.Height != frame.Height;
+				frame = new CGRect (value.X, value.Y, frame.Width, frame.Height);
+				if (resized)
+					SetFrameSize (value.Size);
+			}
+		}
+
+		public virtual void SetFrameSize (CGSize newSize) => frame = new CGRect (frame.X, frame.Y, newSize.Width, newSize.Height);
+
 		public NSView Superview { get; private set; }
 		public NSView [] Subviews => subviews.ToArray ();
 		public NSGestureRecognizer [] GestureRecognizers => gestureRecognizers.ToArray ();

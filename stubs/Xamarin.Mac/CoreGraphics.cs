@@ -19,6 +19,8 @@ namespace CoreGraphics
 
 	public struct CGSize
 	{
+		public static readonly CGSize Empty;
+
 		public CGSize (NFloat width, NFloat height)
 		{
 			Width = width;
@@ -39,6 +41,10 @@ namespace CoreGraphics
 			Y = y;
 			Width = width;
 			Height = height;
+		}
+
+		public CGRect (CGPoint location, CGSize size) : this (location.X, location.Y, size.Width, size.Height)
+		{
 		}
 
 		public NFloat X { get; set; }

@@ -10,6 +10,7 @@ using RenmeRel.CustomControls;
 using MenuItem = RenmeRel.CustomControls.MenuItem;
 
 
+[assembly: Xamarin.Forms.ExportRenderer(typeof(RenmeRel.CustomControls.ActionMenu), typeof(XF_FWUpdaterSOLNEREX.MacOS.CustomControls.ActionMenuRenderer))]
 namespace XF_FWUpdaterSOLNEREX.MacOS.CustomControls
 {
     /// <summary>

@@ -7,6 +7,7 @@ using Xamarin.Forms.Platform.MacOS;
 using XF_FWUpdaterSOLNEREX.CustomControls;
 using Foundation;
 
+[assembly: Xamarin.Forms.ExportRenderer(typeof(XF_FWUpdaterSOLNEREX.CustomControls.CustomButton), typeof(XF_FWUpdaterSOLNEREX.MacOS.CustomControls.MacCustomButtonRenderer))]
 namespace XF_FWUpdaterSOLNEREX.MacOS.CustomControls
 {
     public class MacCustomButtonRenderer : ButtonRenderer

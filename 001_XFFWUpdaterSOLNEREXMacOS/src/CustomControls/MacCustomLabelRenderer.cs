@@ -5,6 +5,7 @@ using Foundation;
 using Xamarin.Forms.Platform.MacOS;
 using XF_FWUpdaterSOLNEREX.CustomControls;
 
+[assembly: Xamarin.Forms.ExportRenderer(typeof(XF_FWUpdaterSOLNEREX.CustomControls.CustomLabel), typeof(XF_FWUpdaterSOLNEREX.MacOS.CustomControls.MacCustomLabelRenderer))]
 namespace XF_FWUpdaterSOLNEREX.MacOS.CustomControls
 {
     /// <summary>

@@ -8,6 +8,7 @@ using XF_FWUpdaterSOLNEREX;
 using System.ComponentModel;
 using AppKit;
 
+[assembly: Xamarin.Forms.ExportRenderer(typeof(XF_FWUpdaterSOLNEREX.CustomControls.CustomView), typeof(XF_FWUpdaterSOLNEREX.MacOS.CustomControls.MacCustomViewRenderer))]
 namespace XF_FWUpdaterSOLNEREX.MacOS.CustomControls
 {
     public class MacCustomViewRenderer : ViewRenderer

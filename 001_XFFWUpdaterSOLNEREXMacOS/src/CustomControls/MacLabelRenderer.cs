@@ -2,6 +2,7 @@ using Xamarin.Forms;
 using Xamarin.Forms.Platform.MacOS;
 using System.ComponentModel;
 
+[assembly: Xamarin.Forms.ExportRenderer(typeof(Xamarin.Forms.Label), typeof(XF_FWUpdaterSOLNEREX.MacOS.CustomControls.MacLabelRenderer))]
 namespace XF_FWUpdaterSOLNEREX.MacOS.CustomControls
 {
     public class MacLabelRenderer : LabelRenderer

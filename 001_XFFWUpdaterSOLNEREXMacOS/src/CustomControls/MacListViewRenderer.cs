@@ -5,6 +5,7 @@ using Xamarin.Forms.Platform.MacOS;
 using Foundation;
 using XF_FWUpdaterSOLNEREX.CustomControls;
 
+[assembly: Xamarin.Forms.ExportRenderer(typeof(Xamarin.Forms.ListView), typeof(XF_FWUpdaterSOLNEREX.MacOS.CustomControls.MacListViewRenderer))]
 namespace XF_FWUpdaterSOLNEREX.MacOS.CustomControls
 {
     public class MacListViewRenderer : ListViewRenderer

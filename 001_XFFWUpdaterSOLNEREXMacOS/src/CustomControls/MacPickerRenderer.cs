@@ -6,6 +6,7 @@ using XF_FWUpdaterSOLNEREX.CustomControls;
 using Xamarin.Forms.Platform.MacOS;
 using Xamarin.Forms;
 
+[assembly: Xamarin.Forms.ExportRenderer(typeof(Xamarin.Forms.Picker), typeof(XF_FWUpdaterSOLNEREX.MacOS.CustomControls.MacPickerRenderer))]
 namespace XF_FWUpdaterSOLNEREX.MacOS.CustomControls
 {
     public class MacPickerRenderer : PickerRenderer

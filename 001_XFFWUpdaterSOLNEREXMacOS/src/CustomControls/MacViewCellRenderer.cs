@@ -3,6 +3,7 @@ using Xamarin.Forms;
 using Xamarin.Forms.Platform.MacOS;
 using CoreGraphics;
 
+[assembly: Xamarin.Forms.ExportRenderer(typeof(Xamarin.Forms.ViewCell), typeof(XF_FWUpdaterSOLNEREX.MacOS.CustomControls.MacViewCellRenderer))]
 namespace XF_FWUpdaterSOLNEREX.MacOS.CustomControls
 {
     public class MacViewCellRenderer : ViewCellRenderer

@@ -1,5 +1,6 @@
 using XF_FWUpdaterSOLNEREX.Interfaces;
 
+[assembly: Xamarin.Forms.Dependency(typeof(XF_FWUpdaterSOLNEREX.MacOS.Interfaces.Cursor))]
 namespace XF_FWUpdaterSOLNEREX.MacOS.Interfaces
 {
     /// <summary>

@@ -7,6 +7,7 @@ using XF_FWUpdaterSOLNEREX.Interfaces;
 
 using Environment = System.Environment;
 
+[assembly: Xamarin.Forms.Dependency(typeof(XF_FWUpdaterSOLNEREX.MacOS.Interfaces.FileManager))]
 namespace XF_FWUpdaterSOLNEREX.MacOS.Interfaces
 {
     /// <summary>
@@ -27,7 +28,7 @@ namespace XF_FWUpdaterSOLNEREX.MacOS.Interfaces
         /// Blocks the calling thread until the panel closes, so calling it from the main thread
         /// would wait on work queued to that same thread.
         /// </summary>
-        public async Task<(int ret, FileData file_data)> PickFileAsync(string title, string[] allowed_types = null)
+        public async Task<(int res, FileData file_data)> PickFileAsync(string title, string[] allowed_types = null)
         {
             int ret = -1;
             FileData file_data = null;
@@ -92,7 +93,7 @@ namespace XF_FWUpdaterSOLNEREX.MacOS.Interfaces
         /// <summary>
         /// Synchronous form; must already be on the main thread.
         /// </summary>
-        public (int ret, FileData file_data) PickFile(string title, string[] allowed_types = null)
+        public (int res, FileData file_data) PickFile(string title, string[] allowed_types = null)
         {
             int ret = -1;
             FileData file_data = null;
@@ -228,7 +229,7 @@ namespace XF_FWUpdaterSOLNEREX.MacOS.Interfaces
         /// Only picks the destination; nothing is written here. The caller writes later through
         /// WriteStreamGetter.
         /// </summary>
-        public async Task<(int ret, FileData file_data)> SelectSaveFileAsync(string suggested_filename = null, string[] allowed_types = null)
+        public async Task<(int res, FileData file_data)> SelectSaveFileAsync(string suggested_filename = null, string[] allowed_types = null)
         {
             int ret = -1;
             FileData file_data = null;
@@ -281,7 +282,7 @@ namespace XF_FWUpdaterSOLNEREX.MacOS.Interfaces
         /// <summary>
         /// Synchronous form of SelectSaveFileAsync; must already be on the main thread.
         /// </summary>
-        public (int ret, FileData file_data) SelectSaveFile(string suggested_filename = null, string[] allowed_types = null)
+        public (int res, FileData file_data) SelectSaveFile(string suggested_filename = null, string[] allowed_types = null)
         {
             int ret = -1;
             FileData file_data = null;

@@ -4,6 +4,7 @@ using AppKit;
 using Xamarin.Forms;
 using XF_CoreShared;
 
+[assembly: Xamarin.Forms.Dependency(typeof(XF_FWUpdaterSOLNEREX.MacOS.Interfaces.MessageBox))]
 namespace XF_FWUpdaterSOLNEREX.MacOS.Interfaces
 {
     /// <summary>

@@ -1,6 +1,7 @@
 using XF_FWUpdaterSOLNEREX.Interfaces;
 using Foundation;
 
+[assembly: Xamarin.Forms.Dependency(typeof(XF_FWUpdaterSOLNEREX.MacOS.Interfaces.ResourcesHelper))]
 namespace XF_FWUpdaterSOLNEREX.MacOS.Interfaces
 {
     public class ResourcesHelper : IResourcesHelper

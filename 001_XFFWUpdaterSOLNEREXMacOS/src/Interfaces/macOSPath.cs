@@ -3,6 +3,7 @@ using Xamarin.Forms;
 using XF_FWUpdaterSOLNEREX.Interfaces;
 using Foundation;
 
+[assembly: Xamarin.Forms.Dependency(typeof(XF_FWUpdaterSOLNEREX.MacOS.Interfaces.macOSPath))]
 namespace XF_FWUpdaterSOLNEREX.MacOS.Interfaces
 {
     /// <summary>

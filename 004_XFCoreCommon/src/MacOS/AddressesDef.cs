@@ -17,5 +17,9 @@ namespace XF_CoreCommon.MacOS
         {
             get { return Mac_CoreCommon.AddressesDef.BROADCAST_ADDRESS; }
         }
+        public uint NO_ADDRESS
+        {
+            get { return Mac_CoreCommon.AddressesDef.NO_ADDRESS; }
+        }
     }
 }
