@@ -478,7 +478,7 @@ namespace XF_RenmeRelCommunication
                     {
                         MulticastMsgMan msgMan = new MulticastMsgMan();
 
-                        if (sndQueue.Pop(ref msgMan))
+                        if (sndQueue.Pop(out msgMan))
                         {
                             if (msgMan.msg.data != null && msgMan.msg.len > 0)
                             {
@@ -549,8 +549,8 @@ namespace XF_RenmeRelCommunication
             // alongside the new ones.
             Stop();
 
-            broadcaster_sender_socket = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp);
-            broadcaster_receiver_socket = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp);
+            broadcaster_sender_socket = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, System.Net.Sockets.ProtocolType.Udp);
+            broadcaster_receiver_socket = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, System.Net.Sockets.ProtocolType.Udp);
 
             multicast_group = string.Copy(_multicast_group);
 

@@ -2,10 +2,13 @@ using System;
 using System.Collections.Generic;
 using System.Threading;
 using XF_CoreCommon;
-using XF_CoreCommon.WCommon;
+using static XF_CoreCommon.WCommon;
+using ErrorLog = XF_CoreCommon.ErrorLog;
+using DiscoveryMode = XF_CoreCommon.DiscoveryMode;
 using XF_CoreShared;
 using RenmeRel.Messages;
-using XF_CoreCommon.CommonMsgWrapper;
+using XF_CoreMessages;
+using static XF_CoreCommon.CommonMsgWrapper;
 
 namespace XF_RenmeRelCommunication
 {
@@ -1385,7 +1388,7 @@ namespace XF_RenmeRelCommunication
 					{
 
 						DiscoverEvent evt = null;
-						if (this.queue_discovery_from_bc_reader.Pop(ref evt))
+						if (this.queue_discovery_from_bc_reader.Pop(out evt))
 						{
 							this.HandleDiscoverEvent(ref evt);
 							DiscoverEvent.ClearDiscoverEvent(ref evt);
@@ -1407,7 +1410,7 @@ namespace XF_RenmeRelCommunication
 					{
 
 						MulticastCmdEventMan evt = null;
-						if (this.queue_multicastcmd_from_bc_reader.Pop(ref evt))
+						if (this.queue_multicastcmd_from_bc_reader.Pop(out evt))
 						{
 							this.HandleMulticastCmdEvent(ref evt);
 							MulticastCmdEventMan.ClearMulticastCmdEvent(ref evt);
@@ -1428,7 +1431,7 @@ namespace XF_RenmeRelCommunication
 					while (!this.queue_from_fingerprint_reader.IsEmpty())
 					{
 						FingerPrintEvent evt = null;
-						if (this.queue_from_fingerprint_reader.Pop(ref evt))
+						if (this.queue_from_fingerprint_reader.Pop(out evt))
 						{
 							this.HandleFingerPrintEvent(ref evt);
 							FingerPrintEvent.ClearFingerPrintEvent(ref evt);
@@ -1452,7 +1455,7 @@ namespace XF_RenmeRelCommunication
 						{
 							numdiver++;
 							DeviceCmdEventMan evt = null;
-							if (tmp.queue_from_cmdman_reader.Pop(ref evt))
+							if (tmp.queue_from_cmdman_reader.Pop(out evt))
 							{
 								this.HandleDeviceCmdEvent(tmp, ref evt);
 								DeviceCmdEventMan.ClearDeviceCmdEvent(ref evt);
@@ -1809,7 +1812,8 @@ namespace XF_RenmeRelCommunication
 
 				multicast_event.blockmsg.rcvmsg.msg.len = evt.msg.rcvmsg.msg.len;
 
-				SendAndRcvMulticastMsg(ref multicast_event);
+				if (SendAndRcvMulticastMsg(ref multicast_event) != 0)
+					multicast_event.blockmsg.rcvmsg.err = (int)ErrorLog.WaitobjTimeout;
 
 				evt.type = GUIEventType.GUIEVENT_TYPE_BLOCKINGMULTICASTCMD_RCV;
 				evt.msg.rcvmsg.err = multicast_event.blockmsg.rcvmsg.err;
@@ -2590,7 +2594,7 @@ namespace XF_RenmeRelCommunication
 										// The new address goes out as a blocking multicast request
 										// that carries the device serial number. The device is
 										// then changed only if it answers with success.
-										MsgFactory.Create_SendNewIP(network_info, dev.SN, checksub, bUseDHCP, false, ref packetData, ref packetSize, ref type);
+										MsgFactory.Create_SendNewIP(network_info, dev.SN, checksub, bUseDHCP, false, out packetData, ref packetSize, ref type);
 
 										XF_CoreShared.MulticastCmdEventMan evt = new XF_CoreShared.MulticastCmdEventMan();
 

@@ -8,6 +8,9 @@ using System.Threading;
 using XF_CoreShared;
 using XF_CoreCommon;
 using static XF_CoreCommon.WCommon;
+using ErrorLog = XF_CoreCommon.ErrorLog;
+using FWType = XF_CoreCommon.FWType;
+using GetRTBlockInfoMan = XF_CoreCommon.GetRTBlockInfoMan;
 using RenmeRel.Messages;
 using ProtocolType = XF_CoreCommon.ProtocolType;
 using GetRTInfoMan = XF_CoreCommon.GetRTInfoMan;
@@ -209,7 +212,7 @@ namespace XF_RenmeRelCommunication
                         while (!from_core_reader.IsEmpty())
                         {
                             DeviceCmdEventMan data = null;
-                            if (from_core_reader.Pop(ref data))
+                            if (from_core_reader.Pop(out data))
                             {
                                 HandleCoreEvent(ref data);
                                 DeviceCmdEventMan.ClearDeviceCmdEvent(ref data);
@@ -500,7 +503,7 @@ namespace XF_RenmeRelCommunication
                                     int rcv_len = 0;
 
                                     // KEEPALIVE = GETRTINFO
-                                    MsgFactory.Create_GetStreamingStatus(kaParams.FWrev, (int)(seqnum + WCommon.CommonDef.IDMSG_KEEPALIVE_BASE), rtinfo, kaParams.uiparams, ref snd_msg, ref snd_len, ref rcv_len);
+                                    MsgFactory.Create_GetStreamingStatus(kaParams.FWrev, (int)(seqnum + WCommon.CommonDef.IDMSG_KEEPALIVE_BASE), rtinfo, kaParams.uiparams, out snd_msg, ref snd_len, ref rcv_len);
                                     seqnum++;
                                     // seqnum wraps, so the ids stay in [base, 2*base).
                                     if (seqnum >= WCommon.CommonDef.IDMSG_KEEPALIVE_BASE)
@@ -1113,7 +1116,7 @@ namespace XF_RenmeRelCommunication
             pItem.snd_data = snd_msg;
             pItem.rcv_size = rcv_len;
             pItem.rcv_data = new byte[pItem.rcv_size];
-            pItem.async = new AsyncModeMan(async_flag.bAllMsg, async_flag.bMultiPkg);
+            pItem.async = new AsyncModeMan(async_flag.bAllMsg, async_flag.bMultiPkg, false);
             pItem.errlog = &errlog;
             pItem.snd_protocol_type = snd_protocol_type;
             pItem.rcv_protocol_type = &rcv_protocol_type;
@@ -1154,7 +1157,7 @@ namespace XF_RenmeRelCommunication
             pItem.rcv_data = new byte[pItem.rcv_size];
             // The change-page flag enables async framing for this command alone, even when
             // all-messages async is off.
-            pItem.async = new AsyncModeMan((async_flag.bChangePage || async_flag.bAllMsg), async_flag.bMultiPkg);
+            pItem.async = new AsyncModeMan((async_flag.bChangePage || async_flag.bAllMsg), async_flag.bMultiPkg, false);
             pItem.errlog = &errlog;
             pItem.snd_protocol_type = snd_protocol_type;
             pItem.rcv_protocol_type = &rcv_protocol_type;
@@ -1186,7 +1189,7 @@ namespace XF_RenmeRelCommunication
             pItem.snd_data = snd_msg;
             pItem.rcv_size = rcv_len;
             pItem.rcv_data = new byte[pItem.rcv_size];
-            pItem.async = new AsyncModeMan(async_flag.bAllMsg, async_flag.bMultiPkg);
+            pItem.async = new AsyncModeMan(async_flag.bAllMsg, async_flag.bMultiPkg, false);
             pItem.errlog = &errlog;
             pItem.snd_protocol_type = snd_protocol_type;
             pItem.rcv_protocol_type = &rcv_protocol_type;
@@ -1217,7 +1220,7 @@ namespace XF_RenmeRelCommunication
             pItem.snd_data = snd_msg;
             pItem.rcv_size = rcv_len;
             pItem.rcv_data = new byte[pItem.rcv_size];
-            pItem.async = new AsyncModeMan(async_flag.bAllMsg, async_flag.bMultiPkg);
+            pItem.async = new AsyncModeMan(async_flag.bAllMsg, async_flag.bMultiPkg, false);
             pItem.errlog = &errlog;
             pItem.snd_protocol_type = snd_protocol_type;
             pItem.rcv_protocol_type = &rcv_protocol_type;
@@ -1250,7 +1253,7 @@ namespace XF_RenmeRelCommunication
             pItem.snd_data = snd_msg;
             pItem.rcv_size = rcv_len;
             pItem.rcv_data = new byte[pItem.rcv_size];
-            pItem.async = new AsyncModeMan(async_flag.bAllMsg, async_flag.bMultiPkg);
+            pItem.async = new AsyncModeMan(async_flag.bAllMsg, async_flag.bMultiPkg, false);
             pItem.errlog = &errlog;
             pItem.snd_protocol_type = snd_protocol_type;
             pItem.rcv_protocol_type = &rcv_protocol_type;
@@ -1292,7 +1295,7 @@ namespace XF_RenmeRelCommunication
             pItem.snd_data = snd_msg;
             pItem.rcv_size = rcv_len;
             pItem.rcv_data = new byte[pItem.rcv_size];
-            pItem.async = new AsyncModeMan(false, async_msg.bMultiPkg);
+            pItem.async = new AsyncModeMan(false, async_msg.bMultiPkg, false);
             pItem.errlog = &errlog;
             pItem.snd_protocol_type = snd_protocol_type;
             pItem.rcv_protocol_type = &rcv_protocol_type;

@@ -2,8 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.Threading;
 using XF_CoreCommon;
-using XF_CoreCommon.WCommon;
-using XF_CoreCommon.CommonMsgWrapper;
+using static XF_CoreCommon.WCommon;
+using ErrorLog = XF_CoreCommon.ErrorLog;
+using DiscoveryMode = XF_CoreCommon.DiscoveryMode;
+using static XF_CoreCommon.CommonMsgWrapper;
 using XF_CoreShared;
 
 namespace XF_RenmeRelCommunication
@@ -167,7 +169,7 @@ namespace XF_RenmeRelCommunication
                     while( !from_core_reader.IsEmpty() ) {
 
                         DiscoverEvent pkt = null;
-                        if( from_core_reader.Pop(ref pkt) ) {
+                        if( from_core_reader.Pop(out pkt) ) {
                             HandleDiscoverEvent( pkt );
                             // DISCOVERY_DONE events are left uncleared after handling; every other
                             // event is released here once handled.
@@ -196,7 +198,7 @@ namespace XF_RenmeRelCommunication
                         if( _index == 0 ) {
                             while( !bc.queue_discovery_from_bc_reader.IsEmpty() ) {
                                 MulticastMsgMan pkt = null;
-                                if( bc.queue_discovery_from_bc_reader.Pop(ref pkt) ) {
+                                if( bc.queue_discovery_from_bc_reader.Pop(out pkt) ) {
                                     HandleBroadCasterEvent( pkt );
                                     MulticastMsgMan.ClearMulticastMsg( ref pkt );
                                 }
@@ -210,7 +212,7 @@ namespace XF_RenmeRelCommunication
                         else if( _index == 1 ) {
                             while( !bc_old.queue_discovery_from_bc_reader.IsEmpty() ) {
                                 MulticastMsgMan pkt = null;
-                                if( bc_old.queue_discovery_from_bc_reader.Pop(ref pkt) ) {
+                                if( bc_old.queue_discovery_from_bc_reader.Pop(out pkt) ) {
                                     HandleBroadCasterEvent( pkt );
                                     MulticastMsgMan.ClearMulticastMsg( ref pkt );
                                 }

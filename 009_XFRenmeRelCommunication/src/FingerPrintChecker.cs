@@ -199,7 +199,7 @@ namespace XF_RenmeRelCommunication
                     while (!from_core_reader.IsEmpty())
                     {
                         FingerPrintEvent evt = null;
-                        if (from_core_reader.Pop(ref evt))
+                        if (from_core_reader.Pop(out evt))
                         {
                             HandleCoreEvent(evt);
                             FingerPrintEvent.ClearFingerPrintEvent(ref evt);
@@ -386,8 +386,8 @@ namespace XF_RenmeRelCommunication
             Boolean create = false;
             try
             {
-                broadcaster_sender_socket = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp);
-                broadcaster_receiver_socket = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp);
+                broadcaster_sender_socket = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, System.Net.Sockets.ProtocolType.Udp);
+                broadcaster_receiver_socket = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, System.Net.Sockets.ProtocolType.Udp);
                 create = true;
             }
             catch (SocketException e)

@@ -2,8 +2,9 @@ using System;
 using System.Threading;
 using XF_CoreShared;
 using XF_CoreCommon;
-using XF_CoreCommon.WCommon;
-using XF_CoreCommon.CommonMsgWrapper;
+using static XF_CoreCommon.WCommon;
+using ErrorLog = XF_CoreCommon.ErrorLog;
+using static XF_CoreCommon.CommonMsgWrapper;
 
 namespace XF_RenmeRelCommunication
 {
@@ -157,7 +158,7 @@ namespace XF_RenmeRelCommunication
                     while (!from_core_reader.IsEmpty())
                     {
                         MulticastCmdEventMan evt = null;
-                        if (from_core_reader.Pop(ref evt))
+                        if (from_core_reader.Pop(out evt))
                         {
                             this.HandleMulticastCmdEvent(ref evt);
                             // Ack events have already been pushed back to the core, which now owns
@@ -224,7 +225,7 @@ namespace XF_RenmeRelCommunication
                     {
                         MulticastMsgMan msg_ = null;
 
-                        if (bc.queue_multicastcmd_from_bc_reader.Pop(ref msg_))
+                        if (bc.queue_multicastcmd_from_bc_reader.Pop(out msg_))
                         {
                             // The copy is capped at the shorter of the two lengths so neither
                             // buffer is overrun.
@@ -241,7 +242,7 @@ namespace XF_RenmeRelCommunication
                     {
                         MulticastMsgMan msg_old = null;
 
-                        if (bc_old.queue_multicastcmd_from_bc_reader.Pop(ref msg_old))
+                        if (bc_old.queue_multicastcmd_from_bc_reader.Pop(out msg_old))
                         {
                             Array.Copy(msg_old.msg.data, evt.blockmsg.rcvmsg.msg.data, Math.Min(msg_old.msg.len, evt.blockmsg.rcvmsg.msg.len));
                             XF_CoreShared.MulticastMsgMan.ClearMulticastMsg(ref msg_old);

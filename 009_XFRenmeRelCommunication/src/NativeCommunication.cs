@@ -1,7 +1,7 @@
 using System;
 using XF_CoreShared;
 using XF_CoreCommon;
-using XF_CoreCommon.WCommon;
+using static XF_CoreCommon.WCommon;
 using System.Net;
 using System.Net.NetworkInformation;
 using System.Net.Sockets;

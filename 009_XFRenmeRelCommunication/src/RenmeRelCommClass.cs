@@ -14,7 +14,7 @@ namespace XF_RenmeRelCommunication
         private CommunicationCore core;
         private bool running;
 
-        public delegate void RenmeRelCommMessageEventHandler(XF_CoreCommon.GUIMessage e);
+        public delegate void RenmeRelCommMessageEventHandler(XF_CoreMessages.GUIMessage e);
         event RenmeRelCommMessageEventHandler coreEvent;
         public event RenmeRelCommMessageEventHandler CoreEvent
         {
@@ -26,7 +26,7 @@ namespace XF_RenmeRelCommunication
         /// Handlers run synchronously on the thread that calls Raise, in subscription order. With
         /// no subscribers the message is dropped.
         /// </summary>
-        public void Raise(XF_CoreCommon.GUIMessage e)
+        public void Raise(XF_CoreMessages.GUIMessage e)
         {
             if (coreEvent != null)
                 coreEvent(e);
@@ -53,7 +53,7 @@ namespace XF_RenmeRelCommunication
             // and the result is false. Post relies on this and clears the event on every failed
             // path.
             outMsg = new GUIEvent();
-            outMsg.type = inMsg.type;
+            outMsg.type = (GUIEventType)inMsg.type;
             // write struct values
             if (inMsg.type == (GUIEventTypeEnum)Messages.DISCOVERY)
             {

@@ -194,13 +194,13 @@ namespace CoreCommon
 			return (long) ErrorLogEnum.Success;
 		}
 
-		// The device's answer to a new address: opcode BROADCAST_ACK_ETHINFO, SN (8), the address it took (4), DHCP.
+		// The device's answer to a new address (LenRcvd BROADCAST_ACK_ETHINFO long): opcode MISC_ACK_ETHINFO, SN (8), the address it took (4), DHCP.
 		static long ParseSendNewIP (bool withHeader, ulong targetSN, byte [] msg, int len, IntPtr* devIP, byte* ok)
 		{
 			var p = withHeader ? Payload (msg, len) : new ArraySegment<byte> (msg, 0, Math.Min (len, msg.Length)).ToArray ();
 			if (p == null)
 				return (long) ErrorLogEnum.Msginvalid;
-			if (p.Length < 14 || p [0] != Op ("BROADCAST_ACK_ETHINFO"))
+			if (p.Length < 14 || p [0] != Op ("MISC_ACK_ETHINFO"))
 				return (long) ErrorLogEnum.Msglen;
 			if (BitConverter.ToUInt64 (p, 1) != targetSN)
 				return (long) ErrorLogEnum.Senderaddr;
