@@ -798,5 +798,109 @@ namespace Mac_CoreCommon
 			}
 		}
 		static readonly IntPtr selXOVER_MAXSEZHandle = Selector.GetHandle ("XOVER_MAXSEZ");
+
+		[Export("DEFAULT_TIMEOUT_MILLI")]
+		public static uint DEFAULT_TIMEOUT_MILLI {
+			get {
+				return Messaging.UInt32_objc_msgSend (class_ptr, selDEFAULT_TIMEOUT_MILLIHandle);
+			}
+		}
+		static readonly IntPtr selDEFAULT_TIMEOUT_MILLIHandle = Selector.GetHandle ("DEFAULT_TIMEOUT_MILLI");
+
+		[Export("REF_NAT_LEVEL")]
+		public static int REF_NAT_LEVEL {
+			get {
+				return Messaging.int_objc_msgSend (class_ptr, selREF_NAT_LEVELHandle);
+			}
+		}
+		static readonly IntPtr selREF_NAT_LEVELHandle = Selector.GetHandle ("REF_NAT_LEVEL");
+
+		[Export("MODPIN_DIR_INPUT")]
+		public static int MODPIN_DIR_INPUT {
+			get {
+				return Messaging.int_objc_msgSend (class_ptr, selMODPIN_DIR_INPUTHandle);
+			}
+		}
+		static readonly IntPtr selMODPIN_DIR_INPUTHandle = Selector.GetHandle ("MODPIN_DIR_INPUT");
+
+		[Export("MODPIN_DIR_OUTPUT")]
+		public static int MODPIN_DIR_OUTPUT {
+			get {
+				return Messaging.int_objc_msgSend (class_ptr, selMODPIN_DIR_OUTPUTHandle);
+			}
+		}
+		static readonly IntPtr selMODPIN_DIR_OUTPUTHandle = Selector.GetHandle ("MODPIN_DIR_OUTPUT");
+
+		[Export("INTERNALPIN_OUTMOD_LEFT")]
+		public static int INTERNALPIN_OUTMOD_LEFT {
+			get {
+				return Messaging.int_objc_msgSend (class_ptr, selINTERNALPIN_OUTMOD_LEFTHandle);
+			}
+		}
+		static readonly IntPtr selINTERNALPIN_OUTMOD_LEFTHandle = Selector.GetHandle ("INTERNALPIN_OUTMOD_LEFT");
+
+		[Export("INTERNALPIN_OUTMOD_RIGHT")]
+		public static int INTERNALPIN_OUTMOD_RIGHT {
+			get {
+				return Messaging.int_objc_msgSend (class_ptr, selINTERNALPIN_OUTMOD_RIGHTHandle);
+			}
+		}
+		static readonly IntPtr selINTERNALPIN_OUTMOD_RIGHTHandle = Selector.GetHandle ("INTERNALPIN_OUTMOD_RIGHT");
+
+		[Export("INTERNALPIN_OUTMOD_SUBWOOFER")]
+		public static int INTERNALPIN_OUTMOD_SUBWOOFER {
+			get {
+				return Messaging.int_objc_msgSend (class_ptr, selINTERNALPIN_OUTMOD_SUBWOOFERHandle);
+			}
+		}
+		static readonly IntPtr selINTERNALPIN_OUTMOD_SUBWOOFERHandle = Selector.GetHandle ("INTERNALPIN_OUTMOD_SUBWOOFER");
+
+		[Export("INTERNALPIN_OUTMOD_SUBWOOFER3")]
+		public static int INTERNALPIN_OUTMOD_SUBWOOFER3 {
+			get {
+				return Messaging.int_objc_msgSend (class_ptr, selINTERNALPIN_OUTMOD_SUBWOOFER3Handle);
+			}
+		}
+		static readonly IntPtr selINTERNALPIN_OUTMOD_SUBWOOFER3Handle = Selector.GetHandle ("INTERNALPIN_OUTMOD_SUBWOOFER3");
+
+		[Export("INTERNALPIN_LEFT")]
+		public static int INTERNALPIN_LEFT {
+			get {
+				return Messaging.int_objc_msgSend (class_ptr, selINTERNALPIN_LEFTHandle);
+			}
+		}
+		static readonly IntPtr selINTERNALPIN_LEFTHandle = Selector.GetHandle ("INTERNALPIN_LEFT");
+
+		[Export("INTERNALPIN_RIGHT")]
+		public static int INTERNALPIN_RIGHT {
+			get {
+				return Messaging.int_objc_msgSend (class_ptr, selINTERNALPIN_RIGHTHandle);
+			}
+		}
+		static readonly IntPtr selINTERNALPIN_RIGHTHandle = Selector.GetHandle ("INTERNALPIN_RIGHT");
+
+		[Export("INTERNALPIN_SUB")]
+		public static int INTERNALPIN_SUB {
+			get {
+				return Messaging.int_objc_msgSend (class_ptr, selINTERNALPIN_SUBHandle);
+			}
+		}
+		static readonly IntPtr selINTERNALPIN_SUBHandle = Selector.GetHandle ("INTERNALPIN_SUB");
+
+		[Export("NUMCHDSP_8")]
+		public static int NUMCHDSP_8 {
+			get {
+				return Messaging.int_objc_msgSend (class_ptr, selNUMCHDSP_8Handle);
+			}
+		}
+		static readonly IntPtr selNUMCHDSP_8Handle = Selector.GetHandle ("NUMCHDSP_8");
+
+		[Export("NUMPRESET_LIVEMEM")]
+		public static int NUMPRESET_LIVEMEM {
+			get {
+				return Messaging.int_objc_msgSend (class_ptr, selNUMPRESET_LIVEMEMHandle);
+			}
+		}
+		static readonly IntPtr selNUMPRESET_LIVEMEMHandle = Selector.GetHandle ("NUMPRESET_LIVEMEM");
 	}
 }

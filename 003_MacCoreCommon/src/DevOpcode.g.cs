@@ -604,5 +604,258 @@ namespace Mac_CoreCommon {
 				return global::ApiDefinition.Messaging.int_objc_msgSend (class_ptr, selNOSMPC_KEEPALIVESTREAMHandle);
 			}
 		}
+
+		[BindingImpl (BindingImplOptions.GeneratedCode | BindingImplOptions.Optimizable)]
+		const string selGET_DEVONOFF_INFO_EX = "GET_DEVONOFF_INFO_EX";
+		static readonly IntPtr selGET_DEVONOFF_INFO_EXHandle = Selector.GetHandle ("GET_DEVONOFF_INFO_EX");
+		[BindingImpl (BindingImplOptions.GeneratedCode | BindingImplOptions.Optimizable)]
+		[Export ("GET_DEVONOFF_INFO_EX")]
+		public static int GET_DEVONOFF_INFO_EX {
+			get {
+				return global::ApiDefinition.Messaging.int_objc_msgSend (class_ptr, selGET_DEVONOFF_INFO_EXHandle);
+			}
+		}
+
+		[BindingImpl (BindingImplOptions.GeneratedCode | BindingImplOptions.Optimizable)]
+		const string selSET_DHCP = "SET_DHCP";
+		static readonly IntPtr selSET_DHCPHandle = Selector.GetHandle ("SET_DHCP");
+		[BindingImpl (BindingImplOptions.GeneratedCode | BindingImplOptions.Optimizable)]
+		[Export ("SET_DHCP")]
+		public static int SET_DHCP {
+			get {
+				return global::ApiDefinition.Messaging.int_objc_msgSend (class_ptr, selSET_DHCPHandle);
+			}
+		}
+
+		[BindingImpl (BindingImplOptions.GeneratedCode | BindingImplOptions.Optimizable)]
+		const string selLAN7T5x_DIRECT = "LAN7T5x_DIRECT";
+		static readonly IntPtr selLAN7T5x_DIRECTHandle = Selector.GetHandle ("LAN7T5x_DIRECT");
+		[BindingImpl (BindingImplOptions.GeneratedCode | BindingImplOptions.Optimizable)]
+		[Export ("LAN7T5x_DIRECT")]
+		public static int LAN7T5x_DIRECT {
+			get {
+				return global::ApiDefinition.Messaging.int_objc_msgSend (class_ptr, selLAN7T5x_DIRECTHandle);
+			}
+		}
+
+		[BindingImpl (BindingImplOptions.GeneratedCode | BindingImplOptions.Optimizable)]
+		const string selLAN7T5xWIFI_SET_PAIRINGMODE = "LAN7T5xWIFI_SET_PAIRINGMODE";
+		static readonly IntPtr selLAN7T5xWIFI_SET_PAIRINGMODEHandle = Selector.GetHandle ("LAN7T5xWIFI_SET_PAIRINGMODE");
+		[BindingImpl (BindingImplOptions.GeneratedCode | BindingImplOptions.Optimizable)]
+		[Export ("LAN7T5xWIFI_SET_PAIRINGMODE")]
+		public static int LAN7T5xWIFI_SET_PAIRINGMODE {
+			get {
+				return global::ApiDefinition.Messaging.int_objc_msgSend (class_ptr, selLAN7T5xWIFI_SET_PAIRINGMODEHandle);
+			}
+		}
+
+		[BindingImpl (BindingImplOptions.GeneratedCode | BindingImplOptions.Optimizable)]
+		const string selBT_SET_PAIRINGMODE = "BT_SET_PAIRINGMODE";
+		static readonly IntPtr selBT_SET_PAIRINGMODEHandle = Selector.GetHandle ("BT_SET_PAIRINGMODE");
+		[BindingImpl (BindingImplOptions.GeneratedCode | BindingImplOptions.Optimizable)]
+		[Export ("BT_SET_PAIRINGMODE")]
+		public static int BT_SET_PAIRINGMODE {
+			get {
+				return global::ApiDefinition.Messaging.int_objc_msgSend (class_ptr, selBT_SET_PAIRINGMODEHandle);
+			}
+		}
+
+		[BindingImpl (BindingImplOptions.GeneratedCode | BindingImplOptions.Optimizable)]
+		const string selBT_CONNECT_TO = "BT_CONNECT_TO";
+		static readonly IntPtr selBT_CONNECT_TOHandle = Selector.GetHandle ("BT_CONNECT_TO");
+		[BindingImpl (BindingImplOptions.GeneratedCode | BindingImplOptions.Optimizable)]
+		[Export ("BT_CONNECT_TO")]
+		public static int BT_CONNECT_TO {
+			get {
+				return global::ApiDefinition.Messaging.int_objc_msgSend (class_ptr, selBT_CONNECT_TOHandle);
+			}
+		}
+
+		[BindingImpl (BindingImplOptions.GeneratedCode | BindingImplOptions.Optimizable)]
+		const string selBT_SET_PINCODE = "BT_SET_PINCODE";
+		static readonly IntPtr selBT_SET_PINCODEHandle = Selector.GetHandle ("BT_SET_PINCODE");
+		[BindingImpl (BindingImplOptions.GeneratedCode | BindingImplOptions.Optimizable)]
+		[Export ("BT_SET_PINCODE")]
+		public static int BT_SET_PINCODE {
+			get {
+				return global::ApiDefinition.Messaging.int_objc_msgSend (class_ptr, selBT_SET_PINCODEHandle);
+			}
+		}
+
+		[BindingImpl (BindingImplOptions.GeneratedCode | BindingImplOptions.Optimizable)]
+		const string selSPEAKER_SET_OVERLAY_ENABLE = "SPEAKER_SET_OVERLAY_ENABLE";
+		static readonly IntPtr selSPEAKER_SET_OVERLAY_ENABLEHandle = Selector.GetHandle ("SPEAKER_SET_OVERLAY_ENABLE");
+		[BindingImpl (BindingImplOptions.GeneratedCode | BindingImplOptions.Optimizable)]
+		[Export ("SPEAKER_SET_OVERLAY_ENABLE")]
+		public static int SPEAKER_SET_OVERLAY_ENABLE {
+			get {
+				return global::ApiDefinition.Messaging.int_objc_msgSend (class_ptr, selSPEAKER_SET_OVERLAY_ENABLEHandle);
+			}
+		}
+
+		[BindingImpl (BindingImplOptions.GeneratedCode | BindingImplOptions.Optimizable)]
+		const string selXO_SET_ENABLE = "XO_SET_ENABLE";
+		static readonly IntPtr selXO_SET_ENABLEHandle = Selector.GetHandle ("XO_SET_ENABLE");
+		[BindingImpl (BindingImplOptions.GeneratedCode | BindingImplOptions.Optimizable)]
+		[Export ("XO_SET_ENABLE")]
+		public static int XO_SET_ENABLE {
+			get {
+				return global::ApiDefinition.Messaging.int_objc_msgSend (class_ptr, selXO_SET_ENABLEHandle);
+			}
+		}
+
+		[BindingImpl (BindingImplOptions.GeneratedCode | BindingImplOptions.Optimizable)]
+		const string selANCIIR_SET_ENABLE = "ANCIIR_SET_ENABLE";
+		static readonly IntPtr selANCIIR_SET_ENABLEHandle = Selector.GetHandle ("ANCIIR_SET_ENABLE");
+		[BindingImpl (BindingImplOptions.GeneratedCode | BindingImplOptions.Optimizable)]
+		[Export ("ANCIIR_SET_ENABLE")]
+		public static int ANCIIR_SET_ENABLE {
+			get {
+				return global::ApiDefinition.Messaging.int_objc_msgSend (class_ptr, selANCIIR_SET_ENABLEHandle);
+			}
+		}
+
+		[BindingImpl (BindingImplOptions.GeneratedCode | BindingImplOptions.Optimizable)]
+		const string selVBASS_SET_ENABLE = "VBASS_SET_ENABLE";
+		static readonly IntPtr selVBASS_SET_ENABLEHandle = Selector.GetHandle ("VBASS_SET_ENABLE");
+		[BindingImpl (BindingImplOptions.GeneratedCode | BindingImplOptions.Optimizable)]
+		[Export ("VBASS_SET_ENABLE")]
+		public static int VBASS_SET_ENABLE {
+			get {
+				return global::ApiDefinition.Messaging.int_objc_msgSend (class_ptr, selVBASS_SET_ENABLEHandle);
+			}
+		}
+
+		[BindingImpl (BindingImplOptions.GeneratedCode | BindingImplOptions.Optimizable)]
+		const string selAUDIO3D_SET_ENABLE = "AUDIO3D_SET_ENABLE";
+		static readonly IntPtr selAUDIO3D_SET_ENABLEHandle = Selector.GetHandle ("AUDIO3D_SET_ENABLE");
+		[BindingImpl (BindingImplOptions.GeneratedCode | BindingImplOptions.Optimizable)]
+		[Export ("AUDIO3D_SET_ENABLE")]
+		public static int AUDIO3D_SET_ENABLE {
+			get {
+				return global::ApiDefinition.Messaging.int_objc_msgSend (class_ptr, selAUDIO3D_SET_ENABLEHandle);
+			}
+		}
+
+		[BindingImpl (BindingImplOptions.GeneratedCode | BindingImplOptions.Optimizable)]
+		const string selNMASK_SET_ENABLE = "NMASK_SET_ENABLE";
+		static readonly IntPtr selNMASK_SET_ENABLEHandle = Selector.GetHandle ("NMASK_SET_ENABLE");
+		[BindingImpl (BindingImplOptions.GeneratedCode | BindingImplOptions.Optimizable)]
+		[Export ("NMASK_SET_ENABLE")]
+		public static int NMASK_SET_ENABLE {
+			get {
+				return global::ApiDefinition.Messaging.int_objc_msgSend (class_ptr, selNMASK_SET_ENABLEHandle);
+			}
+		}
+
+		[BindingImpl (BindingImplOptions.GeneratedCode | BindingImplOptions.Optimizable)]
+		const string selANC_SET_ENABLE = "ANC_SET_ENABLE";
+		static readonly IntPtr selANC_SET_ENABLEHandle = Selector.GetHandle ("ANC_SET_ENABLE");
+		[BindingImpl (BindingImplOptions.GeneratedCode | BindingImplOptions.Optimizable)]
+		[Export ("ANC_SET_ENABLE")]
+		public static int ANC_SET_ENABLE {
+			get {
+				return global::ApiDefinition.Messaging.int_objc_msgSend (class_ptr, selANC_SET_ENABLEHandle);
+			}
+		}
+
+		[BindingImpl (BindingImplOptions.GeneratedCode | BindingImplOptions.Optimizable)]
+		const string selEQ_DYNAMIC_SET_ENABLE = "EQ_DYNAMIC_SET_ENABLE";
+		static readonly IntPtr selEQ_DYNAMIC_SET_ENABLEHandle = Selector.GetHandle ("EQ_DYNAMIC_SET_ENABLE");
+		[BindingImpl (BindingImplOptions.GeneratedCode | BindingImplOptions.Optimizable)]
+		[Export ("EQ_DYNAMIC_SET_ENABLE")]
+		public static int EQ_DYNAMIC_SET_ENABLE {
+			get {
+				return global::ApiDefinition.Messaging.int_objc_msgSend (class_ptr, selEQ_DYNAMIC_SET_ENABLEHandle);
+			}
+		}
+
+		[BindingImpl (BindingImplOptions.GeneratedCode | BindingImplOptions.Optimizable)]
+		const string selPERCEPT_HPF_SET_ENABLE = "PERCEPT_HPF_SET_ENABLE";
+		static readonly IntPtr selPERCEPT_HPF_SET_ENABLEHandle = Selector.GetHandle ("PERCEPT_HPF_SET_ENABLE");
+		[BindingImpl (BindingImplOptions.GeneratedCode | BindingImplOptions.Optimizable)]
+		[Export ("PERCEPT_HPF_SET_ENABLE")]
+		public static int PERCEPT_HPF_SET_ENABLE {
+			get {
+				return global::ApiDefinition.Messaging.int_objc_msgSend (class_ptr, selPERCEPT_HPF_SET_ENABLEHandle);
+			}
+		}
+
+		[BindingImpl (BindingImplOptions.GeneratedCode | BindingImplOptions.Optimizable)]
+		const string selINMOD_SET_ENABLE = "INMOD_SET_ENABLE";
+		static readonly IntPtr selINMOD_SET_ENABLEHandle = Selector.GetHandle ("INMOD_SET_ENABLE");
+		[BindingImpl (BindingImplOptions.GeneratedCode | BindingImplOptions.Optimizable)]
+		[Export ("INMOD_SET_ENABLE")]
+		public static int INMOD_SET_ENABLE {
+			get {
+				return global::ApiDefinition.Messaging.int_objc_msgSend (class_ptr, selINMOD_SET_ENABLEHandle);
+			}
+		}
+
+		[BindingImpl (BindingImplOptions.GeneratedCode | BindingImplOptions.Optimizable)]
+		const string selPEQ_BYPASS = "PEQ_BYPASS";
+		static readonly IntPtr selPEQ_BYPASSHandle = Selector.GetHandle ("PEQ_BYPASS");
+		[BindingImpl (BindingImplOptions.GeneratedCode | BindingImplOptions.Optimizable)]
+		[Export ("PEQ_BYPASS")]
+		public static int PEQ_BYPASS {
+			get {
+				return global::ApiDefinition.Messaging.int_objc_msgSend (class_ptr, selPEQ_BYPASSHandle);
+			}
+		}
+
+		[BindingImpl (BindingImplOptions.GeneratedCode | BindingImplOptions.Optimizable)]
+		const string selVIRTUAL_BASS_BYPASS = "VIRTUAL_BASS_BYPASS";
+		static readonly IntPtr selVIRTUAL_BASS_BYPASSHandle = Selector.GetHandle ("VIRTUAL_BASS_BYPASS");
+		[BindingImpl (BindingImplOptions.GeneratedCode | BindingImplOptions.Optimizable)]
+		[Export ("VIRTUAL_BASS_BYPASS")]
+		public static int VIRTUAL_BASS_BYPASS {
+			get {
+				return global::ApiDefinition.Messaging.int_objc_msgSend (class_ptr, selVIRTUAL_BASS_BYPASSHandle);
+			}
+		}
+
+		[BindingImpl (BindingImplOptions.GeneratedCode | BindingImplOptions.Optimizable)]
+		const string selNOISE_MASKING_BYPASS = "NOISE_MASKING_BYPASS";
+		static readonly IntPtr selNOISE_MASKING_BYPASSHandle = Selector.GetHandle ("NOISE_MASKING_BYPASS");
+		[BindingImpl (BindingImplOptions.GeneratedCode | BindingImplOptions.Optimizable)]
+		[Export ("NOISE_MASKING_BYPASS")]
+		public static int NOISE_MASKING_BYPASS {
+			get {
+				return global::ApiDefinition.Messaging.int_objc_msgSend (class_ptr, selNOISE_MASKING_BYPASSHandle);
+			}
+		}
+
+		[BindingImpl (BindingImplOptions.GeneratedCode | BindingImplOptions.Optimizable)]
+		const string selANC_BYPASS = "ANC_BYPASS";
+		static readonly IntPtr selANC_BYPASSHandle = Selector.GetHandle ("ANC_BYPASS");
+		[BindingImpl (BindingImplOptions.GeneratedCode | BindingImplOptions.Optimizable)]
+		[Export ("ANC_BYPASS")]
+		public static int ANC_BYPASS {
+			get {
+				return global::ApiDefinition.Messaging.int_objc_msgSend (class_ptr, selANC_BYPASSHandle);
+			}
+		}
+
+		[BindingImpl (BindingImplOptions.GeneratedCode | BindingImplOptions.Optimizable)]
+		const string selAUDIO3D_BYPASS = "AUDIO3D_BYPASS";
+		static readonly IntPtr selAUDIO3D_BYPASSHandle = Selector.GetHandle ("AUDIO3D_BYPASS");
+		[BindingImpl (BindingImplOptions.GeneratedCode | BindingImplOptions.Optimizable)]
+		[Export ("AUDIO3D_BYPASS")]
+		public static int AUDIO3D_BYPASS {
+			get {
+				return global::ApiDefinition.Messaging.int_objc_msgSend (class_ptr, selAUDIO3D_BYPASSHandle);
+			}
+		}
+
+		[BindingImpl (BindingImplOptions.GeneratedCode | BindingImplOptions.Optimizable)]
+		const string selPEQ_MUTING = "PEQ_MUTING";
+		static readonly IntPtr selPEQ_MUTINGHandle = Selector.GetHandle ("PEQ_MUTING");
+		[BindingImpl (BindingImplOptions.GeneratedCode | BindingImplOptions.Optimizable)]
+		[Export ("PEQ_MUTING")]
+		public static int PEQ_MUTING {
+			get {
+				return global::ApiDefinition.Messaging.int_objc_msgSend (class_ptr, selPEQ_MUTINGHandle);
+			}
+		}
 }
 }

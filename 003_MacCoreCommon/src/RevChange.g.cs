@@ -2599,5 +2599,38 @@ namespace Mac_CoreCommon {
 		{
 			IsDirectBinding = GetType ().Assembly == global::ApiDefinition.Messaging.this_assembly;
 		}
+
+		[BindingImpl (BindingImplOptions.GeneratedCode | BindingImplOptions.Optimizable)]
+		const string selFAILED_MODIFICATION_EA29mr3 = "FAILED_MODIFICATION_EA29mr3";
+		static readonly IntPtr selFAILED_MODIFICATION_EA29mr3Handle = Selector.GetHandle ("FAILED_MODIFICATION_EA29mr3");
+		[BindingImpl (BindingImplOptions.GeneratedCode | BindingImplOptions.Optimizable)]
+		[Export ("FAILED_MODIFICATION_EA29mr3")]
+		public static int FAILED_MODIFICATION_EA29mr3 {
+			get {
+				return global::ApiDefinition.Messaging.int_objc_msgSend (class_ptr, selFAILED_MODIFICATION_EA29mr3Handle);
+			}
+		}
+
+		[BindingImpl (BindingImplOptions.GeneratedCode | BindingImplOptions.Optimizable)]
+		const string selFAILED_MODIFICATION_EA34sp1 = "FAILED_MODIFICATION_EA34sp1";
+		static readonly IntPtr selFAILED_MODIFICATION_EA34sp1Handle = Selector.GetHandle ("FAILED_MODIFICATION_EA34sp1");
+		[BindingImpl (BindingImplOptions.GeneratedCode | BindingImplOptions.Optimizable)]
+		[Export ("FAILED_MODIFICATION_EA34sp1")]
+		public static int FAILED_MODIFICATION_EA34sp1 {
+			get {
+				return global::ApiDefinition.Messaging.int_objc_msgSend (class_ptr, selFAILED_MODIFICATION_EA34sp1Handle);
+			}
+		}
+
+		[BindingImpl (BindingImplOptions.GeneratedCode | BindingImplOptions.Optimizable)]
+		const string selSUBWOOFER_SUPPORT = "SUBWOOFER_SUPPORT";
+		static readonly IntPtr selSUBWOOFER_SUPPORTHandle = Selector.GetHandle ("SUBWOOFER_SUPPORT");
+		[BindingImpl (BindingImplOptions.GeneratedCode | BindingImplOptions.Optimizable)]
+		[Export ("SUBWOOFER_SUPPORT")]
+		public static int SUBWOOFER_SUPPORT {
+			get {
+				return global::ApiDefinition.Messaging.int_objc_msgSend (class_ptr, selSUBWOOFER_SUPPORTHandle);
+			}
+		}
 	}
 }

@@ -113,5 +113,18 @@ namespace XF_CoreCommon
 		string MULTICASTGROUP { get; }
 		string MULTICASTGROUP_OLD { get; }
 		uint IDMSG_KEEPALIVE_BASE { get; }
+		uint DEFAULT_TIMEOUT_MILLI { get; }
+		int REF_NAT_LEVEL { get; }
+		int MODPIN_DIR_INPUT { get; }
+		int MODPIN_DIR_OUTPUT { get; }
+		int INTERNALPIN_OUTMOD_LEFT { get; }
+		int INTERNALPIN_OUTMOD_RIGHT { get; }
+		int INTERNALPIN_OUTMOD_SUBWOOFER { get; }
+		int INTERNALPIN_OUTMOD_SUBWOOFER3 { get; }
+		int INTERNALPIN_LEFT { get; }
+		int INTERNALPIN_RIGHT { get; }
+		int INTERNALPIN_SUB { get; }
+		int NUMCHDSP_8 { get; }
+		int NUMPRESET_LIVEMEM { get; }
 	}
 }

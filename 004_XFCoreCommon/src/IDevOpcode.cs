@@ -335,5 +335,32 @@ namespace XF_CoreCommon
 		int NOS_MBRD_STRST { get; }
 		int NOS_MBRD_STRADVST_CPU { get; }
 		int NOS_MBRD_STRADVST_AMP { get; }
+		/// <summary>
+		/// Program-side codes: state-machine and log references and the enable/bypass commands of
+		/// single blocks. LAN7T5x_DIRECT is the mask that marks a direct-mode code.
+		/// </summary>
+		int GET_DEVONOFF_INFO_EX { get; }
+		int SET_DHCP { get; }
+		int LAN7T5x_DIRECT { get; }
+		int LAN7T5xWIFI_SET_PAIRINGMODE { get; }
+		int BT_SET_PAIRINGMODE { get; }
+		int BT_CONNECT_TO { get; }
+		int BT_SET_PINCODE { get; }
+		int SPEAKER_SET_OVERLAY_ENABLE { get; }
+		int XO_SET_ENABLE { get; }
+		int ANCIIR_SET_ENABLE { get; }
+		int VBASS_SET_ENABLE { get; }
+		int AUDIO3D_SET_ENABLE { get; }
+		int NMASK_SET_ENABLE { get; }
+		int ANC_SET_ENABLE { get; }
+		int EQ_DYNAMIC_SET_ENABLE { get; }
+		int PERCEPT_HPF_SET_ENABLE { get; }
+		int INMOD_SET_ENABLE { get; }
+		int PEQ_BYPASS { get; }
+		int VIRTUAL_BASS_BYPASS { get; }
+		int NOISE_MASKING_BYPASS { get; }
+		int ANC_BYPASS { get; }
+		int AUDIO3D_BYPASS { get; }
+		int PEQ_MUTING { get; }
 	}
 }

@@ -13,6 +13,9 @@ namespace XF_CoreCommon
         int AMPLINOTREADY_NOTIFY { get; }
         int PERCEPTBLOCKwFIR { get; }
         int ZONEMICLVL { get; }
+        int FAILED_MODIFICATION_EA29mr3 { get; }
+        int FAILED_MODIFICATION_EA34sp1 { get; }
+        int SUBWOOFER_SUPPORT { get; }
         int MICLEVELDEFAULT { get; }
         int PERCEPT_IIRRES { get; }
         int PINAUXOUT_MASK { get; }

@@ -60,6 +60,50 @@ namespace XF_CoreCommon
 		/// WCommon.
 		/// </summary>
 		public static uint DEBUGVAR_NUMMAX = 2;
+
+        /// <summary>
+        /// Block direction as stored in a block's int direction field: 0 input side, 1 output side.
+        /// </summary>
+        public static class DataFlow
+        {
+            public const int INPUT = 0;
+            public const int OUTPUT = 1;
+            public const int input = INPUT;
+            public const int output = OUTPUT;
+        }
+
+        public enum DataFlowDirection
+        {
+            INPUT = DataFlow.INPUT,
+            OUTPUT = DataFlow.OUTPUT,
+        }
+
+        /// <summary>
+        /// Program events written in the log; the values are those of the software events
+        /// SW_LOADDEVICE and SW_CLEARALLDEVICE.
+        /// </summary>
+        public enum EventID : uint
+        {
+            DEVICELIST_DELETE = 0x801A,
+            PROJECT_READ = 0x802C,
+        }
+
+        /// <summary>
+        /// Program commands on zones, in the 0xFFxx range of the other program commands.
+        /// </summary>
+        public enum CmdDSP
+        {
+            LIVEMEM_MOD_ZONE_SET = 0xFF50,
+            LIVEMEM_MOD_ZONE_SRC_SWAP = 0xFF51,
+        }
+
+        /// <summary>
+        /// Message numbers of the language file that have no MsgID name.
+        /// </summary>
+        public enum MsgIDTag
+        {
+            MSG_DSP_DISCONNECTED = 0x1000,
+        }
     }
 
     #region STRUCT_MANAGER

@@ -1,4 +1,5 @@
 using System;
+using XF_CoreCommon;
 
 namespace XF_CoreShared
 {
@@ -19,6 +20,11 @@ namespace XF_CoreShared
             idx = src.idx;
             ch = src.ch;
             mode = src.mode;
+        }
+
+        public bool CompareWith(LibraryElemInfo src)
+        {
+            return IDtype == src.IDtype && idx == src.idx && ch == src.ch && mode == src.mode;
         }
     }
 
@@ -193,5 +199,172 @@ namespace XF_CoreShared
                 pin_aux_out[i].Copy(src.pin_aux_out[i]);
             Array.Copy(src.pin_gpio, pin_gpio, Math.Min(src.pin_gpio.Length, pin_gpio.Length));
         }
+
+        #region Firmware file
+        // The board information a firmware file carries, one method per layout. The revisions in
+        // the names are those the layouts end at: _16CHANNEL, AMPLI_PINAUX, PREMIC_LIB, BTMODEL,
+        // _32CHANNEL and NUMCHSW_MAX_OPT. Fields later layouts gate by revision are absent
+        // before r955.
+        public void FromBytes_r323(byte[] data, int offset)
+        {
+            FromFileLayout(0, 8, false, false, false, data, offset);
+        }
+
+        public void FromBytes_r434(byte[] data, int offset)
+        {
+            FromFileLayout(0, 16, false, false, false, data, offset);
+        }
+
+        public void FromBytes_r515(byte[] data, int offset)
+        {
+            FromFileLayout(0, 16, true, false, false, data, offset);
+        }
+
+        public void FromBytes_r545(byte[] data, int offset)
+        {
+            FromFileLayout(0, 16, true, true, false, data, offset);
+        }
+
+        public void FromBytes_r613(byte[] data, int offset)
+        {
+            FromFileLayout(0, 16, true, true, true, data, offset);
+        }
+
+        public void FromBytes_r955(uint swrev, byte[] data, int offset)
+        {
+            FromFileLayout(swrev, 32, true, true, true, data, offset);
+        }
+
+        public void FromBytes(uint swrev, byte[] data, int offset)
+        {
+            FromFileLayout(swrev, -1, true, true, true, data, offset);
+        }
+
+        /// <summary>
+        /// The fields come in the order of the firmware file header that DeviceParams.VerifyHeader
+        /// checks, without its leading licence words, and the model name follows as 20 one-byte
+        /// characters. A value the header takes as "any" (0xFF, 0xFFFF, a 0xFE version list) leaves
+        /// the board's value as it is: it is kept as 0xFF in byte fields and as -1 in counts and pin
+        /// fields, as DeviceParams.CreateNewBoardInfo expects. Each pin table holds maxch entries,
+        /// or with maxch -1 as many as the count read before it.
+        /// </summary>
+        private void FromFileLayout(uint swrev, int maxch, bool bAux, bool bPremic, bool bBTModel, byte[] data, int offset)
+        {
+            CoreVer = ReadVersion(data, ref offset);
+            BoardVer = ReadVersion(data, ref offset);
+            BoardFamily = (swrev >= WCommon.RevChange.BOARD_FAMILY) ? data[offset++] : (byte)0xFF;
+            DSPModel = data[offset++];
+            MCUModel = data[offset++];
+            FlashModel = data[offset++];
+            clock = data[offset++];
+            BTModel = bBTModel ? data[offset++] : 0xFF;
+            manufacturer_id = Word(data, ref offset);
+            num_HW_in = Count(data[offset++]);
+            num_HW_out = Count(data[offset++]);
+            HWFix_Revision = -1;
+            if (swrev >= WCommon.RevChange.FIXHWREVISION)
+            {
+                HWFix_Revision = BitConverter.ToInt32(data, offset);
+                offset += 4;
+            }
+            num_aux_ad = num_aux_in = num_aux_out = -1;
+            if (bAux)
+            {
+                num_aux_ad = Count(data[offset++]);
+                num_aux_in = Count(data[offset++]);
+                num_aux_out = Count(data[offset++]);
+            }
+            SN = UInt64.MaxValue;
+            if (swrev >= WCommon.RevChange.SERIAL_CHECKHEADER)
+            {
+                SN = BitConverter.ToUInt64(data, offset);
+                offset += 8;
+            }
+            daughterSN = UInt64.MaxValue;
+            if (swrev >= WCommon.RevChange.DAUGHTERSN)
+            {
+                daughterSN = BitConverter.ToUInt64(data, offset);
+                offset += 8;
+            }
+            // Two bits per interface; 1 means present.
+            uint comm = BitConverter.ToUInt32(data, offset);
+            offset += 4;
+            comm_interface.bRS232 = (comm & 3) == 1;
+            comm_interface.bRS485 = ((comm >> 2) & 3) == 1;
+            comm_interface.bUSB = ((comm >> 4) & 3) == 1;
+            comm_interface.bEthernet = ((comm >> 6) & 3) == 1;
+            comm_interface.bBluetooth = (swrev >= WCommon.RevChange.BLUETOOTH_CHECKHEADER) && ((comm >> 8) & 3) == 1;
+
+            pin_adc = ReadPins(data, ref offset, (maxch < 0) ? num_HW_in : maxch);
+            pin_premic = bPremic ? ReadPins(data, ref offset, (maxch < 0) ? num_HW_in : maxch) : new LibraryElemInfo[0];
+            pin_dac = ReadPins(data, ref offset, (maxch < 0) ? num_HW_out : maxch);
+            pin_amplifier = ReadPins(data, ref offset, (maxch < 0) ? num_HW_out : maxch);
+            pin_aux_ad = bAux ? ReadAux(data, ref offset, (maxch < 0) ? num_aux_ad : 16, 1) : new PinAuxInfo[0];
+            pin_aux_in = bAux ? ReadAux(data, ref offset, (maxch < 0) ? num_aux_in : 16, 1) : new PinAuxInfo[0];
+            pin_aux_out = bAux ? ReadAux(data, ref offset, (maxch < 0) ? num_aux_out : 16, 4) : new PinAuxInfo[0];
+
+            for (int i = 0; i < pin_gpio.Length; i++)
+                pin_gpio[i] = (swrev >= WCommon.RevChange.GPIO_CONFIG) ? (GPIOType)data[offset++] : GPIOType.GPIO_INVALID;
+
+            int len = 0;
+            while (len < 20 && data[offset + len] != 0)
+                len++;
+            model_name = new string(Array.ConvertAll(data[offset..(offset + len)], b => (char)b));
+        }
+
+        private static byte ReadVersion(byte[] data, ref int offset)
+        {
+            byte ver = data[offset++];
+            if (ver == 0xFE)
+            {
+                offset += 1 + data[offset];
+                ver = 0xFF;
+            }
+            return ver;
+        }
+
+        private static int Count(byte val)
+        {
+            return (val == 0xFF) ? -1 : val;
+        }
+
+        private static int Word(byte[] data, ref int offset)
+        {
+            ushort val = BitConverter.ToUInt16(data, offset);
+            offset += 2;
+            return (val == 0xFFFF) ? -1 : val;
+        }
+
+        /// <summary>
+        /// All types (16 bits each), then all indexes, then all channels (one byte each).
+        /// </summary>
+        private static LibraryElemInfo[] ReadPins(byte[] data, ref int offset, int num)
+        {
+            LibraryElemInfo[] pins = Resize<LibraryElemInfo>(null, num);
+            foreach (LibraryElemInfo pin in pins)
+                pin.IDtype = Word(data, ref offset);
+            foreach (LibraryElemInfo pin in pins)
+                pin.idx = Count(data[offset++]);
+            foreach (LibraryElemInfo pin in pins)
+                pin.ch = Count(data[offset++]);
+            return pins;
+        }
+
+        /// <summary>
+        /// All types (16 bits each), then all channels, chlen bytes each.
+        /// </summary>
+        private static PinAuxInfo[] ReadAux(byte[] data, ref int offset, int num, int chlen)
+        {
+            PinAuxInfo[] pins = Resize<PinAuxInfo>(null, num);
+            foreach (PinAuxInfo pin in pins)
+                pin.IDtype = Word(data, ref offset);
+            foreach (PinAuxInfo pin in pins)
+            {
+                pin.ch = (chlen == 4) ? BitConverter.ToInt32(data, offset) : Count(data[offset]);
+                offset += chlen;
+            }
+            return pins;
+        }
+        #endregion
     }
 }

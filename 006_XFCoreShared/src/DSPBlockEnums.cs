@@ -9,7 +9,24 @@ namespace XF_CoreShared
         Phantom,
         PhRed,//Phantom reduction
         PhGain,
-        BalUnbal
+        BalUnbal,
+        TYPE = Type,
+        GAIN = Gain,
+        LINEBOOST = LineBoost,
+        PHANTOM = Phantom,
+        PHANTOM_RED = PhRed,
+        PHANTOM_GAIN = PhGain,
+        BALUNBAL = BalUnbal
+    }
+
+    /// <summary>
+    /// Parameters of a microphone preamp channel, in the order of ADCParamsEnum's phantom ones.
+    /// </summary>
+    public enum PreMicParams
+    {
+        PHANTOM,
+        PHANTOM_RED,
+        PHANTOM_GAIN
     }
 
     public enum AmplParams
@@ -27,7 +44,35 @@ namespace XF_CoreShared
         Enable,
         Gain,
         VoltRange,
-        Impedance
+        Impedance,
+        // Aux-pin parameters with no channel setting of their own.
+        GROUNDLIFT,
+        RELE,
+        RELE_OUT,
+        MUTE_IN,
+        MUTE_OUT,
+        GAIN_OUT,
+        // Names of the amplifier library and of the amplifier setup for the same parameters.
+        Temperature = Temp,
+        TEMPERATURE = Temp,
+        apTemperatureMonitor = Temp,
+        Voltage = Volt,
+        apVoltageMonitor = Volt,
+        Current = Curr,
+        apCurrentMonitor = Curr,
+        apClip = Clip,
+        Mute = PMute,
+        MUTE = PMute,
+        PowerMute = PMute,
+        PowerDown = Sleep,
+        apProtection = Prot,
+        PROTECTION_IN = Prot,
+        OverCurr = OverCurrent,
+        apOcurrent = OverCurrent,
+        apOtemperature = OverTemp,
+        GAIN_IN = Gain,
+        OutMinDigi = VoltRange,
+        InImpedance = Impedance
     };
 
     public enum ANCMixerChannelType
@@ -84,6 +129,10 @@ namespace XF_CoreShared
         PWM,
         Bluetooth,
         Dante,
+        Digital_AES3 = AESEBU,
+        Digital_SPDIF = SPDIF,
+        Digital_BT = Bluetooth,
+        Digital_Dante = Dante,
     };
 
     public enum CodecUMEnum
@@ -117,6 +166,9 @@ namespace XF_CoreShared
         SPDIF,//digital
         Gain,
         BalUnbal,
+        TYPE = Type,
+        GAIN = Gain,
+        BALUNBAL = BalUnbal,
     };
 
     public enum EQDynDetect
@@ -144,6 +196,8 @@ namespace XF_CoreShared
     {
         Butterworth, 
         Chebyshev1,
+        // Prototype of filters older files stored without one; readers take Butterworth for it.
+        BTAudio = 2,
         Undefined = 3,
         BUTTERWORTH = Butterworth,
         Chebyshev = Chebyshev1,
@@ -235,7 +289,22 @@ namespace XF_CoreShared
     public enum FSSRGet
     {
         Enum, 
-        RealVal
+        RealVal,
+        // Every caller feeds filter design, delays or logs, which take the rate in Hz.
+        SR = RealVal,
+        FS = RealVal,
+        Device = RealVal,
+        Current = RealVal,
+        kCurrentState = RealVal,
+        HWActual = RealVal,
+        PRESENT = RealVal,
+        NORMAL = RealVal,
+        MainInput = RealVal,
+        OUT = RealVal,
+        BOTH = RealVal,
+        Read = RealVal,
+        Medium2Soft = RealVal,
+        Total = RealVal
     }
 
     public enum Phases

@@ -39,6 +39,8 @@ namespace XF_CoreShared
         public int max_len;
         public FIRFilterDec decf;
         public float[] taps_dec;
+        // Lengths of the half-band and decimation stages; project files do not store them.
+        public int halfbandlen, decf_len;
 
         public FIRFilterSystem(int ch)
         {

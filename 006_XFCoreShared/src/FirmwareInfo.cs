@@ -142,9 +142,9 @@ namespace XF_CoreShared
         public VersType version;
         public FWType type;
         public int patch_rev;
-        public ushort bootloader_rev;
+        public int bootloader_rev;
         public ushort minSW_rev;
-        public ushort dspclock;
+        public int dspclock;
         public bool IsDMAT32;
 
         public int num_inmod;

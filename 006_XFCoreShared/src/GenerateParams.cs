@@ -32,5 +32,25 @@ namespace XF_CoreShared
         public double gain;
         public double freq;
         public GenerateChannelType[] typech;
+
+        /// <summary>
+        /// Generator levels, in dB relative to the nominal level.
+        /// </summary>
+        public sealed class VoltType
+        {
+            public static readonly VoltType vtrms_m20dbu = new VoltType(-20.0);
+
+            private readonly double db;
+
+            private VoltType(double db)
+            {
+                this.db = db;
+            }
+
+            public double ToDouble()
+            {
+                return db;
+            }
+        }
     }
 }

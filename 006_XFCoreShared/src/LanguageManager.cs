@@ -189,6 +189,10 @@ namespace XF_CoreShared
             if (indx >= 0) return AllMessage[indx].caption;
             return String.Empty;
         }
+        public string GetMsg(int ID)
+        {
+            return GetMsg((MsgID)ID);
+        }
         public string GetHelp(MsgHelpID ID)
         {
             int indx = Binary_Search(AllMsgHelp, (int)ID);

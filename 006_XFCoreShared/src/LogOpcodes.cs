@@ -181,4 +181,23 @@ namespace XF_CoreShared
         CLOSED_TCP_RW = 0x8F00,
         SOCKET_CLOSED,
     }
+
+    /// <summary>
+    /// Device events the program logs and shows in its event list: the start and end of a
+    /// firmware update and a TCP connection made.
+    /// </summary>
+    public enum OPC : uint
+    {
+        OPEN_DEVICE = 0x8E00,
+        CLOSE_DEVICE,
+        PLUGGING_TCP,
+    }
+
+    /// <summary>
+    /// Checks of the program's state machines written in the log.
+    /// </summary>
+    public enum LogMsg : uint
+    {
+        APP_VALIDATION_SM_KEEPALIVE = 0x8E10,
+    }
 }//namespace

@@ -69,6 +69,16 @@ namespace XF_CoreShared
     }
 
     /// <summary>
+    /// Production state of a serial number in the database (the tag number SELECT_TAG returns);
+    /// 0 means none.
+    /// </summary>
+    public enum SOLNEREXStatus
+    {
+        SOLNEREXSts_ToTestProduction = 1,
+        AIRTIGHT = 2,
+    }
+
+    /// <summary>
     /// Requests to the firmware and serial-number database server. Order matters: requests from
     /// ServerMsg_HWFix on go to the external database.
     /// </summary>

@@ -65,6 +65,7 @@ namespace XF_CoreShared
         MANRAMFORMUI,
         ONLINEDATABASEMANAGERUI,
         ENTERHEDDSPEAKERSNUI,
+        BoardSwapWizard,
     }
 
     /// <summary>
@@ -80,7 +81,18 @@ namespace XF_CoreShared
     public enum DatabaseEnum
     {
         Talrotor_Internal,
-        Talrotor_forSOLNEREX_External
+        Talrotor_forSOLNEREX_External,
+        Both,
+        DB_INTERNAL = Talrotor_Internal,
+        DB_EXTERNAL = Talrotor_forSOLNEREX_External,
+        // Checked before requests that PostServer sends to the internal database (ServerMsgType
+        // below ServerMsg_HWFix).
+        DB_SERVER = Talrotor_Internal,
+        DB_SOLNEREX = Talrotor_Internal,
+        Devices = Talrotor_Internal,
+        REMOTE_DBL = Talrotor_Internal,
+        DeviceInfo = Talrotor_Internal,
+        FirmwareDB = Talrotor_Internal
     }
 
     #region other
@@ -107,7 +119,45 @@ namespace XF_CoreShared
         VIRTUAL = Virtual,
         GENDER_DEVICE = Real,
         Incompatible = Inconsistent,
-        AdminSettings = AdminDevice
+        AdminSettings = AdminDevice,
+        // Kinds of board this program never sets: each has its own value, so the checks for
+        // them never match a device of this program.
+        Generation0 = 100,
+        NotConnected,
+        Servant,
+        DSP,
+        MIC,
+        NA,
+        PSOC,
+        RealUnknown,
+        Invalid,
+        Bootloader,
+        Target_BootRequested,
+        DeviceGender_None,
+        kNone,
+        STA,
+        BRC,
+        WSC,
+        NUWA,
+        EMPTYCBOARD,
+        HPHL,
+        ESIllusio,
+        WSXA,
+        GHOST,
+        // Set while a sync finds the device missing its data; the end of the full sync clears it.
+        Degender,
+        // Other names the state machines use for Real, Inconsistent and AdminDevice.
+        Unknown = Inconsistent,
+        GENDER_UNKNOWNDEVICE = Inconsistent,
+        Slave = Inconsistent,
+        ReadyBut_SW_Old = Inconsistent,
+        SingleChannel = Inconsistent,
+        Target = Inconsistent,
+        Idle = Real,
+        Recent = Real,
+        MASTER = Real,
+        Undefined = Real,
+        FW = AdminDevice
     }
 
     public enum DeviceLockStateIcon
@@ -160,7 +210,11 @@ namespace XF_CoreShared
         ConnectionLost, 
         Virtual, 
         FastDiscovery,//that's for command mode only, no server the device is NOT Virtual (like in FineTuning)
-        AdminDev
+        AdminDev,
+        VersionConflict,
+        VersionDwnUpgradeConflict,
+        // Shown while the device reports a CPU overload.
+        Warning = Allert
     }
 
     public enum EnterPasswordType

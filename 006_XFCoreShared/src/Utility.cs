@@ -155,10 +155,13 @@ namespace XF_CoreShared
         }
 
         /// <summary>
-        /// Sets one flag per band the EQ type uses and clears the rest.
+        /// Sets one flag per band the EQ type uses and clears the rest; returns the number of
+        /// bands. A null vector is created with NUMBAND_EQDSP flags.
         /// </summary>
-        public static void EnableBandVector(EQType eqtype, ref bool[] enable)
+        public static int EnableBandVector(EQType eqtype, ref bool[] enable)
         {
+            if (enable == null)
+                enable = new bool[CommonDef.NUMBAND_EQDSP];
             int n = 0;
             if (eqtype == EQType.GEQ30) n = CommonDef.NUMBAND_GEQ30;
             else if (eqtype == EQType.PEQ5p2) n = CommonDef.NUMBAND_PEQ5;
@@ -166,6 +169,7 @@ namespace XF_CoreShared
             else if (eqtype == EQType.PhEQ || eqtype == EQType.PhEQ_v15b) n = CommonDef.NUMBAND_PhEQ;
             for (int i = 0; i < enable.Length; i++)
                 enable[i] = i < n;
+            return n;
         }
         #endregion Filter design
 
@@ -353,6 +357,46 @@ namespace XF_CoreShared
         public static ushort Hex2Short(char[] str, int idx)
         {
             return Convert.ToUInt16(new string(str, idx, 4), 16);
+        }
+        /// <summary>
+        /// Firmware revision of a RevChange threshold: CommonDef.GetFWRevChange as an extension.
+        /// </summary>
+        public static uint GetFWRevChange(this int swrev)
+        {
+            return CommonDef.GetFWRevChange(swrev);
+        }
+
+        /// <summary>
+        /// Message-box text for an error no language entry describes: the device, the operation
+        /// and the error code.
+        /// </summary>
+        public static string GetGenericErrorString(int devID, int opcode, int err)
+        {
+            return "ID " + devID + " [0x" + opcode.ToString("X4") + "] [Code 0x" + err.ToString("X4") + "]";
+        }
+
+        /// <summary>
+        /// The state the serial-number database gives a tag, as its number.
+        /// </summary>
+        public static SOLNEREXStatus GetSOLNEREXStatus(int tag)
+        {
+            return (SOLNEREXStatus)tag;
+        }
+
+        /// <summary>
+        /// Name of a device module in the groups tree: the device name and the module number from 1.
+        /// </summary>
+        public static string CreateTreeViewItemName(string devname, int idxmod)
+        {
+            return devname + " " + (idxmod + 1);
+        }
+
+        /// <summary>
+        /// Tree item ID of a device module in a group: group, device ID and module, a byte each.
+        /// </summary>
+        public static void DeviceID2TreeViewID(int devID, int idxmod, int group, ref int vtid)
+        {
+            vtid = ((group & 0xFF) << 16) | ((devID & 0xFF) << 8) | (idxmod & 0xFF);
         }
         #endregion Firmware and device
 

@@ -72,6 +72,22 @@ namespace XF_CoreShared
         }
 
         /// <summary>
+        /// A missing attribute gives null.
+        /// </summary>
+        public static bool? GetXMLBool(this XmlNode node, string attributeName)
+        {
+            return GetXMLBool(node, attributeName, null);
+        }
+
+        /// <summary>
+        /// A missing attribute gives 0.
+        /// </summary>
+        public static int GetXMLInt(this XmlNode node, string attributeName)
+        {
+            return GetXMLInt(node, attributeName, 0);
+        }
+
+        /// <summary>
         /// From: xml value to double
         /// </summary>
         /// <param name="node">xml node</param>

@@ -116,7 +116,10 @@ namespace CoreCommon
 				["SOURCE_SET_LIVEPARAMS"] = 0xA1, ["SOURCE_SET_PARAMS"] = 0xA2, ["VUMETER_RCVD_AMP"] = 0x72,
 				["VUMETER_RCVD_CPU"] = 0x69, ["VUMETER_RCVD_IO"] = 0x67, ["ZONE_ACK_CREATE"] = 0xFD,
 				["ZONE_ACK_IDLIST"] = 0xFE, ["ZONE_ACK_PARAMS"] = 0xFF, ["ZONE_GET_IDLIST"] = 0xA3,
-				["ZONE_GET_PARAMS"] = 0xA4, ["ZONE_SEND_REMOVEALL"] = 0xA5, ["ZONE_SET_PARAMS"] = 0xA6
+				["ZONE_GET_PARAMS"] = 0xA4, ["ZONE_SEND_REMOVEALL"] = 0xA5, ["ZONE_SET_PARAMS"] = 0xA6,
+				// program-side codes (008): log/state-machine references and single-block enable/bypass commands,
+				// on PC->device values left free above; LAN7T5x_DIRECT is a mask that no state-machine opcode contains
+				["GET_DEVONOFF_INFO_EX"] = 0xBE, ["SET_DHCP"] = 0xB8, ["LAN7T5x_DIRECT"] = 0xFF, ["LAN7T5xWIFI_SET_PAIRINGMODE"] = 0xC0, ["BT_SET_PAIRINGMODE"] = 0xC1, ["BT_CONNECT_TO"] = 0xC2, ["BT_SET_PINCODE"] = 0xC3, ["SPEAKER_SET_OVERLAY_ENABLE"] = 0xC4, ["XO_SET_ENABLE"] = 0xC5, ["ANCIIR_SET_ENABLE"] = 0xC6, ["VBASS_SET_ENABLE"] = 0xC7, ["AUDIO3D_SET_ENABLE"] = 0xC8, ["NMASK_SET_ENABLE"] = 0xC9, ["ANC_SET_ENABLE"] = 0xCA, ["EQ_DYNAMIC_SET_ENABLE"] = 0xCB, ["PERCEPT_HPF_SET_ENABLE"] = 0xCC, ["INMOD_SET_ENABLE"] = 0xCD, ["PEQ_BYPASS"] = 0xCE, ["VIRTUAL_BASS_BYPASS"] = 0xCF, ["NOISE_MASKING_BYPASS"] = 0xD0, ["ANC_BYPASS"] = 0xD1, ["AUDIO3D_BYPASS"] = 0xD2, ["PEQ_MUTING"] = 0xD3
 			},
 			["LenSend"] = new Dictionary<string, object> {
 				["AMPLI_GET_AVAILABLE"] = 1, ["BROADCAST_SET_ETHINFO"] = 28, ["DEPRECATED_GET_IDENTINFO"] = 1,
@@ -299,7 +302,9 @@ namespace CoreCommon
 				["WIZARD_3DMULTIPOINT"] = 1, ["WIZARD_MICCHECK"] = 1, ["WIZARD_SAVELIVE"] = 1,
 				["WIZARD_SAVESOURCEIDX"] = 1, ["WORKSPACE"] = 1, ["XOVER_HWPRESET"] = 1, ["ZONEDATA_onMODULE"] = 1,
 				["ZONEMICLVL"] = 1, ["ZONE_ALLinPRESET"] = 1, ["ZONE_newDATA"] = 1, ["_16CHANNEL"] = 1,
-				["_32CHANNEL"] = 1
+				["_32CHANNEL"] = 1,
+				// file revisions of two withdrawn changes (008 FIRFilterParams.cs:268-273 compares for equality)
+				["FAILED_MODIFICATION_EA29mr3"] = 2903, ["FAILED_MODIFICATION_EA34sp1"] = 3401, ["SUBWOOFER_SUPPORT"] = 1
 			},
 			["CommonDef"] = new Dictionary<string, object> {
 				// 005 MsgFactory.4.cs:519-525 (floats from 2, delay at 98)
@@ -377,7 +382,9 @@ namespace CoreCommon
 				["SIZEOFHEADER"] = 5,
 				["SUPERADMINPSWD_HASHLEN"] = 32, ["SUPERADMINPSWD_RC4KEY_OFFSET"] = 0,
 				["UNBLOCKINGDEV_HASHLEN"] = 32, ["UNBLOCKINGDEV_RC4KEY_OFFSET"] = 0, ["UPDATEFW_TIMEOUT"] = 10000U,
-				["VBFILTER_MAXSEZ"] = 8, ["XOVER_MAXSEZ"] = 16
+				["VBFILTER_MAXSEZ"] = 8, ["XOVER_MAXSEZ"] = 16,
+				// 008 SpeakerQCTest.cs:62-94 (output/input pin indices), SetHWFixRevision.cs:97, GroupsManager.cs:36
+				["DEFAULT_TIMEOUT_MILLI"] = 5000U, ["REF_NAT_LEVEL"] = 0, ["MODPIN_DIR_INPUT"] = 0, ["MODPIN_DIR_OUTPUT"] = 1, ["INTERNALPIN_OUTMOD_LEFT"] = 0, ["INTERNALPIN_OUTMOD_RIGHT"] = 1, ["INTERNALPIN_OUTMOD_SUBWOOFER"] = 2, ["INTERNALPIN_OUTMOD_SUBWOOFER3"] = 3, ["INTERNALPIN_LEFT"] = 0, ["INTERNALPIN_RIGHT"] = 1, ["INTERNALPIN_SUB"] = 2, ["NUMCHDSP_8"] = 8, ["NUMPRESET_LIVEMEM"] = 8
 			},
 			["DevLogOpcode"] = new Dictionary<string, object> {
 				["ACK_EVALIR"] = 1, ["ACK_NOT_OK"] = 2, ["AMP_STATUS"] = 3, ["AUTOFINALIZE"] = 4,

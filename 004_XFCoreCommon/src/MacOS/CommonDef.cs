@@ -80,6 +80,19 @@ namespace XF_CoreCommon.MacOS
 
         public int NUMCHDSP_MAX_HL { get { return Mac_CoreCommon.CommonDef.NUMCHDSP_MAX_HL; } }
         public int NUMCHDSP_16ch { get { return Mac_CoreCommon.CommonDef.NUMCHDSP_16ch; } }
+        public uint DEFAULT_TIMEOUT_MILLI { get { return Mac_CoreCommon.CommonDef.DEFAULT_TIMEOUT_MILLI; } }
+        public int REF_NAT_LEVEL { get { return Mac_CoreCommon.CommonDef.REF_NAT_LEVEL; } }
+        public int MODPIN_DIR_INPUT { get { return Mac_CoreCommon.CommonDef.MODPIN_DIR_INPUT; } }
+        public int MODPIN_DIR_OUTPUT { get { return Mac_CoreCommon.CommonDef.MODPIN_DIR_OUTPUT; } }
+        public int INTERNALPIN_OUTMOD_LEFT { get { return Mac_CoreCommon.CommonDef.INTERNALPIN_OUTMOD_LEFT; } }
+        public int INTERNALPIN_OUTMOD_RIGHT { get { return Mac_CoreCommon.CommonDef.INTERNALPIN_OUTMOD_RIGHT; } }
+        public int INTERNALPIN_OUTMOD_SUBWOOFER { get { return Mac_CoreCommon.CommonDef.INTERNALPIN_OUTMOD_SUBWOOFER; } }
+        public int INTERNALPIN_OUTMOD_SUBWOOFER3 { get { return Mac_CoreCommon.CommonDef.INTERNALPIN_OUTMOD_SUBWOOFER3; } }
+        public int INTERNALPIN_LEFT { get { return Mac_CoreCommon.CommonDef.INTERNALPIN_LEFT; } }
+        public int INTERNALPIN_RIGHT { get { return Mac_CoreCommon.CommonDef.INTERNALPIN_RIGHT; } }
+        public int INTERNALPIN_SUB { get { return Mac_CoreCommon.CommonDef.INTERNALPIN_SUB; } }
+        public int NUMCHDSP_8 { get { return Mac_CoreCommon.CommonDef.NUMCHDSP_8; } }
+        public int NUMPRESET_LIVEMEM { get { return Mac_CoreCommon.CommonDef.NUMPRESET_LIVEMEM; } }
         public int FIRPKG_LEN { get { return Mac_CoreCommon.CommonDef.FIRPKG_LEN; } }
         public int PERCEPT_MAXWAY { get { return Mac_CoreCommon.CommonDef.PERCEPT_MAXWAY; } }
         public int PERCEPT_MAXPOSITION { get { return Mac_CoreCommon.CommonDef.PERCEPT_MAXPOSITION; } }

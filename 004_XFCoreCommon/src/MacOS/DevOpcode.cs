@@ -1386,5 +1386,120 @@ namespace XF_CoreCommon.MacOS {
         {
             get { return Mac_CoreCommon.DevOpcode.NOSMBRD_STRADVST_AMP; }
         }
+
+        public int GET_DEVONOFF_INFO_EX
+        {
+            get { return Mac_CoreCommon.DevOpcode.GET_DEVONOFF_INFO_EX; }
+        }
+
+        public int SET_DHCP
+        {
+            get { return Mac_CoreCommon.DevOpcode.SET_DHCP; }
+        }
+
+        public int LAN7T5x_DIRECT
+        {
+            get { return Mac_CoreCommon.DevOpcode.LAN7T5x_DIRECT; }
+        }
+
+        public int LAN7T5xWIFI_SET_PAIRINGMODE
+        {
+            get { return Mac_CoreCommon.DevOpcode.LAN7T5xWIFI_SET_PAIRINGMODE; }
+        }
+
+        public int BT_SET_PAIRINGMODE
+        {
+            get { return Mac_CoreCommon.DevOpcode.BT_SET_PAIRINGMODE; }
+        }
+
+        public int BT_CONNECT_TO
+        {
+            get { return Mac_CoreCommon.DevOpcode.BT_CONNECT_TO; }
+        }
+
+        public int BT_SET_PINCODE
+        {
+            get { return Mac_CoreCommon.DevOpcode.BT_SET_PINCODE; }
+        }
+
+        public int SPEAKER_SET_OVERLAY_ENABLE
+        {
+            get { return Mac_CoreCommon.DevOpcode.SPEAKER_SET_OVERLAY_ENABLE; }
+        }
+
+        public int XO_SET_ENABLE
+        {
+            get { return Mac_CoreCommon.DevOpcode.XO_SET_ENABLE; }
+        }
+
+        public int ANCIIR_SET_ENABLE
+        {
+            get { return Mac_CoreCommon.DevOpcode.ANCIIR_SET_ENABLE; }
+        }
+
+        public int VBASS_SET_ENABLE
+        {
+            get { return Mac_CoreCommon.DevOpcode.VBASS_SET_ENABLE; }
+        }
+
+        public int AUDIO3D_SET_ENABLE
+        {
+            get { return Mac_CoreCommon.DevOpcode.AUDIO3D_SET_ENABLE; }
+        }
+
+        public int NMASK_SET_ENABLE
+        {
+            get { return Mac_CoreCommon.DevOpcode.NMASK_SET_ENABLE; }
+        }
+
+        public int ANC_SET_ENABLE
+        {
+            get { return Mac_CoreCommon.DevOpcode.ANC_SET_ENABLE; }
+        }
+
+        public int EQ_DYNAMIC_SET_ENABLE
+        {
+            get { return Mac_CoreCommon.DevOpcode.EQ_DYNAMIC_SET_ENABLE; }
+        }
+
+        public int PERCEPT_HPF_SET_ENABLE
+        {
+            get { return Mac_CoreCommon.DevOpcode.PERCEPT_HPF_SET_ENABLE; }
+        }
+
+        public int INMOD_SET_ENABLE
+        {
+            get { return Mac_CoreCommon.DevOpcode.INMOD_SET_ENABLE; }
+        }
+
+        public int PEQ_BYPASS
+        {
+            get { return Mac_CoreCommon.DevOpcode.PEQ_BYPASS; }
+        }
+
+        public int VIRTUAL_BASS_BYPASS
+        {
+            get { return Mac_CoreCommon.DevOpcode.VIRTUAL_BASS_BYPASS; }
+        }
+
+        public int NOISE_MASKING_BYPASS
+        {
+            get { return Mac_CoreCommon.DevOpcode.NOISE_MASKING_BYPASS; }
+        }
+
+        public int ANC_BYPASS
+        {
+            get { return Mac_CoreCommon.DevOpcode.ANC_BYPASS; }
+        }
+
+        public int AUDIO3D_BYPASS
+        {
+            get { return Mac_CoreCommon.DevOpcode.AUDIO3D_BYPASS; }
+        }
+
+        public int PEQ_MUTING
+        {
+            get { return Mac_CoreCommon.DevOpcode.PEQ_MUTING; }
+        }
     }
 }

@@ -1704,5 +1704,26 @@ namespace XF_CoreCommon.MacOS
                 return Mac_CoreCommon.RevChange.ALLDATAINPRESET;
             }
         }
+        public int FAILED_MODIFICATION_EA29mr3
+        {
+            get
+            {
+                return Mac_CoreCommon.RevChange.FAILED_MODIFICATION_EA29mr3;
+            }
+        }
+        public int FAILED_MODIFICATION_EA34sp1
+        {
+            get
+            {
+                return Mac_CoreCommon.RevChange.FAILED_MODIFICATION_EA34sp1;
+            }
+        }
+        public int SUBWOOFER_SUPPORT
+        {
+            get
+            {
+                return Mac_CoreCommon.RevChange.SUBWOOFER_SUPPORT;
+            }
+        }
     }
 }
