@@ -28,7 +28,9 @@ namespace RenmeRel
 			updating = 2,
 			updated = 3,
 			error = 4,
-			incomplete = 5
+			incomplete = 5,
+			update_avail = upd_available,
+			update_NOT_avail = updated
 		};
 
 		/// <summary>

@@ -1,8 +1,11 @@
 using System;
 using System.Collections.Generic;
 using XF_CoreCommon;
+using static XF_CoreCommon.WCommon;
+using ApplicationTab = XF_CoreCommon.ApplicationTab;
 using System.ComponentModel;
 using XF_CoreShared;
+using XF_CoreMessages;
 using RenmeRel.DataBlocks;
 using System.Runtime.CompilerServices;
 
@@ -676,7 +679,7 @@ namespace RenmeRel
                         xos[ch_out].out_map.Copy(xover.GetOutMap(lv, ch_out));
 
                         // copy bypass
-                        SetBypass(ApplicationTab.xover, lv, ch_out, xobypass[lv][xx], false);
+                        SetBypass(ApplicationTab.xover, lv, ch_out, xobypass[lv][xx], false, false);
 
                         var p = (XOVERChannelParams)GetCurrentParams(lv, ch_out, ApplicationTab.xover);
                     }
@@ -870,11 +873,11 @@ namespace RenmeRel
         {
 
             // bypass must hold at least 5 entries, in the same order as GetInModuleBlockBypass.
-            SetBypass(ApplicationTab.gainin, lv, ch, bypass[0], bSendNow);
-            SetBypass(ApplicationTab.eqin1, lv, ch, bypass[1], bSendNow);
-            SetBypass(ApplicationTab.delayin, lv, ch, bypass[2], bSendNow);
-            SetBypass(ApplicationTab.firin, lv, ch, bypass[3], bSendNow);
-            SetBypass(ApplicationTab.eqin2, lv, ch, bypass[4], bSendNow);
+            SetBypass(ApplicationTab.gainin, lv, ch, bypass[0], bSendNow, false);
+            SetBypass(ApplicationTab.eqin1, lv, ch, bypass[1], bSendNow, false);
+            SetBypass(ApplicationTab.delayin, lv, ch, bypass[2], bSendNow, false);
+            SetBypass(ApplicationTab.firin, lv, ch, bypass[3], bSendNow, false);
+            SetBypass(ApplicationTab.eqin2, lv, ch, bypass[4], bSendNow, false);
         }
 
         /// <summary>
@@ -1071,22 +1074,22 @@ namespace RenmeRel
             GetXoOutChBand(lv, ch, ref ch_dev, ref subch_dev);
             if (ch_dev >= 0)
             {
-                SetBypass(ApplicationTab.xover, lv, ch_dev, bypass[0], bSendNow);
+                SetBypass(ApplicationTab.xover, lv, ch_dev, bypass[0], bSendNow, false);
             }
 
 
-            SetBypass(ApplicationTab.eqout1, lv, ch, bypass[1], bSendNow);
-            SetBypass(ApplicationTab.eqout2, lv, ch, bypass[2], bSendNow);
-            SetBypass(ApplicationTab.delayout, lv, ch, bypass[3], bSendNow);
-            SetBypass(ApplicationTab.gainout, lv, ch, bypass[4], bSendNow);
-            SetBypass(ApplicationTab.limiter, lv, ch, bypass[5], bSendNow);
+            SetBypass(ApplicationTab.eqout1, lv, ch, bypass[1], bSendNow, false);
+            SetBypass(ApplicationTab.eqout2, lv, ch, bypass[2], bSendNow, false);
+            SetBypass(ApplicationTab.delayout, lv, ch, bypass[3], bSendNow, false);
+            SetBypass(ApplicationTab.gainout, lv, ch, bypass[4], bSendNow, false);
+            SetBypass(ApplicationTab.limiter, lv, ch, bypass[5], bSendNow, false);
             // On older firmware bypass[6] is ignored.
             if (FWRevision >= CommonDef.GetFWRevChange(RevChange.MULTILIMITER))
             {
-                SetBypass(ApplicationTab.multilim, lv, ch, bypass[6], bSendNow);
+                SetBypass(ApplicationTab.multilim, lv, ch, bypass[6], bSendNow, false);
             }
-            SetBypass(ApplicationTab.compressor, lv, ch, bypass[7], bSendNow);
-            SetBypass(ApplicationTab.firout, lv, ch, bypass[8], bSendNow);
+            SetBypass(ApplicationTab.compressor, lv, ch, bypass[7], bSendNow, false);
+            SetBypass(ApplicationTab.firout, lv, ch, bypass[8], bSendNow, false);
         }
 
         /// <summary>

@@ -510,7 +510,7 @@ namespace RenmeRel
 							object tmp = srcdev.GetCurrentParams(mem, i, b.my_tab);
 							if (tmp != null)
 							{
-								b.LoadParams(mem, i, fmode, tmp);
+								b.LoadParams(mem, i, fmode, tmp, false);
 								b.SetBypass(mem, i, srcdev.GetBypass(b.my_tab, mem, i));
 								b.SetHidden(mem, i, srcdev.GetHiddenBlocks(b.my_tab, mem, i));
 

@@ -5,6 +5,7 @@ using RenmeRel.DataBlocks;
 using XF_CoreCommon;
 using XF_CoreShared;
 using static XF_CoreCommon.WCommon;
+using ApplicationTab = XF_CoreCommon.ApplicationTab;
 
 namespace RenmeRel
 {
@@ -49,7 +50,7 @@ namespace RenmeRel
         /// Returns the EQ type of the first block whose tab matches. Returns Unknown when no block
         /// has that tab, or when the matching block is not an EQFilterParams.
         /// </summary>
-        public WCommon.EQType GetEQType(int pr, int ch, ApplicationTab tab)
+        public XF_CoreCommon.EQType GetEQType(int pr, int ch, ApplicationTab tab)
         {
             foreach (GenericBlockParams p in this.block_list)
             {
@@ -71,7 +72,7 @@ namespace RenmeRel
         /// one. Every matching block must be an EQFilterParams, because the cast result is used
         /// without a null check.
         /// </summary>
-        public void SetEqType(int pr, int ch, WCommon.EQType eqtype, ApplicationTab tab)
+        public void SetEqType(int pr, int ch, XF_CoreCommon.EQType eqtype, ApplicationTab tab)
         {
             foreach (GenericBlockParams p in this.block_list)
             {
@@ -91,7 +92,7 @@ namespace RenmeRel
         /// block reads its own tab from the source. With any other dsttab, the loop stops after the
         /// first matching block, at the break at the end of the body.
         /// </summary>
-        public void CopyParams(DeviceParams srcdev, int srclv, int srcch, WCommon.ApplicationTab srctab, int dstlv, int dstch, WCommon.ApplicationTab dsttab, bool bSendDSP)
+        public void CopyParams(DeviceParams srcdev, int srclv, int srcch, XF_CoreCommon.ApplicationTab srctab, int dstlv, int dstch, XF_CoreCommon.ApplicationTab dsttab, bool bSendDSP)
         {
             foreach (GenericBlockParams p in this.block_list)
             {
@@ -101,7 +102,7 @@ namespace RenmeRel
                     // EQ type for EQ blocks, a bool for the crossover, or the source's limiter or
                     // FIR alignment. It stays 0 for every other block.
                     object newalign = 0;
-                    WCommon.ApplicationTab actualsrctab = (srctab == ApplicationTab.all) ? p.my_tab : srctab;
+                    XF_CoreCommon.ApplicationTab actualsrctab = (srctab == ApplicationTab.all) ? p.my_tab : srctab;
                     if (p.my_tab == ApplicationTab.eqin1 || p.my_tab == ApplicationTab.eqin2 || p.my_tab == ApplicationTab.eqout1 || p.my_tab == ApplicationTab.eqout2)
                     {
                         newalign = srcdev.GetEQType(srclv, srcch, actualsrctab);
@@ -143,7 +144,7 @@ namespace RenmeRel
                             {
                                 if (xp.out_map.band_outch[j] >= 0)
                                 {
-                                    Utility.XoverMap localoutmap = GetXoOutMap(dstlv, dstch);
+                                    XoverMap localoutmap = GetXoOutMap(dstlv, dstch);
                                     if (localoutmap != null)
                                     {
                                         // Band j on the source and band j on the destination may
@@ -249,13 +250,13 @@ namespace RenmeRel
                     bw.Write((float)pin_output[i][j].ampl.limiter.thRMS);
                     // Each limiter time is stored twice: first as milliseconds in a double, then
                     // as the raw sample count in a UInt32.
-                    double delayms = Utility.ConvertDelay(Utility.UMType.ms, pin_output[i][j].ampl.limiter.release_time, Utility.UMType.smpl, 0);
+                    double delayms = Utility.ConvertDelay(UMType.ms, pin_output[i][j].ampl.limiter.release_time, UMType.smpl, 0);
                     bw.Write(delayms);
                     bw.Write((UInt32)pin_output[i][j].ampl.limiter.release_time);
-                    delayms = Utility.ConvertDelay(Utility.UMType.ms, pin_output[i][j].ampl.limiter.lookahead_time, Utility.UMType.smpl, 0);
+                    delayms = Utility.ConvertDelay(UMType.ms, pin_output[i][j].ampl.limiter.lookahead_time, UMType.smpl, 0);
                     bw.Write(delayms);
                     bw.Write((UInt32)pin_output[i][j].ampl.limiter.lookahead_time);
-                    delayms = Utility.ConvertDelay(Utility.UMType.ms, pin_output[i][j].ampl.limiter.attack_time, Utility.UMType.smpl, 0);
+                    delayms = Utility.ConvertDelay(UMType.ms, pin_output[i][j].ampl.limiter.attack_time, UMType.smpl, 0);
                     bw.Write(delayms);
                     bw.Write((UInt32)pin_output[i][j].ampl.limiter.attack_time);
                     bw.Write((int)pin_output[i][j].outmod);
@@ -505,18 +506,18 @@ namespace RenmeRel
                 bw.Write((UInt32)this.devinfo.comm_info.handle);
                 for (int i = 0; i < 4; i++)
                     bw.Write((UInt32)this.devinfo.comm_info.Address[i]);
-                bw.Write((Int32)(this.devinfo.comm_info.subnetmask));
-                bw.Write((Int32)(this.devinfo.comm_info.gateway));
+                bw.Write((this.devinfo.comm_info.subnetmask));
+                bw.Write((this.devinfo.comm_info.gateway));
                 bw.Write((Int32)(this.devinfo.comm_info.bUseDHCP == true ? 1 : 0));
-                bw.Write((Int64)(this.devinfo.comm_info.macaddress));
-                bw.Write((Int32)(this.devinfo.security.Password));
+                bw.Write((this.devinfo.comm_info.macaddress));
+                bw.Write((this.devinfo.security.Password));
                 bw.Write((Int32)(this.devinfo.security.IsLocked == true ? 1 : 0));
                 // Password-level locks are written for 20 tab positions taken from the firmware
                 // tab list. Positions that map to other are written as none. The speaker lock
                 // comes after them, outside the 20 positions.
                 for (int i = 0; i < 20; i++)
                 {
-                    WCommon.ApplicationTab tab = renmerel.GetCurrentFWTAbList_byPos(this, i, false);
+                    XF_CoreCommon.ApplicationTab tab = renmerel.GetCurrentFWTAbList_byPos(this, i, false);
                     LockType lt = LockType.none;
                     if (tab != ApplicationTab.other)
                         lt = GetBlockLock(tab, true);
@@ -529,7 +530,7 @@ namespace RenmeRel
                 // even when it is other, so the block saver decides what to write for it.
                 for (int i = 0; i < 20; i++)
                 {
-                    WCommon.ApplicationTab tab = renmerel.GetCurrentFWTAbList_byPos(this, i, false);
+                    XF_CoreCommon.ApplicationTab tab = renmerel.GetCurrentFWTAbList_byPos(this, i, false);
                     this.devinfo.security.lock_functions_manlvl.blocks.SaveInFile(bw, tab);
                 }
                 this.devinfo.security.lock_functions_manlvl.features.SaveInFile(bw);

@@ -4,9 +4,8 @@ using System.ComponentModel;
 using System.IO;
 using System.Linq;
 
-using XF_CoreCommon.WCommon;
+using static XF_CoreCommon.WCommon;
 using XF_CoreShared;
-using XF_CoreCommon.WCommon.Messages.Parsing;
 using RenmeRel;
 using RenmeRel.DataBlocks;
 
@@ -1029,7 +1028,7 @@ namespace RenmeRel
 						uint zidx = module_input[nlive][i].zone_id;
 						if ((module_input[nlive][i].zone_id != uint.MaxValue) && (!zones.ExistZone(zidx)))
 						{ 
-							zones.CreateNewZone(nlive, fillwithperipherals: true, adduser: false, zidx);
+							zones.CreateNewZone(nlive, bAdd: true, bSendDSP: false, zidx);
 						}
 					}
 				}

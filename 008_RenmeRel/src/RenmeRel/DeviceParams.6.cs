@@ -5,10 +5,10 @@ namespace RenmeRel
     using System.IO;
     using XF_CoreCommon;
     using XF_CoreShared;
+    using XF_CoreMessages;
     using XF_FWUpdaterSOLNEREX.Interfaces;
     using RenmeRel;
     using RenmeRel.Messages;
-    using static XF_CoreShared.WCoreShared;
 
     public partial class DeviceParams : INotifyPropertyChanged
     {
@@ -216,7 +216,7 @@ namespace RenmeRel
             }
             // Parameters are copied channel by channel across every tab, up to NumModMax.
             for (int ch = 0; ch < NumModMax; ch++)
-                CopyParams(this, srclv, ch, ApplicationTab.all, dstlv, ch, ApplicationTab.all);
+                CopyParams(this, srclv, ch, ApplicationTab.all, dstlv, ch, ApplicationTab.all, false);
         }
 
         public int ParseRcvdMessage(BlockingMessage msg)
@@ -329,7 +329,7 @@ namespace RenmeRel
                     adr[1] = msg.sndmsg.msg.data[10];
                     adr[2] = msg.sndmsg.msg.data[11];
                     adr[3] = msg.sndmsg.msg.data[12];
-                    DevMsg_SendNewAddress_Return(msg.type == XF_CoreCommon.GUIEventTypeEnum.RCV_OK, msg.rcvmsg.msg.data, msg.rcvmsg.msg.len, adr, false);
+                    DevMsg_SendNewAddress_Return(msg.type == GUIEventTypeEnum.RCV_OK, msg.rcvmsg.msg.data, msg.rcvmsg.msg.len, adr, false, msg.sndmsg.statemachineref, true);
                 }
                 else if (msg.sndmsg.coderef == WCommon.DevOpcode.SECURITY_SEND_LCDPASSWORD)
                 {
@@ -715,28 +715,28 @@ namespace RenmeRel
             sm_SyncPcDev.Init(mode, swlv, dsplv, start_iCh, stop_iCh, group_list, bShowInEventView, new RenmeRel.DataManager.StateMachine.StateMachineReturnState(_parent_opcode, _parent_retstate, _parent_dev));
         }
 
-        public WCommon.ErrorLog StateMachine_Finalize_Init(bool bShowMsg, bool bRemoveAtEnd, bool bOnClosing, bool bUseAutoSaveFinalize, Xamarin.Forms.Page hWnd,
+        public XF_CoreCommon.ErrorLog StateMachine_Finalize_Init(bool bShowMsg, bool bRemoveAtEnd, bool bOnClosing, bool bUseAutoSaveFinalize, Xamarin.Forms.Page hWnd,
             uint _parent_opcode = 0, int _parent_retstate = 0, DeviceParams _parent_dev = null)
         {
             if (sm_Finalize.state != 0) return WCommon.ErrorLog.Statemachinebusy;
             return sm_Finalize.Init(bShowMsg, bRemoveAtEnd, bOnClosing, bUseAutoSaveFinalize, hWnd, new RenmeRel.DataManager.StateMachine.StateMachineReturnState(_parent_opcode, _parent_retstate, _parent_dev));
         }
 
-        public WCommon.ErrorLog StateMachine_ExportLog_Init(string filename, int iStart, int iStop, DevStatisticsInfo stat_info, Xamarin.Forms.Page hWnd,
+        public XF_CoreCommon.ErrorLog StateMachine_ExportLog_Init(string filename, int iStart, int iStop, DevStatisticsInfo stat_info, Xamarin.Forms.Page hWnd,
             uint _parent_opcode = 0, int _parent_retstate = 0, DeviceParams _parent_dev = null)
         {
             if (sm_ExportLog.state != 0) return WCommon.ErrorLog.Statemachinebusy;
             return sm_ExportLog.Init(filename, iStart, iStop, stat_info, hWnd, new RenmeRel.DataManager.StateMachine.StateMachineReturnState(_parent_opcode, _parent_retstate, _parent_dev));
         }
 
-        public WCommon.ErrorLog StateMachine_WaitForDSPReady_Init(uint timeout,
+        public XF_CoreCommon.ErrorLog StateMachine_WaitForDSPReady_Init(uint timeout,
             uint _parent_opcode = 0, int _parent_retstate = 0, DeviceParams _parent_dev = null)
         {
             if (sm_WaitForDSPReady.state != 0) return WCommon.ErrorLog.Statemachinebusy;
             return sm_WaitForDSPReady.Init(timeout, new RenmeRel.DataManager.StateMachine.StateMachineReturnState(_parent_opcode, _parent_retstate, _parent_dev));
         }
 
-        public WCommon.ErrorLog StateMachine_UpdateFirmware_wExport_Init(UpdateFWFunctionFlagInterface flag, string filename, Xamarin.Forms.Page hWnd = null,
+        public XF_CoreCommon.ErrorLog StateMachine_UpdateFirmware_wExport_Init(UpdateFWFunctionFlagInterface flag, string filename, Xamarin.Forms.Page hWnd = null,
             uint _parent_opcode = 0, int _parent_retstate = 0, DeviceParams _parent_dev = null)
         {
             // Unlike the other starters, this one does not check whether the state machine is

@@ -4,14 +4,11 @@ using System.Runtime.CompilerServices;
 using RenmeRel.Messages;
 using XF_CoreShared;
 using XF_CoreCommon;
-using XF_CoreCommon.WCommon;
-using XF_CoreCommon.WCommon.Resources;
-using XF_CoreCommon.CommonMsgWrapper;
-using XF_CoreCommon.Friends;
-using XF_CoreCommon.Resources;
-using XF_CoreMessages.Resources;
+using static XF_CoreCommon.WCommon;
+using DiscoveryMode = XF_CoreCommon.DiscoveryMode;
+using ErrorLog = XF_CoreCommon.ErrorLog;
+using static XF_CoreCommon.CommonMsgWrapper;
 using XF_FWUpdaterSOLNEREX.Interfaces;
-using XF_FWUpdaterSOLNEREX.Backup;
 
 namespace RenmeRel
 {
@@ -165,7 +162,7 @@ namespace RenmeRel
 					{
 						if ((i < this.devinfo.boardInfo.pin_adc.Length))
 						{
-							short idx_tmp;
+							int idx_tmp;
 							idx_tmp = new_info.pin_adc[i].idx;
 							if ((idx_tmp != -1))
 							{
@@ -178,7 +175,7 @@ namespace RenmeRel
 					{
 						if ((i < this.devinfo.boardInfo.pin_adc.Length))
 						{
-							short ch_tmp;
+							int ch_tmp;
 							ch_tmp = new_info.pin_adc[i].ch;
 							if ((ch_tmp != -1))
 							{
@@ -211,7 +208,7 @@ namespace RenmeRel
 					{
 						if ((i < this.devinfo.boardInfo.pin_premic.Length))
 						{
-							short idx_tmp;
+							int idx_tmp;
 							idx_tmp = new_info.pin_premic[i].idx;
 							if ((idx_tmp != -1))
 							{
@@ -224,7 +221,7 @@ namespace RenmeRel
 					{
 						if ((i < this.devinfo.boardInfo.pin_premic.Length))
 						{
-							short ch_tmp;
+							int ch_tmp;
 							ch_tmp = new_info.pin_premic[i].ch;
 							if ((ch_tmp != -1))
 							{
@@ -257,7 +254,7 @@ namespace RenmeRel
 					{
 						if ((i < this.devinfo.boardInfo.pin_dac.Length))
 						{
-							short idx_tmp;
+							int idx_tmp;
 							idx_tmp = new_info.pin_dac[i].idx;
 							if ((idx_tmp != -1))
 							{
@@ -270,7 +267,7 @@ namespace RenmeRel
 					{
 						if ((i < this.devinfo.boardInfo.pin_dac.Length))
 						{
-							short ch_tmp;
+							int ch_tmp;
 							ch_tmp = new_info.pin_dac[i].ch;
 							if ((ch_tmp != -1))
 							{
@@ -303,7 +300,7 @@ namespace RenmeRel
 					{
 						if ((i < this.devinfo.boardInfo.pin_amplifier.Length))
 						{
-							short idx_tmp;
+							int idx_tmp;
 							idx_tmp = new_info.pin_amplifier[i].idx;
 							if ((idx_tmp != -1))
 							{
@@ -316,7 +313,7 @@ namespace RenmeRel
 					{
 						if ((i < this.devinfo.boardInfo.pin_amplifier.Length))
 						{
-							short ch_tmp;
+							int ch_tmp;
 							ch_tmp = new_info.pin_amplifier[i].ch;
 							if ((ch_tmp != -1))
 							{
@@ -346,7 +343,7 @@ namespace RenmeRel
 							}
 						}
 					}
-					short ch_tmp;
+					int ch_tmp;
 					for (i = 0; i < new_info.pin_aux_ad.Length; i++)
 					{
 						if ((i < this.devinfo.boardInfo.pin_aux_ad.Length))
@@ -379,7 +376,7 @@ namespace RenmeRel
 							}
 						}
 					}
-					short ch_tmp;
+					int ch_tmp;
 					for (i = 0; i < new_info.pin_aux_in.Length; i++)
 					{
 						if ((i < this.devinfo.boardInfo.pin_aux_in.Length))
@@ -412,7 +409,7 @@ namespace RenmeRel
 							}
 						}
 					}
-					short ch_tmp;
+					int ch_tmp;
 					for (i = 0; i < new_info.pin_aux_out.Length; i++)
 					{
 						if ((i < this.devinfo.boardInfo.pin_aux_out.Length))
@@ -572,15 +569,15 @@ namespace RenmeRel
 			byte[] gateway = new byte[4];
 			this.GetValidIP(renmerel.network_info, submask, gateway);
 			ErrorLog eret = MsgFactory.Create_SendNewIP(
-				new NetworkInfoMan(submask, gateway), this.devinfo.boardInfo.SN, newIP, bDHCP, false,
-				out sendmsg, out sendlen, out retlen);
+				new NetworkInfoMan { Submask = submask, Gateway = gateway }, this.devinfo.boardInfo.SN, newIP, bDHCP, false,
+				out sendmsg, ref sendlen, ref retlen);
 			// bMultiCast tells the return handler where the serial sits in the reply.
 			bMultiCast = false;
 			if ((eret == ErrorLog.Success))
 			{
 				bMultiCast = true;
 
-				uint sm_opcode_temp = ((sm_opcode == 0) ? DevOpcode.BROADCAST_SET_ETHINFO : sm_opcode);
+				uint sm_opcode_temp = ((sm_opcode == 0) ? (uint)DevOpcode.BROADCAST_SET_ETHINFO : sm_opcode);
 				// From UNICAST_MSG firmware onward the request goes straight to the device address
 				// when it shares the app's subnet; otherwise, and on older firmware, a null
 				// address sends it as a broadcast.
@@ -680,7 +677,7 @@ namespace RenmeRel
 					// tells the caller the final result comes through RestartTCP_Return.
 					if (!this.IsFast)
 					{
-						this.DisableKeepAlive(true, DevOpcode.BROADCAST_SET_ETHINFO);
+						this.DisableKeepAlive(true, (uint)DevOpcode.BROADCAST_SET_ETHINFO);
 						bNeedTCPRestart = true;
 						this.RestartTCP(sm_opcode);
 						iret = ErrorLog.Needtcprestart;

@@ -1,19 +1,21 @@
 using System;
 using System.Linq.Expressions;
 using System.Linq;
-using LT;
-using static LT.DebugHelper;
 using System.Runtime.CompilerServices;
 using System.ComponentModel;
 using System.Timers;
 using System.Xml.Serialization;
 using Xamarin.Essentials;
 using Xamarin.Forms;
-using DSPData;
 
 using XF_CoreShared;
 using XF_CoreCommon;
-using XF_CoreCommon.WCommon;
+using static XF_CoreCommon.WCommon;
+using ApplicationTab = XF_CoreCommon.ApplicationTab;
+using ErrorLog = XF_CoreCommon.ErrorLog;
+using FIRFilterDesign = XF_CoreCommon.FIRFilterDesign;
+using FWType = XF_CoreCommon.FWType;
+using FilterShape = XF_CoreCommon.FilterShape;
 using RenmeRel.Messages;
 using RenmeRel.DataBlocks;
 

@@ -6,6 +6,7 @@ using XF_CoreCommon;
 
 using XF_CoreShared;
 using static XF_CoreCommon.WCommon;
+using ErrorLog = XF_CoreCommon.ErrorLog;
 
 namespace RenmeRel
 {

@@ -4,15 +4,13 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using XF_FWUpdaterSOLNEREX.DataManager;
-using XF_FWUpdaterSOLNEREX.Extensions;
 using XF_CoreShared;
 using XF_CoreCommon;
 using XF_CoreMessages;
-using FWTypes = XF_CoreCommon.WCommon.FWType;
+using FWTypes = XF_CoreCommon.FWType;
 using FSSRGet = XF_CoreShared.FSSRGet;
-using FilterType = XF_CoreCommon.WCommon.FilterType;
 using MsgID = XF_CoreShared.MsgID;
-using ApplicationTab = XF_CoreCommon.WCommon.ApplicationTab;
+using ApplicationTab = XF_CoreCommon.ApplicationTab;
 using RenmeRel.DataBlocks;
 
 namespace RenmeRel

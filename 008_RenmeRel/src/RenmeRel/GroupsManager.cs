@@ -1,7 +1,5 @@
 using System;
 using System.Collections.Generic;
-using LT;
-using static LT.DebugHelper;
 using System.Runtime.CompilerServices;
 using System.Timers;
 using System.Xml.Serialization;
@@ -14,7 +12,7 @@ using System.Linq;
 using XF_CoreShared;
 using XF_CoreCommon;
 using static XF_CoreCommon.WCommon;
-using DSPData;
+using ErrorLog = XF_CoreCommon.ErrorLog;
 
 namespace RenmeRel
 {

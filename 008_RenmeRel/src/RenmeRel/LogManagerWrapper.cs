@@ -1,7 +1,5 @@
 using System;
 using System.Text;
-using LT;
-using static LT.DebugHelper;
 using System.Runtime.CompilerServices;
 using System.Timers;
 using System.Xml.Serialization;
@@ -10,7 +8,8 @@ using Xamarin.Forms;
 
 using XF_CoreShared;
 using XF_CoreCommon;
-using XF_CoreCommon.WCommon;
+using static XF_CoreCommon.WCommon;
+using ErrorLog = XF_CoreCommon.ErrorLog;
 
 namespace RenmeRel
 {

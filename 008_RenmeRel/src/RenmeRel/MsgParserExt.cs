@@ -3,8 +3,8 @@ using System.Linq;
 
 using XF_CoreShared;
 using XF_CoreCommon;
-using XF_CoreCommon.DeviceParam;
 using static XF_CoreCommon.WCommon;
+using EQFilterType = XF_CoreCommon.EQFilterType;
 using static XF_CoreShared.Utility;
 using XF_DSPComponent;
 
@@ -19,9 +19,9 @@ namespace RenmeRel
         /// opcode byte does not match. A zero version at bytes 4..7, or 0xFF at byte 8, leaves
         /// param's profile fields unchanged.
         /// </summary>
-        public static WCommon.ErrorLog Parse_GetWizardIdentParams(uint rev, DeviceParams dev, byte[] ret_data, int len, WizardData param)
+        public static XF_CoreCommon.ErrorLog Parse_GetWizardIdentParams(uint rev, DeviceParams dev, byte[] ret_data, int len, WizardData param)
         {
-            WCommon.ErrorLog e = WCommon.ErrorLog.Success;
+            XF_CoreCommon.ErrorLog e = WCommon.ErrorLog.Success;
 
             if (ret_data[0] != WCommon.DevOpcode.DEPRECATED_ACK_IDENTINFO)
             {
@@ -197,9 +197,9 @@ namespace RenmeRel
         /// Updates bON on every source of every zone whose live equals lv. Zones on other lives,
         /// and replies with a wrong primary or secondary opcode, change nothing.
         /// </summary>
-        public static WCommon.ErrorLog Parse_GetSelSources(uint rev, int lv, byte[] ret_data, int len, ZonesManager zones)
+        public static XF_CoreCommon.ErrorLog Parse_GetSelSources(uint rev, int lv, byte[] ret_data, int len, ZonesManager zones)
         {
-            WCommon.ErrorLog e = WCommon.ErrorLog.Success;
+            XF_CoreCommon.ErrorLog e = WCommon.ErrorLog.Success;
 
             if (ret_data[0] != WCommon.DevOpcode.SECONDARY_MSG_ACK)
             {
@@ -277,9 +277,9 @@ namespace RenmeRel
         /// Stores the device-assigned DSP index (byte 6) on the first zone of live lv whose ID
         /// matches the UInt32 at bytes 2..5. If no zone matches, nothing changes.
         /// </summary>
-        public static WCommon.ErrorLog Parse_SendZoneParam(int lv, byte[] ret_data, int len, ZonesManager zones)
+        public static XF_CoreCommon.ErrorLog Parse_SendZoneParam(int lv, byte[] ret_data, int len, ZonesManager zones)
         {
-            WCommon.ErrorLog e = WCommon.ErrorLog.Success;
+            XF_CoreCommon.ErrorLog e = WCommon.ErrorLog.Success;
 
             if (ret_data[0] != WCommon.DevOpcode.SECONDARY_MSG_ACK)
             {
@@ -312,12 +312,12 @@ namespace RenmeRel
         /// Decodes an externally changed input module into tmp_data and xoinmap. Fields for EQ
         /// types, mixer entries or features not present in this reply keep their previous values.
         /// </summary>
-        public static WCommon.ErrorLog Parse_GetInModuleExternalChange(uint rev, WCommon.FWType fw_type, byte[] ret_data, int len,
+        public static XF_CoreCommon.ErrorLog Parse_GetInModuleExternalChange(uint rev, XF_CoreCommon.FWType fw_type, byte[] ret_data, int len,
                                                                 ref ParseInMod_TmpData tmp_data,
                                                                 MixerMap xoinmap
             )
         {
-            WCommon.ErrorLog e = WCommon.ErrorLog.Success;
+            XF_CoreCommon.ErrorLog e = WCommon.ErrorLog.Success;
 
             if (ret_data[0] != WCommon.DevOpcode.SECONDARY_MSG_ACK)
             {
@@ -408,7 +408,7 @@ namespace RenmeRel
                     {
                         tmp_data.eq.param.peq5[i].enable = (((ret_data[bbb + 69] >> i) & 0x1) == 1) ? true : false;
 
-                        tmp_data.eq.param.peq5[i].type = (WCommon.EQFilterType)((ret_data[bbb + 103 + i]) & 0x3F);
+                        tmp_data.eq.param.peq5[i].type = (XF_CoreCommon.EQFilterType)((ret_data[bbb + 103 + i]) & 0x3F);
 
                         // Gain is read only for types outside the Chebyshev set listed here. For
                         // those six types the band's previous gain is kept.
@@ -476,7 +476,7 @@ namespace RenmeRel
                             tmp_data.eq.param.peq10[i].enable = (((ret_data[bbb + 69 + 1] >> (i - 8)) & 0x1) == 1) ? true : false;
                         }
 
-                        tmp_data.eq.param.peq10[i].type = (WCommon.EQFilterType)((ret_data[bbb + 103 + i]) & 0x3F);
+                        tmp_data.eq.param.peq10[i].type = (XF_CoreCommon.EQFilterType)((ret_data[bbb + 103 + i]) & 0x3F);
 
                         if (tmp_data.eq.param.peq10[i].type != WCommon.EQFilterType.Bell_Cheb1 &&
                            tmp_data.eq.param.peq10[i].type != WCommon.EQFilterType.LowPass_Cheb1_6dB &&
@@ -585,8 +585,8 @@ namespace RenmeRel
                     tmp_data.audio3D.param.upmixer.type = (UpmixerType)((ret_data[bbb + 227] >> 4) & 0xf);
 
 
-                    tmp_data.audio3D.param.upmixer.fixedupmix.angle = DSPWrapper.Instance.ConvertUpmixerAngle((int)ret_data[bbb + 228]);
-                    tmp_data.audio3D.param.upmixer.circular.speed = DSPWrapper.Instance.ConvertUpmixerSpeed((int)ret_data[bbb + 229]);
+                    tmp_data.audio3D.param.upmixer.fixedupmix.angle = DSPWrapper.Instance.ConvertUpmixerAngle(ret_data[bbb + 228]);
+                    tmp_data.audio3D.param.upmixer.circular.speed = DSPWrapper.Instance.ConvertUpmixerSpeed(ret_data[bbb + 229]);
                     // The random upmix speed shares the circular speed byte.
                     tmp_data.audio3D.param.upmixer.random.speed = tmp_data.audio3D.param.upmixer.circular.speed;
                 }

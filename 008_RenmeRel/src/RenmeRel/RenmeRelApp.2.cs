@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using RenmeRel.Command;
 using Xamarin.Forms;
 using RenmeRel;
 using XF_CoreCommon;
@@ -9,6 +8,10 @@ using XF_CoreShared;
 using XF_FWUpdaterSOLNEREX;
 using XF_FWUpdaterSOLNEREX.DataManager;
 using static XF_CoreCommon.WCommon;
+using ApplicationTab = XF_CoreCommon.ApplicationTab;
+using EQType = XF_CoreCommon.EQType;
+using ErrorLog = XF_CoreCommon.ErrorLog;
+using FWType = XF_CoreCommon.FWType;
 using XF_FWUpdaterSOLNEREX.Interfaces;
 using static XF_CoreShared.Utility;
 using Xamarin.Essentials;
@@ -573,22 +576,22 @@ namespace RenmeRel {
 			App app = Application.Current as App;
 			string name = default_name;
 			switch (solnerex_model) {
-				case WCommon.SOLNEREXModel.SOLNEREX_6:
+				case SOLNEREXModel.SOLNEREX_6:
 					name = app.renmerel.lang.GetLabel(LabelID.LBLD_SOLNEREX_6);
 					break;
-				case WCommon.SOLNEREXModel.SOLNEREX_12:
+				case SOLNEREXModel.SOLNEREX_12:
 					name = app.renmerel.lang.GetLabel(LabelID.LBLD_SOLNEREX_12);
 					break;
-				case WCommon.SOLNEREXModel.SOLNEREX_Amp_4:
+				case SOLNEREXModel.SOLNEREX_Amp_4:
 					name = app.renmerel.lang.GetLabel(LabelID.LBLD_SOLNEREX_AMP_4);
 					break;
-				case WCommon.SOLNEREXModel.SOLNEREX_Amp_Dante:
+				case SOLNEREXModel.SOLNEREX_Amp_Dante:
 					name = app.renmerel.lang.GetLabel(LabelID.LBLD_SOLNEREX_AMP_DANTE);
 					break;
-				case WCommon.SOLNEREXModel.SOLNEREX_Amp_24_Dante:
+				case SOLNEREXModel.SOLNEREX_Amp_24_Dante:
 					name = app.renmerel.lang.GetLabel(LabelID.LBLD_SOLNEREX_AMP_24_DANTE);
 					break;
-				case WCommon.SOLNEREXModel.SOLNEREX_Mic:
+				case SOLNEREXModel.SOLNEREX_Mic:
 					name = app.renmerel.lang.GetLabel(LabelID.LBLD_SOLNEREX_MIC);
 					break;
 			}
@@ -815,7 +818,7 @@ namespace RenmeRel {
                 mode = 0;
             }
 
-            var param = library.GetElementParams(WCommon.LibElem.Amplifier, id, mode, ch) as AmplifierChannelParams;
+            var param = library.GetElementParams(LibElem.Amplifier, id, mode, ch) as AmplifierChannelParams;
             if (param != null)
                 disabled = param.isDisabled;
             return disabled;

@@ -10,6 +10,8 @@ using XF_FWUpdaterSOLNEREX;
 using XF_FWUpdaterSOLNEREX.Interfaces;
 using XF_CoreCommon;
 using static XF_CoreCommon.WCommon;
+using ErrorLog = XF_CoreCommon.ErrorLog;
+using FWType = XF_CoreCommon.FWType;
 using XF_CoreShared;
 using System.Threading.Tasks;
 
@@ -366,9 +368,9 @@ namespace RenmeRel
 
             string urlserver = String.Empty;
             if (dbid == DatabaseEnum.DB_EXTERNAL)
-                urlserver = "http://fwdb.example" + url;
+                urlserver = ServerURL_External + url;
             else if (dbid == DatabaseEnum.DB_INTERNAL)
-                urlserver = "https://intranet.example" + url;
+                urlserver = ServerURL_Internal + url;
 
             var request = WebRequest.Create(urlserver);
             request.Timeout = 2 * 60000;
@@ -614,12 +616,12 @@ namespace RenmeRel
                 string url = String.Empty;
                 if (dbid == DatabaseEnum.DB_EXTERNAL)
                 {
-                    url = "http://fwdb.example/beindsp_process.php?opt=" + ((int)msgtype).ToString();
+                    url = ServerURL_External + "/beindsp_process.php?opt=" + ((int)msgtype).ToString();
                     url += "&serial=" + (indata as string);
                 }
                 else if (dbid == DatabaseEnum.DB_INTERNAL)
                 {
-                    url = "https://intranet.example/schede/beindsp.php?opt=" + ((int)msgtype).ToString();
+                    url = ServerURL_Internal + "/schede/beindsp.php?opt=" + ((int)msgtype).ToString();
                     bLocalPath = (bool)indata;
                     if (bLocalPath)
                         url = url + "&local=1";

@@ -7,7 +7,6 @@ using XF_FWUpdaterSOLNEREX.Interfaces;
 using XF_CoreShared;
 using XF_CoreCommon;
 
-using DSPCore;
 
 namespace RenmeRel
 {
@@ -101,7 +100,7 @@ namespace RenmeRel
                                 }
                                 if (bFinalize)
                                 {
-                                    err = lp_err.DevMsg_Disconnect(bAlive, off_troubled_alg: bOffTroubled);
+                                    err = lp_err.DevMsg_Disconnect(bAlive, bOffTroubled);
 
                                     err = ErrorLog.Success;
                                     //if current device is deleted, find other device as CURRROZ
@@ -236,7 +235,7 @@ namespace RenmeRel
                             // Child windows close before the device is disconnected or set
                             // offline, and MainWin is told last.
                             MainWin.CloseAllChild(lp_err);
-                            if (wParam == 0) lp_err.DevMsg_Disconnect(bAlive: true);
+                            if (wParam == 0) lp_err.DevMsg_Disconnect(true);
                             else lp_err.DevMsg_SetOffline();
                             MainWin.OnConnectionError(lp_err);
                         }

@@ -7,26 +7,18 @@ using System.Runtime.CompilerServices;
 using Xamarin.Essentials;
 using Xamarin.Forms;
 using NetworkAccess = Xamarin.Essentials.NetworkAccess;
+using DeviceInfo = XF_CoreShared.DeviceInfo;
 using XF_CoreCommon;
-using DebugPrint;
 using RenmeRel.DataManager.StateMachine;
-using RunT;
 using XF_CoreShared;
 using PrisaRa;
-using XF_CoreShared.Exception;
-using XF_CoreShared.Network;
-using XF_CoreCommon.Telnet.File;
 using XF_FWUpdaterSOLNEREX;
 using XF_FWUpdaterSOLNEREX.Interfaces;
 using XF_DSPComponent;
-using XF_CoreShared.Network.Multicast;
-using RenmeRel.Multicast;
 using System.Linq;
-using XF_CoreCommon.WCommon;
-using XF_CoreCommon.Multicast;
-using XF_CoreCommon.LogMan;
-using XF_FWUpdaterSOLNEREX._Util;
-using XF_FWUpdaterSOLNEREX.Views;
+using static XF_CoreCommon.WCommon;
+using CompVersion = XF_CoreCommon.CompVersion;
+using FWType = XF_CoreCommon.FWType;
 
 [assembly: InternalsVisibleTo("DspDataTest")]
 
@@ -526,7 +518,7 @@ namespace RenmeRel
 
 
             /* send event to find conflicts */
-            sm_ResolvesConflicts.Init(bDoInitConfig, new StateMachineReturnState());
+            sm_ResolvesConflicts.Init(bDoInitConfig, new StateMachineReturnState(0, 0));
         }
 
         /// <summary>
@@ -703,8 +695,8 @@ namespace RenmeRel
                     bw.Write(livemem);
 
                     dev1.SaveSystemSetup(bw, man.ID_HiWord);
-                    dev1.SaveLiveMemDataInFile(bw, livemem);
-                    dev1.SaveHWPresetDataInFile(bw);
+                    dev1.SaveLiveMemDataInFile(bw, livemem, -1);
+                    dev1.SaveHWPresetDataInFile(bw, -1);
                     dev1.SaveLinkBlockInFile(bw);
                     int cnt = GroupsList.Count;
                     if (cnt > 0)

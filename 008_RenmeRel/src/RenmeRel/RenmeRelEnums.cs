@@ -8,7 +8,8 @@ namespace RenmeRel
         Nothing = 0,
         UpdateFW_Online = 1,
         UpdateFW_Offline = 2,
-        SendParams = 3
+        SendParams = 3,
+        SendParams_UpdateFW = SendParams
     }
 
     /// <summary>

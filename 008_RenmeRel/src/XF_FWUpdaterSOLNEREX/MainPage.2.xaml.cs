@@ -3,12 +3,14 @@ using System.Collections.Generic;
 using Xamarin.Essentials;
 using Xamarin.Forms;
 using RenmeRel.CustomControls;
+using MenuItem = RenmeRel.CustomControls.MenuItem;
+using RenmeRel;
 using XF_CoreCommon;
-using XF_CoreCommon.WCommon;
+using static XF_CoreCommon.WCommon;
+using ErrorLog = XF_CoreCommon.ErrorLog;
 using XF_CoreShared;
+using XF_CoreMessages;
 using XF_FWUpdaterSOLNEREX.ChildUI;
-using XF_NUCommunication;
-using XF_DSP_SOLNEREX;
 
 namespace XF_FWUpdaterSOLNEREX
 {

@@ -157,7 +157,7 @@ namespace XF_FWUpdaterSOLNEREX
             // The same flag sets both visibility and animation, so the marquee stops animating
             // whenever it is hidden.
             prog_Marquee.SetBinding(PrisaRa.IndeterminateProgressBar.IsAnimatingProperty, new Binding("waitbar.IsMarquee"));
-            prog_Marquee.ProgBarStyle = PrisaRa.IndeterminateProgBarStyle.Marquee;
+            prog_Marquee.ProgBarStyle = PrisaRa.IndeterminateProgBarStyle.HorizontalProgress;
             stack_Marquee.Children.Add(prog_Marquee);
             grid_Status.Children.Add(stack_Marquee);
 

@@ -6,11 +6,10 @@ using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using XF_FWUpdaterSOLNEREX.CustomControls;
 using XF_FWUpdaterSOLNEREX.ChildUI;
-using RenmeRel.Settings;
-using RenmeRel.SettingsPager;
 using XF_FWUpdaterSOLNEREX.Interfaces;
 using XF_CoreCommon;
 using XF_CoreShared;
+using XF_CoreMessages;
 using System.Collections.ObjectModel;
 using RenmeRel;
 using PrisaRa;
@@ -31,7 +30,6 @@ namespace XF_FWUpdaterSOLNEREX
 		XF_CoreShared.MsgBoxInfo msgbox_info;
 		#endregion
 		public List<GenericChildUI> child_list;
-		public bool WizardBoardSwapUI_IsVisible { get; }
 		#region Discovery device params
 		
 		bool bSuppressListNotifications;
@@ -49,6 +47,7 @@ namespace XF_FWUpdaterSOLNEREX
 		public MainPage()
 		{
 			InitializeComponent();
+			GRID_device.ItemTemplate = new DataTemplate(LoadDataTemplate);
 
 			ViewModel = new MainPageViewModel();
 			ViewModel.GridDevice_RightClickedCommand = new Command<CustomClickedEventArgs>(args => GridDevice_RightClicked(args));

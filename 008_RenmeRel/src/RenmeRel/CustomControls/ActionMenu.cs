@@ -3,9 +3,7 @@ using System.Runtime.CompilerServices;
 using Xamarin.Forms;
 using System.Collections.Generic;
 using Xamarin.Forms.Internals;
-using RenmeRel.Utilities;
 using PrisaRa;
-using static RenmeRel.Utilities.Common;
 
 namespace RenmeRel.CustomControls
 {
@@ -29,6 +27,9 @@ namespace RenmeRel.CustomControls
             // walking it.
             SubItems = subitems;
         }
+
+        public MenuItem(MenuItemID tag, string header, EventHandler<MenuItemEventArgs> onSelected = null, List<MenuItem> subitems = null)
+            : this((int)tag, header, onSelected, subitems) { }
 
     }
 

@@ -15,6 +15,9 @@ namespace RenmeRel.CustomControls
         DecryptLog = 0x2100,
         Admin = 0x3000,
         BoardSwap = 0x3100,
-        LEDTest = 0x3100
+        LEDTest = 0x3100,
+        NetworkSettings = Settings,
+        FeedbackEmail = Feedback,
+        Close = Exit
     }
 }

@@ -4,8 +4,11 @@ using System.Xml;
 
 using XF_CoreCommon;
 using XF_CoreShared;
-using XF_CoreShared.Conversions;
 using static XF_CoreCommon.WCommon;
+using ApplicationTab = XF_CoreCommon.ApplicationTab;
+using EQFilterType = XF_CoreCommon.EQFilterType;
+using EQType = XF_CoreCommon.EQType;
+using FWType = XF_CoreCommon.FWType;
 
 namespace RenmeRel.DataBlocks
 {

@@ -1,7 +1,8 @@
 using System;
 using System.IO;
 using XF_CoreShared;
-using XF_CoreCommon.WCommon;
+using static XF_CoreCommon.WCommon;
+using ApplicationTab = XF_CoreCommon.ApplicationTab;
 
 namespace RenmeRel.DataBlocks
 {
@@ -272,7 +273,7 @@ namespace RenmeRel.DataBlocks
 			if (rev == RevChange.FAILED_MODIFICATION_EA29mr3 || rev == RevChange.FAILED_MODIFICATION_EA34sp1)
             #region Revert Changes EA-35
             {
-                tmp.system.len /= 2;
+                tmp.system.len = (FIRFilterLen)((int)tmp.system.len / 2);
                 tmp.system.halfbandlen /= 2;
                 tmp.system.decf_len /= 2;
             }

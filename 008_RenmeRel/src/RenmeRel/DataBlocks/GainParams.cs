@@ -2,7 +2,8 @@ using System;
 using System.Xml;
 using System.IO;
 using XF_CoreShared;
-using XF_CoreCommon.WCommon;
+using static XF_CoreCommon.WCommon;
+using ApplicationTab = XF_CoreCommon.ApplicationTab;
 
 namespace RenmeRel.DataBlocks
 {

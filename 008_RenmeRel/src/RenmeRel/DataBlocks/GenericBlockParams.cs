@@ -1,7 +1,7 @@
 using System.Xml;
 using System.IO;
 using XF_CoreCommon;
-using XF_CoreCommon.WCommon;
+using static XF_CoreCommon.WCommon;
 
 namespace RenmeRel.DataBlocks
 {

@@ -1,6 +1,6 @@
 using System.IO;
 using XF_CoreCommon;
-using XF_CoreCommon.WCommon;
+using static XF_CoreCommon.WCommon;
 using XF_CoreShared;
 
 namespace RenmeRel.DataBlocks

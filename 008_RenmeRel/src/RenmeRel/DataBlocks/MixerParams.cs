@@ -1,7 +1,7 @@
 using System;
 using System.IO;
 using XF_CoreCommon;
-using XF_CoreCommon.WCommon;
+using static XF_CoreCommon.WCommon;
 using XF_CoreShared;
 
 namespace RenmeRel.DataBlocks

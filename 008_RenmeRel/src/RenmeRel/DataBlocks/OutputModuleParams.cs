@@ -1,5 +1,5 @@
 using XF_CoreCommon;
-using XF_CoreCommon.WCommon;
+using static XF_CoreCommon.WCommon;
 using XF_CoreShared;
 
 namespace RenmeRel.DataBlocks

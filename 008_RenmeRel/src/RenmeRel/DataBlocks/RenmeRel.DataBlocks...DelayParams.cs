@@ -3,7 +3,8 @@ namespace RenmeRel.DataBlocks
     using System.IO;
     using System.Collections.Generic;
 
-    using XF_CoreCommon.WCommon;
+    using static XF_CoreCommon.WCommon;
+    using ApplicationTab = XF_CoreCommon.ApplicationTab;
     using XF_CoreShared;
     using System;
 

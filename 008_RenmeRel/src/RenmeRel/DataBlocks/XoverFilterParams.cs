@@ -9,6 +9,8 @@ using XF_CoreShared;
 using RenmeRel;
 using XF_RenmeRelCommunication;
 using static XF_CoreCommon.WCommon;
+using FWType = XF_CoreCommon.FWType;
+using FilterShape = XF_CoreCommon.FilterShape;
 using XF_DSPComponent;
 
 namespace RenmeRel.DataBlocks

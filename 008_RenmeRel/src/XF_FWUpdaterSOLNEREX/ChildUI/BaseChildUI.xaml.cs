@@ -3,7 +3,6 @@ using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 
 using RenmeRel;
-using RenmeRel.Utils;
 using XF_CoreShared;
 using XF_FWUpdaterSOLNEREX.Interfaces;
 

@@ -1,11 +1,7 @@
 using PrisaRa;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
-using XF_CoreShared.Models;
 using XF_FWUpdaterSOLNEREX.CustomControls;
-using XF_FWUpdaterSOLNEREX.Helpers;
-using XF_FWUpdaterSOLNEREX.Resx;
-using XF_RenmeRelCommunication.Helpers;
 
 namespace XF_FWUpdaterSOLNEREX.ChildUI
 {

@@ -4,14 +4,6 @@ using Xamarin.Forms;
 using XF_CoreShared;
 using XF_CoreCommon;
 using System.IO.Compression;
-using PrisaRa.Module;
-using PrisaRa.Capability;
-using XF_FWUpdaterSOLNEREX.UI;
-using XF_FWUpdaterSOLNEREX.ChildViewModel;
-using XF_FWUpdaterSOLNEREX.ParentServices.Services;
-using XF_FWUpdaterSOLNEREX.ParentServices.Models;
-using XF_FWUpdaterSOLNEREX.ParentServices.ViewModels;
-using XF_FWUpdaterSOLNEREX.ParentServices.Views;
 
 namespace XF_FWUpdaterSOLNEREX.ChildUI
 {

@@ -2,6 +2,7 @@ using System;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using System.Collections.ObjectModel;
+using XF_CoreShared;
 
 namespace XF_FWUpdaterSOLNEREX.CustomControls
 {

@@ -11,7 +11,9 @@ namespace XF_FWUpdaterSOLNEREX.DataManager
 	using System.Xml;
 
     using XF_CoreCommon;
-    using XF_CoreCommon.WCommon;
+    using static XF_CoreCommon.WCommon;
+    using ErrorLog = XF_CoreCommon.ErrorLog;
+    using FWType = XF_CoreCommon.FWType;
     using XF_CoreShared;
 
 	#endregion
@@ -663,11 +665,11 @@ namespace XF_FWUpdaterSOLNEREX.DataManager
 				objNode = pNodeMap.SelectSingleNode("CommInterface");
 				if (objNode != null)
 				{
-					info.boardInfo.comm_interface.bRS232 = XMLUtility.GetXMLBool(objNode, "RS232", false);
-					info.boardInfo.comm_interface.bRS485 = XMLUtility.GetXMLBool(objNode, "RS485", false);
-					info.boardInfo.comm_interface.bUSB = XMLUtility.GetXMLBool(objNode, "USB", false);
-					info.boardInfo.comm_interface.bEthernet = XMLUtility.GetXMLBool(objNode, "ETHERNET", false);
-					info.boardInfo.comm_interface.bBluetooth = XMLUtility.GetXMLBool(objNode, "BLUETOOTH", false);
+					info.boardInfo.comm_interface.bRS232 = XMLUtility.GetXMLBool(objNode, "RS232", false) == true;
+					info.boardInfo.comm_interface.bRS485 = XMLUtility.GetXMLBool(objNode, "RS485", false) == true;
+					info.boardInfo.comm_interface.bUSB = XMLUtility.GetXMLBool(objNode, "USB", false) == true;
+					info.boardInfo.comm_interface.bEthernet = XMLUtility.GetXMLBool(objNode, "ETHERNET", false) == true;
+					info.boardInfo.comm_interface.bBluetooth = XMLUtility.GetXMLBool(objNode, "BLUETOOTH", false) == true;
 				}
 
 				// FW INFO

@@ -7,7 +7,8 @@ namespace XF_FWUpdaterSOLNEREX.Interfaces
         Warning,
         Error,
         Information,
-        Question
+        Question,
+        YesNo = Question
     }
 
     public enum MessageBoxButton
@@ -17,7 +18,10 @@ namespace XF_FWUpdaterSOLNEREX.Interfaces
         OKCancel,
         YesNo,
         YesNoCancel,
-        QuitCancel
+        QuitCancel,
+        Ok = OK,
+        OkCancel = OKCancel,
+        CloseCancel = QuitCancel
     }
 
     public enum MessageBoxResult
@@ -26,7 +30,9 @@ namespace XF_FWUpdaterSOLNEREX.Interfaces
         Yes,
         No,
         Cancel,
-        Quit
+        Quit,
+        Ok = OK,
+        Close = Quit
     }
 
     public interface IMessageBox

@@ -3,7 +3,9 @@ namespace RenmeRel.DataManager.StateMachine
     using System;
     using System.IO;
 
-    using XF_CoreCommon.WCommon;
+    using static XF_CoreCommon.WCommon;
+    using AsyncModeMan = XF_CoreCommon.AsyncModeMan;
+    using ErrorLog = XF_CoreCommon.ErrorLog;
     using XF_CoreShared;
 
     using XF_FWUpdaterSOLNEREX.Interfaces;
@@ -278,7 +280,7 @@ namespace RenmeRel.DataManager.StateMachine
                             iLen,
                             numPackets,
                             device.ID,
-                            new AsyncModeMan(device.devinfo.async.bAllMsg, device.devinfo.async.bMultiPkg),
+                            new AsyncModeMan(device.devinfo.async.bAllMsg, device.devinfo.async.bMultiPkg, false),
                             -1,
                             -1,
                             DevicePauseStreaming.DONT_PAUSE,
@@ -336,7 +338,7 @@ namespace RenmeRel.DataManager.StateMachine
                         iLen,
                         numPackets,
                         device.ID,
-                        new AsyncModeMan(device.devinfo.async.bAllMsg, device.devinfo.async.bMultiPkg),
+                        new AsyncModeMan(device.devinfo.async.bAllMsg, device.devinfo.async.bMultiPkg, false),
                         -1,
                         -1,
                         DevicePauseStreaming.DONT_PAUSE,

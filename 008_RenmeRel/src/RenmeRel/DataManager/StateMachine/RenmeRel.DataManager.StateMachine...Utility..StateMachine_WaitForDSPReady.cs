@@ -4,11 +4,12 @@ namespace RenmeRel.DataManager.StateMachine
     using System.Timers;
 	using System.Threading;
 
-    using XF_CoreCommon.WCommon;
+    using static XF_CoreCommon.WCommon;
+    using AsyncModeMan = XF_CoreCommon.AsyncModeMan;
+    using ErrorLog = XF_CoreCommon.ErrorLog;
     using XF_CoreShared;
 
     using Messages;
-    using XF_SOLNEREX_Scep.Logging;
     using System.Diagnostics;
 
     /// <summary>
@@ -132,7 +133,7 @@ namespace RenmeRel.DataManager.StateMachine
                         byte[] bData = null;
                         int iLen = 0;
                         int numPackets = 0;
-                        MsgFactory.Create_GetDevicePowerStatus(ref bData, ref iLen, ref numPackets);
+                        MsgFactory.Create_GetDevicePowerStatus(out bData, ref iLen, ref numPackets);
                         renmerel.EnqueueMsg(
                             device,
                             opcode,
@@ -141,7 +142,7 @@ namespace RenmeRel.DataManager.StateMachine
                             iLen,
                             numPackets,
                             CommonDef.DEV_BROADCAST_ADDRESS, // special case
-                            new AsyncModeMan(false, device.devinfo.async.bMultiPkg),
+                            new AsyncModeMan(false, device.devinfo.async.bMultiPkg, false),
                             -1,
                             -1,
                             DevicePauseStreaming.DONT_PAUSE,
@@ -163,7 +164,7 @@ namespace RenmeRel.DataManager.StateMachine
                     if (rcvd != null && len != 0)
                     {
                         int onOff_duration = 0;
-                        MsgParser.Parse_GetDevicePowerStatus(device.FWRevision, rcvd, len, out bPowerUpState, out bStandByState, out device.devinfo.fwInfo.dspclock, out onOff_duration);
+                        MsgParser.Parse_GetDevicePowerStatus(device.FWRevision, rcvd, len, ref bPowerUpState, ref bStandByState, ref device.devinfo.fwInfo.dspclock, ref onOff_duration);
                         device.StateMachine_IOTest_SetValue(onOff_duration);
 
                         if (!bPowerUpState && !bStandByState)

@@ -1,5 +1,6 @@
 using XF_CoreCommon;
-using XF_CoreCommon.WCommon;
+using static XF_CoreCommon.WCommon;
+using ErrorLog = XF_CoreCommon.ErrorLog;
 using XF_CoreShared;
 using XF_FWUpdaterSOLNEREX.Interfaces;
 using static RenmeRel.Messages.MsgFactory;
@@ -348,7 +349,7 @@ namespace RenmeRel.DataManager.StateMachine
                 ulong SN = device.SN;
                 // The 64-bit serial number is split into its high and low 32 bits, because the log
                 // takes int fields.
-                renmerel.logman.Log((int)MsgID.LogSetAmplConfig, 0, (int)err, 0, device.ID, 0, (int)(SN >> 32), (int)SN, device.devinfo.Name);
+                renmerel.logman.Log((int)MsgID.LogSetAmplConfig, 0, (uint)err, 0, device.ID, 0, (int)(SN >> 32), (int)SN, device.devinfo.Name);
             }
 
             // The wait bar is stopped only for a top-level run. For a nested run the caller that

@@ -80,7 +80,7 @@ namespace RenmeRel.DataManager.StateMachine
                 case SetHWFixRevision.SwitchBootloader:
                     // The bootloader switch runs as its own state machine and resumes this one at
                     // ReqAdvPage1 when it finishes.
-                    device.StateMachine_SwitchFirmware_Init(XF_CoreShared.FWSwitch.kBootloader, ref_hWnd, true, true, false, true, true, opcode, (uint)SetHWFixRevision.ReqAdvPage1);
+                    device.StateMachine_SwitchFirmware_Init(XF_CoreShared.FWSwitch.kBootloader, ref_hWnd, true, true, false, true, true, opcode, (int)SetHWFixRevision.ReqAdvPage1);
                     break;
 
                 case SetHWFixRevision.ReqAdvPage1:
@@ -93,7 +93,7 @@ namespace RenmeRel.DataManager.StateMachine
                         Messages.MsgFactory.Create_GetDeviceAdvancedBoardInfo(1, ref l_req_paylod, ref l_req_idx_packet, ref l_req_len_packet);
 
                         renmerel.EnqueueMsg(device, opcode, WCommon.PayloadVerMan.Standard, l_req_paylod,
-                            l_req_idx_packet, l_req_len_packet, device.ID, new AsyncModeMan(device.devinfo.async.bAllMsg, device.devinfo.async.bMultiPkg), -1, -1,
+                            l_req_idx_packet, l_req_len_packet, device.ID, new AsyncModeMan(device.devinfo.async.bAllMsg, device.devinfo.async.bMultiPkg, false), -1, -1,
                             XF_CoreShared.DevicePauseStreaming.kNONE, WCommon.CommonDef.DEFAULT_TIMEOUT_MILLI);
                     }
                     else
@@ -106,10 +106,10 @@ namespace RenmeRel.DataManager.StateMachine
                     {
                         byte[] l_set_paylod = null;
                         int l_set_idx_packet = 0; int l_set_len_packet = 0;
-                        Messages.MsgFactory.Create_SetDeviceAdvancedBoardInfo(device.Protocol, renmerel.SWRevision, device.devinfo, rcvd, 1, out l_set_paylod, out l_set_idx_packet, out l_set_len_packet);
+                        Messages.MsgFactory.Create_SetDeviceAdvancedBoardInfo(device.Protocol, (uint)renmerel.SWRevision, device.devinfo, rcvd, 1, ref l_set_paylod, ref l_set_idx_packet, ref l_set_len_packet);
 
                         renmerel.EnqueueMsg(device, opcode, WCommon.PayloadVerMan.Standard, l_set_paylod,
-                            l_set_idx_packet, l_set_len_packet, device.ID, new AsyncModeMan(device.devinfo.async.bAllMsg, device.devinfo.async.bMultiPkg), -1, -1,
+                            l_set_idx_packet, l_set_len_packet, device.ID, new AsyncModeMan(device.devinfo.async.bAllMsg, device.devinfo.async.bMultiPkg, false), -1, -1,
                             XF_CoreShared.DevicePauseStreaming.kNONE, 5000);
                     }
                     else
@@ -120,7 +120,7 @@ namespace RenmeRel.DataManager.StateMachine
                     // Switching back happens only if asked for or if a reconnect is wanted; the
                     // reconnect flag also drives the two matching switch options.
                     if (switchToTarget || bReconnect)
-                        device.StateMachine_SwitchFirmware_Init(XF_CoreShared.FWSwitch.kTarget, ref_hWnd, bReconnect, bReconnect, false, true, true, opcode, (uint)SetHWFixRevision.EndSuccess);
+                        device.StateMachine_SwitchFirmware_Init(XF_CoreShared.FWSwitch.kTarget, ref_hWnd, bReconnect, bReconnect, false, true, true, opcode, (int)SetHWFixRevision.EndSuccess);
                     else
                         GoToNextStep();
                     break;

@@ -46,7 +46,7 @@ namespace RenmeRel.DataManager.StateMachine
             param_eq = null;
 
             if (ref_ch < 0)
-                state = (uint)SpeakerQCTest.SendGenerate;
+                state = (int)SpeakerQCTest.SendGenerate;
 
             Process();
             return e;
@@ -91,10 +91,10 @@ namespace RenmeRel.DataManager.StateMachine
                     int idx_packet = 0, len_packet = 0;
                     PayloadVer payloadver = WCommon.PayloadVerMan.Standard;
                     Messages.MsgFactory.Create_SendPinMute(device.Protocol, device.FWRevision, device.count_msg,
-                        WCommon.CommonDef.MODPIN_DIR_OUTPUT, 1, pinmute, out paylod_sp, out idx_packet, out len_packet, out payloadver);
+                        WCommon.CommonDef.MODPIN_DIR_OUTPUT, 1, pinmute, ref paylod_sp, ref idx_packet, ref len_packet, ref payloadver);
 
                     renmerel.EnqueueMsg(device, opcode, payloadver, paylod_sp,
-                        idx_packet, len_packet, device.ID, new AsyncModeMan(device.devinfo.async.bAllMsg, device.devinfo.async.bMultiPkg), -1, renmerel.CurrLiveMem,
+                        idx_packet, len_packet, device.ID, new AsyncModeMan(device.devinfo.async.bAllMsg, device.devinfo.async.bMultiPkg, false), -1, renmerel.CurrLiveMem,
                         XF_CoreShared.DevicePauseStreaming.kNONE, 5000);
                     break;
 
@@ -105,10 +105,10 @@ namespace RenmeRel.DataManager.StateMachine
                     byte[] paylod = null;
                     int idx_p = 0, len_p = 0;
                     Messages.MsgFactory.Create_SendCurrSelHWPreset(device.Protocol,
-                    device.extHWctr.curr_pos, false, true, out paylod, out idx_p, out len_p);
+                    device.extHWctr.curr_pos, false, true, ref paylod, ref idx_p, ref len_p);
 
                     renmerel.EnqueueMsg(device, opcode, WCommon.PayloadVerMan.Standard, paylod,
-                        idx_p, len_p, device.ID, new AsyncModeMan(device.devinfo.async.bAllMsg, device.devinfo.async.bMultiPkg), -1, -1,
+                        idx_p, len_p, device.ID, new AsyncModeMan(device.devinfo.async.bAllMsg, device.devinfo.async.bMultiPkg, false), -1, -1,
                         XF_CoreShared.DevicePauseStreaming.kNONE, 5000);
                     break;
 
@@ -120,12 +120,12 @@ namespace RenmeRel.DataManager.StateMachine
                     int idx_packet_info = 0, len_packet_info = 0;
                     PayloadVer payloadver_info = WCommon.PayloadVerMan.Standard;
                     Messages.MsgFactory.Create_GetEQParams(device.FWRevision, device.count_msg, WCommon.ApplicationTab.eqin1,
-                        idx_lv, idx_ch, out paylod_info, out idx_packet_info, out len_packet_info, out payloadver_info);
+                        idx_lv, idx_ch, ref paylod_info, ref idx_packet_info, ref len_packet_info, ref payloadver_info);
 
                     // Async all-messages is forced off so the reply comes back to this state
                     // machine for parsing.
                     renmerel.EnqueueMsg(device, opcode, payloadver_info, paylod_info,
-                        idx_packet_info, len_packet_info, device.ID, new AsyncModeMan(false, device.devinfo.async.bMultiPkg), -1, -1, XF_CoreShared.DevicePauseStreaming.kNONE, 5000);
+                        idx_packet_info, len_packet_info, device.ID, new AsyncModeMan(false, device.devinfo.async.bMultiPkg, false), -1, -1, XF_CoreShared.DevicePauseStreaming.kNONE, 5000);
                     break;
 
                 case SpeakerQCTest.SetBackPanelShLP:
@@ -134,8 +134,8 @@ namespace RenmeRel.DataManager.StateMachine
                     param_eq = device.GetCurrentParams(idx_lv, idx_ch, WCommon.ApplicationTab.eqin1) as XF_CoreShared.EQChannelParams;
 
                     XF_CoreShared.EQChannelParams eqrt = null;
-                    bool bupdated;
-                    Messages.MsgParser.Parse_GetEQParams(device.FWRevision, idx_lv, idx_ch, device.GetSampleRate(XF_CoreShared.FSSRGet.kCurrentState), rcvd, len, ref param_eq, out eqrt, out bupdated);
+                    bool bupdated = false;
+                    Messages.MsgParser.Parse_GetEQParams(device.FWRevision, idx_lv, idx_ch, device.GetSampleRate(XF_CoreShared.FSSRGet.kCurrentState), rcvd, len, ref param_eq, ref eqrt, ref bupdated);
 
                     // Band 0 is the low shelf; a message is sent only when its gain is non-zero,
                     // otherwise this step is skipped.
@@ -152,10 +152,10 @@ namespace RenmeRel.DataManager.StateMachine
                             device.Protocol, device.FWRevision, channelindex, channelindex.Length, bandindex,
                             WCommon.CommonDef.NUMBAND_EQDSP,
                             WCommon.ApplicationTab.eqin1, param_eq.curr_eq, param_eq,
-                            out paylod_eq, out idx_packeteq, out len_packeteq);
+                            ref paylod_eq, ref idx_packeteq, ref len_packeteq);
 
                         renmerel.EnqueueMsg(device, opcode, WCommon.PayloadVerMan.Standard, paylod_eq,
-                            idx_packeteq, len_packeteq, device.ID, new AsyncModeMan(device.devinfo.async.bAllMsg, device.devinfo.async.bMultiPkg), -1, -1,
+                            idx_packeteq, len_packeteq, device.ID, new AsyncModeMan(device.devinfo.async.bAllMsg, device.devinfo.async.bMultiPkg, false), -1, -1,
                             XF_CoreShared.DevicePauseStreaming.kNONE, 5000);
                     }
                     else
@@ -178,10 +178,10 @@ namespace RenmeRel.DataManager.StateMachine
                             device.Protocol, device.FWRevision, channelindex, channelindex.Length, bandindex,
                             WCommon.CommonDef.NUMBAND_EQDSP,
                             WCommon.ApplicationTab.eqin1, param_eq.curr_eq, param_eq,
-                            out paylod_eq, out idx_packeteq, out len_packeteq);
+                            ref paylod_eq, ref idx_packeteq, ref len_packeteq);
 
                         renmerel.EnqueueMsg(device, opcode, WCommon.PayloadVerMan.Standard, paylod_eq,
-                            idx_packeteq, len_packeteq, device.ID, new AsyncModeMan(device.devinfo.async.bAllMsg, device.devinfo.async.bMultiPkg), -1, -1,
+                            idx_packeteq, len_packeteq, device.ID, new AsyncModeMan(device.devinfo.async.bAllMsg, device.devinfo.async.bMultiPkg, false), -1, -1,
                             XF_CoreShared.DevicePauseStreaming.kNONE, 5000);
                     }
                     else
@@ -218,11 +218,11 @@ namespace RenmeRel.DataManager.StateMachine
                     byte[] paylod_gen = null; int idx_packetgen = 0; int len_packetgen = 0;
                     Messages.MsgFactory.Create_SendGenerateParams(device.Protocol, device.FWRevision,
                         WCommon.CommonDef.MODPIN_DIR_INPUT, idx_ch_gen, idx_ch, genStruct,
-                        false, out paylod_gen, out idx_packetgen, out len_packetgen);
+                        false, ref paylod_gen, ref idx_packetgen, ref len_packetgen);
                     // Only the first input message carries the block index; the rest pass -1.
                     idx_pg = idx_ch == 0 ? idx : -1;
                     renmerel.EnqueueMsg(device, opcode, WCommon.PayloadVerMan.Standard, paylod_gen,
-                        idx_packetgen, len_packetgen, device.devinfo.ID, new AsyncModeMan(device.devinfo.async.bAllMsg, device.devinfo.async.bMultiPkg), idx_pg, -1,
+                        idx_packetgen, len_packetgen, device.devinfo.ID, new AsyncModeMan(device.devinfo.async.bAllMsg, device.devinfo.async.bMultiPkg, false), idx_pg, -1,
                         XF_CoreShared.DevicePauseStreaming.kNONE, 5000);
                     break;
 
@@ -272,10 +272,10 @@ namespace RenmeRel.DataManager.StateMachine
                         PayloadVer payloadver_spmute = WCommon.PayloadVerMan.Standard;
                         Messages.MsgFactory.Create_SendPinMute(device.Protocol, device.FWRevision, device.count_msg,
                             WCommon.CommonDef.MODPIN_DIR_OUTPUT, 1, pin_mute,
-                            out paylod_spmute, out idx_packet2, out len_packet2, out payloadver_spmute);
+                            ref paylod_spmute, ref idx_packet2, ref len_packet2, ref payloadver_spmute);
 
                         renmerel.EnqueueMsg(device, opcode, payloadver_spmute, paylod_spmute,
-                            idx_packet2, len_packet2, device.ID, new AsyncModeMan(device.devinfo.async.bAllMsg, device.devinfo.async.bMultiPkg), -1, renmerel.CurrLiveMem,
+                            idx_packet2, len_packet2, device.ID, new AsyncModeMan(device.devinfo.async.bAllMsg, device.devinfo.async.bMultiPkg, false), -1, renmerel.CurrLiveMem,
                             XF_CoreShared.DevicePauseStreaming.kNONE, 5000);
                     }
                     else
@@ -295,7 +295,7 @@ namespace RenmeRel.DataManager.StateMachine
             // When the LED is being tested, ending this check starts the manual product test that
             // turns the LED off.
             if (bTestLED)
-                device.StateMachine_ManProductTest_Init(XF_CoreShared.ManTestType.kLED, null, null, ref_hWnd, opcode, (uint)XF_CoreShared.ManTestLED.LED_OFF, device);
+                device.StateMachine_ManProductTest_Init(XF_CoreShared.ManTestType.kLED, null, null, ref_hWnd, opcode, (int)XF_CoreShared.ManTestLED.LED_OFF, device);
             return ErrorLog.Success;
         }
     }

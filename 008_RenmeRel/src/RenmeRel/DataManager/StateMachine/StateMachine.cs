@@ -1,21 +1,19 @@
 using RenmeRel.Messages;
-using RenmeRel.Utilities;
 using System;
 using System.Collections.Generic;
 using System.IO;
 using System.IO.Compression;
 using System.Timers;
-using static RenmeRel.Utilities.DevicePackState;
 using static System.Net.Mime.MediaTypeNames;
 using Timer = System.Timers.Timer;
 using XF_CoreCommon;
 using XF_CoreShared;
 using System.Diagnostics;
-using DataManager;
 using Xamarin.Forms;
-using XF_CoreCommon.WCommon;
-using static RenmeRel.DataManager.RenmeRelApp;
-using static XF_CoreCommon.WCommon.CommonDef;
+using static XF_CoreCommon.WCommon;
+using ErrorLog = XF_CoreCommon.ErrorLog;
+using FWType = XF_CoreCommon.FWType;
+using static RenmeRel.RenmeRelApp;
 using static XF_CoreShared.Utility;
 using XF_FWUpdaterSOLNEREX.Interfaces;
 
@@ -470,7 +468,7 @@ namespace RenmeRel.DataManager.StateMachine
                     // are incompatible only because of a wrong revision. All other devices are
                     // skipped.
                     if (dev.IsReal || dev.IsInStandBy || 
-                        ((dev.IsInRescueMode && dev.FWRevision >= GetFWRevChange(RevChange.LOGonBOOTLOADER)) || 
+                        ((dev.IsInRescueMode && dev.FWRevision >= CommonDef.GetFWRevChange(RevChange.LOGonBOOTLOADER)) || 
                         (dev.IsIncompatible && dev.Inconsistent == InconsistentState.WrongRevision)))
                     {
                         this.bDevLogCreated = true;
@@ -611,7 +609,7 @@ namespace RenmeRel.DataManager.StateMachine
                 return err;
             }
 
-            if (device.IsReal && device.FWRevision < GetFWRevChange(RevChange.EXPORTDSPLOG))
+            if (device.IsReal && device.FWRevision < CommonDef.GetFWRevChange(RevChange.EXPORTDSPLOG))
             {
                 renmerel.ShowMessageBox(this.ref_hWnd, MessageBoxType.Warning, MessageBoxButton.OK, renmerel.lang.GetMsg(MsgID.pleaseupgradetheFWtointerroghespysettings));
                 err = ErrorLog.Interruptedbytheuser;
@@ -768,7 +766,7 @@ namespace RenmeRel.DataManager.StateMachine
                             // The name is written as exactly DSPNAME_MAXLEN chars: shorter names
                             // are zero-padded and longer ones cut off, so the binary record has a
                             // fixed size.
-                            char[] chname = new char[DSPNAME_MAXLEN];
+                            char[] chname = new char[CommonDef.DSPNAME_MAXLEN];
                             char[] tmp = device.devinfo.Name.ToCharArray();
                             int min_len = Math.Min(chname.Length, tmp.Length);
                             Array.Copy(tmp, chname, min_len);
@@ -859,7 +857,7 @@ namespace RenmeRel.DataManager.StateMachine
 
                 case ExportlogState.GetStatistics_Req:
                     // Check FW compatibility
-                    if (device.FWRevision >= GetFWRevChange(RevChange.LOGSTATISTICS))
+                    if (device.FWRevision >= CommonDef.GetFWRevChange(RevChange.LOGSTATISTICS))
                     {
                         byte[] Buf = null;
                         int index = 0;

@@ -11,6 +11,7 @@ namespace RenmeRel.DataManager.StateMachine
         public uint opcode;
         public int state;
         public DeviceParams dev;
+        public StateMachineReturnState() { }
         public StateMachineReturnState(uint _opcode, int _state, DeviceParams _dev = null)
         {
             opcode = _opcode;

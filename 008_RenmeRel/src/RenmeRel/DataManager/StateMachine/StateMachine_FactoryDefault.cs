@@ -3,9 +3,11 @@ namespace RenmeRel.DataManager.StateMachine
 	using RenmeRel.Messages;
 	using System;
 	using System.Timers;
-	using XF_CoreCommon.WCommon;
+	using static XF_CoreCommon.WCommon;
+	using AsyncModeMan = XF_CoreCommon.AsyncModeMan;
+	using ErrorLog = XF_CoreCommon.ErrorLog;
 	using XF_CoreShared;
-	using static XF_FWUpdaterSOLNEREX.Interfaces;
+	using XF_FWUpdaterSOLNEREX.Interfaces;
 	
 	/// <summary>
 	/// Factory reset as a state machine; each state sends a message or acts locally, then advances
@@ -97,7 +99,7 @@ namespace RenmeRel.DataManager.StateMachine
 				case FactoryDefaultState.SendQuest: 
 					// ignore single flash memory, since it's MCU's flash
 					if (memID == -1 &&
-						device.FWRevision >= WCommon.CommonDef.GetFWRevChange(RevChange.DOUBLEFACTORYDEF)) {
+						device.FWRevision >= CommonDef.GetFWRevChange(RevChange.DOUBLEFACTORYDEF)) {
 						byte[] buff = null;
 						var bufflen = 0;
 						var buffid = 0;

@@ -1,11 +1,12 @@
 namespace RenmeRel.DataManager.StateMachine
 {
 	using RenmeRel.Messages;
-	using XF_CoreCommon.Devices;
-	using XF_CoreCommon.WCommon;
+	using static XF_CoreCommon.WCommon;
+	using AsyncModeMan = XF_CoreCommon.AsyncModeMan;
+	using ErrorLog = XF_CoreCommon.ErrorLog;
 	using XF_CoreMessages;
 	using XF_CoreShared;
-	using static XF_FWUpdaterSOLNEREX.Interfaces;
+	using XF_FWUpdaterSOLNEREX.Interfaces;
 	
 	/// <summary>
 	/// Sends the finalize command, then on success marks the device and optionally informs the user

@@ -4,7 +4,9 @@ using RenmeRel.Messages;
 using XF_CoreCommon;
 using XF_CoreShared;
 using static XF_CoreCommon.WCommon;
-using static XF_CoreCommon.WCommon.CommonDef;
+using ApplicationTab = XF_CoreCommon.ApplicationTab;
+using ErrorLog = XF_CoreCommon.ErrorLog;
+using FWType = XF_CoreCommon.FWType;
 
 namespace RenmeRel.DataManager.StateMachine
 {
@@ -169,8 +171,8 @@ namespace RenmeRel.DataManager.StateMachine
                     MsgFactory.Create_GetDeviceFWInfo(ref outmsg, ref outmsg_len, ref outmsg_cap);
                     // FW and board info go to the broadcast address because the device ID is not
                     // confirmed yet; from the advanced info pages on, requests use device.ID.
-                    renmerel.EnqueueMsg(device, opcode, PayloadVerMan.Standard, outmsg, outmsg_len, outmsg_cap, DEV_BROADCAST_ADDRESS,
-                                      new AsyncModeMan(false, device.devinfo.async.bMultiPkg), timeout_ms: 10000);
+                    renmerel.EnqueueMsg(device, opcode, PayloadVerMan.Standard, outmsg, outmsg_len, outmsg_cap, CommonDef.DEV_BROADCAST_ADDRESS,
+                                      new AsyncModeMan(false, device.devinfo.async.bMultiPkg, false), timeout_ms: 10000);
                     break;
                     }
                 case GetInitInfoState.ReturnFWInfo:
@@ -183,8 +185,8 @@ namespace RenmeRel.DataManager.StateMachine
                     var _outmsg_len = 0;
                     var _outmsg_cap = 0;
                     MsgFactory.Create_GetDeviceBoardInfo(device.FWRevision, renmerel.SWRevision, renmerel.man.ID, NativeUtility.GetNTPTimeStamp_Wrapper(), ref _outmsg, ref _outmsg_len, ref _outmsg_cap);
-                    renmerel.EnqueueMsg(device, opcode, PayloadVerMan.Standard, _outmsg, _outmsg_len, _outmsg_cap, DEV_BROADCAST_ADDRESS,
-                                      new AsyncModeMan(false, device.devinfo.async.bMultiPkg), timeout_ms: 10000);
+                    renmerel.EnqueueMsg(device, opcode, PayloadVerMan.Standard, _outmsg, _outmsg_len, _outmsg_cap, CommonDef.DEV_BROADCAST_ADDRESS,
+                                      new AsyncModeMan(false, device.devinfo.async.bMultiPkg, false), timeout_ms: 10000);
                     break;
 
                 case GetInitInfoState.ReturnBoardInfo:
@@ -194,7 +196,7 @@ namespace RenmeRel.DataManager.StateMachine
                     // On firmware older than the FRAMESIZE change, a board reporting clock 2 also
                     // gets the second sample rate enabled, since the firmware info does not flag
                     // it.
-                    if (device.FWRevision < GetFWRevChange(RevChange.FRAMESIZE) && device.devinfo.boardInfo.clock == 2)
+                    if (device.FWRevision < CommonDef.GetFWRevChange(RevChange.FRAMESIZE) && device.devinfo.boardInfo.clock == 2)
                     {
                         device.devinfo.fwInfo.availableSR[1] = true;
                     }
@@ -203,11 +205,11 @@ namespace RenmeRel.DataManager.StateMachine
                     // hardware inputs with a cap of 32 gives 32.
                     if (device.NumPinIn == 0)
                     {
-                        device.devinfo.fwInfo.num_pinin = (Math.Min(NUMCHSW_MAX, device.devinfo.boardInfo.num_HW_in));
+                        device.devinfo.fwInfo.num_pinin = (Math.Min(CommonDef.NUMCHSW_MAX, device.devinfo.boardInfo.num_HW_in));
                     }
                     if (device.NumPinOut == 0)
                     {
-                        device.devinfo.fwInfo.num_pinout = (Math.Min(NUMCHSW_MAX, device.devinfo.boardInfo.num_HW_out));
+                        device.devinfo.fwInfo.num_pinout = (Math.Min(CommonDef.NUMCHSW_MAX, device.devinfo.boardInfo.num_HW_out));
                     }
                     // If the counts differ from the snapshot, the buffers that depend on the
                     // channel count are reallocated, and bInit is set so End performs a full
@@ -221,7 +223,7 @@ namespace RenmeRel.DataManager.StateMachine
 
                     // Older firmware has no explicit flag for this, so it is derived from CoreVer:
                     // 196 means DMAT32 and any other value means it is off.
-                    if (device.FWRevision < GetFWRevChange(RevChange.IsDMAT_FLAG))
+                    if (device.FWRevision < CommonDef.GetFWRevChange(RevChange.IsDMAT_FLAG))
                     {
                         if (device.devinfo.boardInfo.CoreVer == 196)
                         {
@@ -268,8 +270,8 @@ namespace RenmeRel.DataManager.StateMachine
                     var _outmsg3_len = 0;
                     var _outmsg3_cap = 0;
                     MsgFactory.Create_GetDeviceNameAndID(ref _outmsg3, ref _outmsg3_len, ref _outmsg3_cap);
-                    renmerel.EnqueueMsg(device, opcode, PayloadVerMan.Standard, _outmsg3, _outmsg3_len, _outmsg3_cap, DEV_BROADCAST_ADDRESS,
-                                      new AsyncModeMan(false, device.devinfo.async.bMultiPkg), timeout_ms: 10000);
+                    renmerel.EnqueueMsg(device, opcode, PayloadVerMan.Standard, _outmsg3, _outmsg3_len, _outmsg3_cap, CommonDef.DEV_BROADCAST_ADDRESS,
+                                      new AsyncModeMan(false, device.devinfo.async.bMultiPkg, false), timeout_ms: 10000);
                     break;
                 case GetInitInfoState.ReturnNameID:
                     MsgParser.Parse_GetDeviceNameAndID(rcvd, len, device.devinfo);
@@ -279,14 +281,14 @@ namespace RenmeRel.DataManager.StateMachine
                 case GetInitInfoState.ReqAdvInfoPg0:                    
                     // Firmware older than AMPLI_PINAUX gets no page 0 request; GoToNextStep runs
                     // ReturnAdvInfoPg0 with a null reply, which skips the parse.
-                    if (device.FWRevision >= GetFWRevChange(RevChange.AMPLI_PINAUX))
+                    if (device.FWRevision >= CommonDef.GetFWRevChange(RevChange.AMPLI_PINAUX))
                     {
                         byte[] _outmsg5 = null;
                         var _outmsg5_len = 0;
                         var _outmsg5_cap = 0;
                         MsgFactory.Create_GetDeviceAdvancedBoardInfo(0, ref _outmsg5, ref _outmsg5_len, ref _outmsg5_cap);
                         renmerel.EnqueueMsg(device, opcode, PayloadVerMan.Standard, _outmsg5, _outmsg5_len, _outmsg5_cap, device.ID,
-                                          new AsyncModeMan(false, device.devinfo.async.bMultiPkg), timeout_ms: 10000);
+                                          new AsyncModeMan(false, device.devinfo.async.bMultiPkg, false), timeout_ms: 10000);
                         break;
                     }
                     GoToNextStep();
@@ -302,14 +304,14 @@ namespace RenmeRel.DataManager.StateMachine
                     break;
 
                 case GetInitInfoState.ReqAdvInfoPg1:
-                    if (device.FWRevision >= GetFWRevChange(RevChange.PREMIC_LIB))
+                    if (device.FWRevision >= CommonDef.GetFWRevChange(RevChange.PREMIC_LIB))
                     {
                         byte[] _outmsg6 = null;
                         var _outmsg6_len = 0;
                         var _outmsg6_cap = 0;
                         MsgFactory.Create_GetDeviceAdvancedBoardInfo(1, ref _outmsg6, ref _outmsg6_len, ref _outmsg6_cap);
                         renmerel.EnqueueMsg(device, opcode, PayloadVerMan.Standard, _outmsg6, _outmsg6_len, _outmsg6_cap, device.ID,
-                                          new AsyncModeMan(false, device.devinfo.async.bMultiPkg), timeout_ms: 10000);
+                                          new AsyncModeMan(false, device.devinfo.async.bMultiPkg, false), timeout_ms: 10000);
                         break;
                     }
                     GoToNextStep();
@@ -336,7 +338,7 @@ namespace RenmeRel.DataManager.StateMachine
                         var _outmsg7_cap = 0;
                         MsgFactory.Create_GetEthernetInfo(ref _outmsg7, ref _outmsg7_len, ref _outmsg7_cap);
                         renmerel.EnqueueMsg(device, opcode, PayloadVerMan.Standard, _outmsg7, _outmsg7_len, _outmsg7_cap, device.ID,
-                                          new AsyncModeMan(false, device.devinfo.async.bMultiPkg), timeout_ms: 10000);
+                                          new AsyncModeMan(false, device.devinfo.async.bMultiPkg, false), timeout_ms: 10000);
                         break;
                     }
                 case GetInitInfoState.ReturnEthernetInfo:
@@ -393,7 +395,7 @@ namespace RenmeRel.DataManager.StateMachine
                         var _outmsg37_cap = 0;
                         MsgFactory.Create_GetAudioDataInfo(device.FWRevision, ref _outmsg37, ref _outmsg37_len, ref _outmsg37_cap);
                         renmerel.EnqueueMsg(device, opcode, PayloadVerMan.Standard, _outmsg37, _outmsg37_len, _outmsg37_cap, device.ID,
-                                          new AsyncModeMan(false, device.devinfo.async.bMultiPkg), timeout_ms: 5000);
+                                          new AsyncModeMan(false, device.devinfo.async.bMultiPkg, false), timeout_ms: 5000);
                         break;
                     }
                 case GetInitInfoState.ReturnAudioData:
@@ -416,7 +418,7 @@ namespace RenmeRel.DataManager.StateMachine
                         var payloadVer = PayloadVerMan.Standard;
                         MsgFactory.Create_GetOutModuleExternalChange(device.FWRevision, device.count_msg, _outmsg41_indexch, ref _outmsg41, ref _outmsg41_len, ref _outmsg41_cap, ref payloadVer);
                         renmerel.EnqueueMsg(device, opcode, payloadVer, _outmsg41, _outmsg41_len, _outmsg41_cap, device.ID,
-                                          new AsyncModeMan(false, device.devinfo.async.bMultiPkg), _outmsg41_index, timeout_ms: 5000);
+                                          new AsyncModeMan(false, device.devinfo.async.bMultiPkg, false), _outmsg41_index, timeout_ms: 5000);
                         break;
                     }                
                 case GetInitInfoState.ReturnLimiterBypass:
@@ -436,8 +438,8 @@ namespace RenmeRel.DataManager.StateMachine
                         // idx_ch is split into a DSP block and a channel within it. Only the first
                         // channel of a block passes the block index to EnqueueMsg; the others pass
                         // -1.
-                        var _outmsg39_index_lv = (int)idx_ch / NUMCHDSP_MAX;
-                        var _outmsg39_indexch = (int)idx_ch % NUMCHDSP_MAX;
+                        var _outmsg39_index_lv = (int)idx_ch / CommonDef.NUMCHDSP_MAX;
+                        var _outmsg39_indexch = (int)idx_ch % CommonDef.NUMCHDSP_MAX;
                         byte[] _outmsg39 = null;
                         var _outmsg39_len = 0;
                         var _outmsg39_cap = 0;
@@ -447,7 +449,7 @@ namespace RenmeRel.DataManager.StateMachine
                         if (_outmsg39_indexch != 0)
                             _outmsg39_index_lv = -1;
                         renmerel.EnqueueMsg(device, opcode, payloadVer, _outmsg39, _outmsg39_len, _outmsg39_cap, device.ID,
-                                          new AsyncModeMan(false, device.devinfo.async.bMultiPkg), _outmsg39_index_lv, timeout_ms: 5000);
+                                          new AsyncModeMan(false, device.devinfo.async.bMultiPkg, false), _outmsg39_index_lv, timeout_ms: 5000);
                         break;
                     }                
                 case GetInitInfoState.ReturnPinOutput:
@@ -491,7 +493,7 @@ namespace RenmeRel.DataManager.StateMachine
                 case GetInitInfoState.ReqHWPresetSel:
                     // Hardware-preset requests are sent only on firmware with HWPRESET support and
                     // never to a bootloader; otherwise the reply states run with no data.
-                    if (device.FWRevision >= GetFWRevChange(RevChange.HWPRESET)
+                    if (device.FWRevision >= CommonDef.GetFWRevChange(RevChange.HWPRESET)
                         && device.FWType != FWType.Bootloader)
                     {
                         byte[] outmsgc = null;
@@ -499,7 +501,7 @@ namespace RenmeRel.DataManager.StateMachine
                         var outmsgc_cap = 0;
                         MsgFactory.Create_GetCurrSelHWPreset(ref outmsgc, ref outmsgc_len, ref outmsgc_cap);
                         renmerel.EnqueueMsg(device, opcode, PayloadVerMan.Standard, outmsgc, outmsgc_len, outmsgc_cap, device.ID,
-                                          new AsyncModeMan(false, device.devinfo.async.bMultiPkg), timeout_ms: 10000);
+                                          new AsyncModeMan(false, device.devinfo.async.bMultiPkg, false), timeout_ms: 10000);
                         break;
                     }
                     GoToNextStep();
@@ -512,7 +514,7 @@ namespace RenmeRel.DataManager.StateMachine
                     GoToNextStep();
                     break;
                 case GetInitInfoState.ReqHWPresetBlockInfo:
-                    if (device.FWRevision >= GetFWRevChange(RevChange.HWPRESET)
+                    if (device.FWRevision >= CommonDef.GetFWRevChange(RevChange.HWPRESET)
                         && device.FWType != FWType.Bootloader)
                     {
                         byte[] outmsgd = null;
@@ -520,7 +522,7 @@ namespace RenmeRel.DataManager.StateMachine
                         var outmsgd_cap = 0;
                         MsgFactory.Create_GetBlockInfoHWPreset(ref outmsgd, ref outmsgd_len, ref outmsgd_cap);
                         renmerel.EnqueueMsg(device, opcode, PayloadVerMan.Standard, outmsgd, outmsgd_len, outmsgd_cap, device.ID,
-                                          new AsyncModeMan(false, device.devinfo.async.bMultiPkg), timeout_ms: 10000);
+                                          new AsyncModeMan(false, device.devinfo.async.bMultiPkg, false), timeout_ms: 10000);
                         break;
                     }
                     GoToNextStep();
@@ -545,7 +547,7 @@ namespace RenmeRel.DataManager.StateMachine
                         // The preset FIR check runs only when the firmware supports presets, live
                         // data presets are enabled and the external control info parsed as valid;
                         // otherwise bFIR_onDevice stays false.
-                        if (device.FWRevision < GetFWRevChange(RevChange.HWPRESET)
+                        if (device.FWRevision < CommonDef.GetFWRevChange(RevChange.HWPRESET)
                         || !device.devinfo.fwInfo.bLiveDataPreset || !device.extHWctr.IsValid)
                         {
                             state = (int)GetInitInfoState.HWPreset_LastEntry;
@@ -562,7 +564,7 @@ namespace RenmeRel.DataManager.StateMachine
                         var outmsgb_cap = 0;
                         CommonMsgWrapper.MsgFactoryWrap.Create_SendCurrLiveMem(device.Protocol, device.FWRevision, renmerel.CurrLiveAudio, idx_lv, out outmsgb, ref outmsgb_len, ref outmsgb_cap);
                         renmerel.EnqueueMsg(device, opcode, PayloadVerMan.Standard, outmsgb, outmsgb_len, outmsgb_cap, device.ID,
-                                                   new AsyncModeMan(device.devinfo.async.bAllMsg, device.devinfo.async.bMultiPkg), timeout_ms: 5000);
+                                                   new AsyncModeMan(device.devinfo.async.bAllMsg, device.devinfo.async.bMultiPkg, false), timeout_ms: 5000);
                         break;
                     }
 
@@ -573,7 +575,7 @@ namespace RenmeRel.DataManager.StateMachine
                         var outmsga_cap = 0;
                         MsgFactory.Create_SendCurrSelHWPreset(device.Protocol, hwpreset_curr_sel, true, false, ref outmsga, ref outmsga_len, ref outmsga_cap);
                         renmerel.EnqueueMsg(device, opcode, PayloadVerMan.Standard, outmsga, outmsga_len, outmsga_cap, device.ID,
-                                          new AsyncModeMan(false, device.devinfo.async.bMultiPkg), timeout_ms: 5000);
+                                          new AsyncModeMan(false, device.devinfo.async.bMultiPkg, false), timeout_ms: 5000);
                         break;
                     }
                 case GetInitInfoState.HWPreset_ReqFIRIn:
@@ -581,14 +583,14 @@ namespace RenmeRel.DataManager.StateMachine
                         // Only the block part goes to EnqueueMsg. The request itself carries
                         // idx_lv and the in-block channel, and idx_ch stays 0 in this loop, so
                         // only the first input is checked.
-                        var _idx_lv = (Int32)idx_ch / NUMCHDSP_MAX;
-                        var _idx_ch = (Int32)idx_ch % NUMCHDSP_MAX;
+                        var _idx_lv = (Int32)idx_ch / CommonDef.NUMCHDSP_MAX;
+                        var _idx_ch = (Int32)idx_ch % CommonDef.NUMCHDSP_MAX;
                         byte[] _msg = null;
                         var _msglen = 0;
                         var _msgcap = 0;
                         MsgFactory.Create_GetFIRFilter(device.FWRevision, (Int32)0, (Int32)idx_lv, _idx_ch, ref _msg, ref _msglen, ref _msgcap);
                         renmerel.EnqueueMsg(device, opcode, PayloadVerMan.Standard, _msg, _msglen, _msgcap, device.ID,
-                                          new AsyncModeMan(false, device.devinfo.async.bMultiPkg), _idx_lv, timeout_ms: 5000);
+                                          new AsyncModeMan(false, device.devinfo.async.bMultiPkg, false), _idx_lv, timeout_ms: 5000);
                         break;
                     }
                 case GetInitInfoState.HWPreset_ReturnFIRIn:
@@ -728,7 +730,7 @@ namespace RenmeRel.DataManager.StateMachine
                         var outmsg_cap = 0;
                         CommonMsgWrapper.MsgFactoryWrap.Create_SendCurrLiveMem(device.Protocol, device.FWRevision, renmerel.CurrLiveAudio, renmerel.CurrLiveMem, out outmsg, ref outmsg_len, ref outmsg_cap);
                         renmerel.EnqueueMsg(device, opcode, PayloadVerMan.Standard, outmsg, outmsg_len, outmsg_cap, device.ID,
-                                                   new AsyncModeMan(device.devinfo.async.bAllMsg, device.devinfo.async.bMultiPkg), timeout_ms: 5000);
+                                                   new AsyncModeMan(device.devinfo.async.bAllMsg, device.devinfo.async.bMultiPkg, false), timeout_ms: 5000);
                         // This is set as soon as the restore message is queued. The reply then
                         // moves on to LastEntry.
                         device.new_params.bFIR_onDevice = true;
@@ -840,7 +842,7 @@ namespace RenmeRel.DataManager.StateMachine
             {
                 if (device.IsInRescueMode)
                 {
-                    renmerel.MainWin.UpdateGUI_onCheckNewFW(device);
+                    renmerel.MainWin.UpdateGUI_onCheckNewFW(device, true);
                 }
                 else
                 {

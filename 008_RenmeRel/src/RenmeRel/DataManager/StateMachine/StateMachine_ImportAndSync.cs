@@ -1,10 +1,9 @@
-using RenmeRel.Def;
 using RenmeRel.Messages;
 using System;
 using System.Collections.Generic;
-using XF_CoreCommon.WCommon;
+using static XF_CoreCommon.WCommon;
+using ErrorLog = XF_CoreCommon.ErrorLog;
 using XF_CoreShared;
-using static XF_CoreCommon.WCommon.CommonDef;
 
 namespace RenmeRel.DataManager.StateMachine
 {

@@ -1,15 +1,16 @@
-using RenmeRel.Def;
 using RenmeRel.Messages;
 using System;
 using System.Diagnostics;
 using System.Threading;
 using XF_CoreCommon;
-using XF_CoreCommon.WCommon;
+using static XF_CoreCommon.WCommon;
+using ErrorLog = XF_CoreCommon.ErrorLog;
+using FWType = XF_CoreCommon.FWType;
+using MCUModel = System.Byte;
 using XF_CoreMessages;
 using XF_CoreShared;
 using XF_FWUpdaterSOLNEREX;
 using XF_FWUpdaterSOLNEREX.Interfaces;
-using static XF_CoreCommon.WCommon.CommonDef;
 
 namespace RenmeRel.DataManager.StateMachine
 {
@@ -145,7 +146,7 @@ namespace RenmeRel.DataManager.StateMachine
                         MsgFactory.Create_StartLEDwGPIOTest(LED_WAITBLINK_TIME, ref parms, ref parms_max_len, ref parms_len);
                         // The reply to this message moves the machine to LED_Wait, which waits out
                         // the blink time before ending.
-                        renmerel.EnqueueMsg(device, opcode, WCommon.PayloadVerMan.Standard, parms, parms_max_len, parms_len, device.ID, new AsyncModeMan(false, device.devinfo.async.bMultiPkg), -1, -1, DevicePauseStreaming.OFF, 30000);
+                        renmerel.EnqueueMsg(device, opcode, WCommon.PayloadVerMan.Standard, parms, parms_max_len, parms_len, device.ID, new AsyncModeMan(false, device.devinfo.async.bMultiPkg, false), -1, -1, DevicePauseStreaming.OFF, 30000);
                     }
                     else
                     {
@@ -181,7 +182,7 @@ namespace RenmeRel.DataManager.StateMachine
                         Int32 parms_max_len = 0;
                         Int32 parms_len = 0;
                         MsgFactory.Create_StartAutoPowerOn(true, false, ref parms, ref parms_max_len, ref parms_len);
-                        renmerel.EnqueueMsg(device, opcode, WCommon.PayloadVerMan.Standard, parms, parms_max_len, parms_len, device.ID, new AsyncModeMan(device.devinfo.async.bAllMsg, device.devinfo.async.bMultiPkg), -1, -1, DevicePauseStreaming.OFF, 5000);
+                        renmerel.EnqueueMsg(device, opcode, WCommon.PayloadVerMan.Standard, parms, parms_max_len, parms_len, device.ID, new AsyncModeMan(device.devinfo.async.bAllMsg, device.devinfo.async.bMultiPkg, false), -1, -1, DevicePauseStreaming.OFF, 5000);
                     }
                     else
                     {
@@ -203,7 +204,7 @@ namespace RenmeRel.DataManager.StateMachine
                 case ManProductTest.Standby_Connect:
                     // If this connect fails, End sees state Standby_Connect and loops back to wait
                     // and retry, so it has no retry limit.
-                    renmerel.DevMsg_ConnectDevice(0, ip, DEFAULT_DEVPORT_COMM, device.devinfo.Name, 1, device, opcode, false, false, true);
+                    renmerel.DevMsg_ConnectDevice(0, ip, CommonDef.DEFAULT_DEVPORT_COMM, device.devinfo.Name, 1, device, opcode, false, false, true);
                     break;
                 case ManProductTest.Standby_End:
                     device.DisableKeepAlive(false, opcode);
@@ -299,14 +300,14 @@ namespace RenmeRel.DataManager.StateMachine
                             String s_SN = String.Empty;
                             String res = String.Empty;
                             byte[] ret = null;
-                            Utility.CreateSNString(device.SN, out s_SN, true);
+                            Utility.CreateSNString(device.SN, ref s_SN, true);
 
                             String new_FW = String.Empty;
                             // The entry carries the serial number, the MANTEST_DONE type and an
                             // empty firmware string.
                             object[] o_data = new object[] { s_SN, (int)EntryType.MANTEST_DONE, new_FW };
 
-                            app.renmerel.PostServer(ref_hWnd, bDB_available, ServerMsgType.InsertDB_ManTest, o_data, out res, out ret);
+                            app.renmerel.PostServer(ref_hWnd, bDB_available, ServerMsgType.InsertDB_ManTest, o_data, ref res, ref ret);
                         }
                     }
                     if (waitbar != null)

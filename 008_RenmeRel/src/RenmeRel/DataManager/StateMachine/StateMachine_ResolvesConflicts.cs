@@ -1,10 +1,10 @@
-using RenmeRel.Def;
 using RenmeRel.Messages;
 using System;
 using XF_CoreCommon;
-using XF_CoreCommon.WCommon;
+using static XF_CoreCommon.WCommon;
+using ErrorLog = XF_CoreCommon.ErrorLog;
 using XF_RenmeRelCommunication;
-using static XF_CoreCommon.WCommon.CommonDef;
+using XF_CoreShared;
 
 namespace RenmeRel.DataManager.StateMachine
 {
@@ -148,7 +148,7 @@ namespace RenmeRel.DataManager.StateMachine
                         Int32 parms_len = 0;
                         MsgFactory.Create_GetDeviceNameAndID(ref parms, ref parms_max_len, ref parms_len);
                         // This request is sent to the broadcast address, not to one device ID.
-                        renmerel.EnqueueMsg(device, opcode, WCommon.PayloadVerMan.Standard, parms, parms_max_len, parms_len, DEV_BROADCAST_ADDRESS, new AsyncModeMan(false, device.devinfo.async.bMultiPkg), -1, -1, DevicePauseStreaming.OFF, 10000);
+                        renmerel.EnqueueMsg(device, opcode, WCommon.PayloadVerMan.Standard, parms, parms_max_len, parms_len, CommonDef.DEV_BROADCAST_ADDRESS, new AsyncModeMan(false, device.devinfo.async.bMultiPkg, false), -1, -1, DevicePauseStreaming.OFF, 10000);
                     }
                     break;
                 case ResolvesConflictsState.ReturnDeviceName:
@@ -165,7 +165,7 @@ namespace RenmeRel.DataManager.StateMachine
                         Int32 parms_max_len = 0;
                         Int32 parms_len = 0;
                         MsgFactory.Create_SendBoardIDName(curr_dev.Protocol, curr_dev.SN, newID, curr_dev.devinfo.Name.ToCharArray(), ref parms, ref parms_max_len, ref parms_len);
-                        renmerel.EnqueueMsg(curr_dev, opcode, WCommon.PayloadVerMan.Standard, parms, parms_max_len, parms_len, curr_dev.ID, new AsyncModeMan(curr_dev.devinfo.async.bAllMsg, curr_dev.devinfo.async.bMultiPkg), -1, -1, DevicePauseStreaming.OFF, 5000);
+                        renmerel.EnqueueMsg(curr_dev, opcode, WCommon.PayloadVerMan.Standard, parms, parms_max_len, parms_len, curr_dev.ID, new AsyncModeMan(curr_dev.devinfo.async.bAllMsg, curr_dev.devinfo.async.bMultiPkg, false), -1, -1, DevicePauseStreaming.OFF, 5000);
                     }
                     break;
                 case ResolvesConflictsState.ReturnID:

@@ -2,12 +2,15 @@ using System;
 using Xamarin.Forms;
 
 using XF_CoreCommon;
+using static XF_CoreCommon.WCommon;
+using ApplicationTab = XF_CoreCommon.ApplicationTab;
+using ErrorLog = XF_CoreCommon.ErrorLog;
+using FWType = XF_CoreCommon.FWType;
 using XF_CoreShared;
 
 using RenmeRel;
 
 using RenmeRel.DataBlocks;
-using RenmeRel.Devices;
 
 using PrisaRa;
 
@@ -247,7 +250,7 @@ namespace RenmeRel.DataManager.StateMachine
                     byte[] p_data = null; int len_data = 0; int len_full = 0;
                     PayloadVer n_ver = PayloadVerMan.Standard;
                     MsgFactory.Create_SendPinMute(device.Protocol, device.FWRevision,
-                        device.count_msg, idx: 0,
+                        device.count_msg, 0,
                         1, n_mute, ref p_data, ref len_data, ref len_full, ref n_ver);
                     renmerel.EnqueueMsg(device, opcode, n_ver,
                         p_data, len_data, len_full, device.ID, new AsyncModeMan(device.devinfo.async.bAllMsg, device.devinfo.async.bMultiPkg, false),
@@ -277,7 +280,7 @@ namespace RenmeRel.DataManager.StateMachine
                     for (int i = 0; i < n_sel.Length; i++)
                         n_sel[i] = true;
                     MsgFactory.Create_SendLimiterBypass(device.Protocol, device.FWRevision,
-                        device.count_msg, idx_amp: 0,
+                        device.count_msg, 0,
                         n_sel, true, // all bypass
                         ref p_data, ref len_data, ref len_full, ref n_ver);
                     renmerel.EnqueueMsg(device, opcode, n_ver, p_data, len_data, len_full, device.ID, new AsyncModeMan(device.devinfo.async.bAllMsg, device.devinfo.async.bMultiPkg, false));
@@ -305,7 +308,7 @@ namespace RenmeRel.DataManager.StateMachine
                         // sent next carry the enabled flag.
                         x.ampl.bLimiterEnable = true;
                         MsgFactory.Create_SendOutputPinSettings(device.Protocol, device.FWRevision,
-                            device.count_msg, idx_pg: idx_lv, idx_ch_hw, idx_amp: idx_ch, x,
+                            device.count_msg, idx_lv, idx_ch_hw, idx_ch, x,
                             device.pin_amplifier[idx_ch],
                             ref p_data, ref len_data, ref len_full, ref n_ver);
                         bResult = false;
@@ -330,7 +333,7 @@ namespace RenmeRel.DataManager.StateMachine
 
                     // Reads the amplifier config back so the next step can change only the
                     // resistance and write the rest back unchanged.
-                    MsgFactory.Create_GetPinAmpliConfig(device.FWRevision, device.count_msg, idx_ch_hw, idx_pin: idx_ch,
+                    MsgFactory.Create_GetPinAmpliConfig(device.FWRevision, device.count_msg, idx_ch_hw, idx_ch,
                         ref p_data, ref len_data, ref len_full, ref n_ver);
 
                     // Only the first channel of each DSP page is addressed to a page. The rest go
@@ -362,7 +365,7 @@ namespace RenmeRel.DataManager.StateMachine
                         pamp.resistance = loadval;
 
                         MsgFactory.Create_SendPinAmpliConfig(device.Protocol, device.FWRevision,
-                        device.count_msg, false, false, idx_pin: idx_ch, idx_amp: idx_ch_hw,
+                        device.count_msg, false, false, idx_ch, idx_ch_hw,
                         pamp, ref p_data, ref len_data, ref len_full, ref n_ver);
 
                         renmerel.EnqueueMsg(device, opcode, n_ver, p_data, len_data, len_full, device.ID, new AsyncModeMan(false, device.devinfo.async.bMultiPkg, false),
@@ -399,7 +402,7 @@ namespace RenmeRel.DataManager.StateMachine
                         l.thPeak = hwlimiter_th;
                         l.thRMS = hwlimiter_th;
                         MsgFactory.Create_SendOutputHWLimiter(device.Protocol, device.FWRevision,
-                        device.count_msg, idx_amp: idx_ch, l,
+                        device.count_msg, idx_ch, l,
                         ref p_data, ref len_data, ref len_full, ref n_ver);
                         renmerel.EnqueueMsg(device, opcode, n_ver, p_data, len_data, len_full, device.ID, new AsyncModeMan(device.devinfo.async.bAllMsg, device.devinfo.async.bMultiPkg, false), idx_ch_pg);
                     }
@@ -495,7 +498,7 @@ namespace RenmeRel.DataManager.StateMachine
 
                                 b_next = false;
                                 byte[] p_data = null; int len_data = 0; int len_full = 0;
-                                MsgFactory.Create_SendOutputCodecData(device.Protocol, device.FWRevision, idx_pg: idx_lv_codec, idx_ch: idx_ch_hw,
+                                MsgFactory.Create_SendOutputCodecData(device.Protocol, device.FWRevision, idx_lv_codec, idx_ch_hw,
                                 device.pin_output[idx_lv_codec][idx_ch_codec].codec,
                                 ref p_data, ref len_data, ref len_full);
                                 renmerel.EnqueueMsg(device, opcode, PayloadVerMan.Standard,
@@ -568,12 +571,12 @@ namespace RenmeRel.DataManager.StateMachine
                     if (device.FWRevision < CommonDef.GetFWRevChange(RevChange.HLMSG))
                     {
                         MsgParser.Parse_GetOutModuleDataFromDSP_deprecated(device.FWRevision, device.FWType,
-                                            idx_lv: idx_lv_pin, idx_ch: idx_ch_pin, rcvd, len, ref n_gain, ref n_xo, ref bLikelyChanged);
+                                            idx_lv_pin, idx_ch_pin, rcvd, len, ref n_gain, ref n_xo, ref bLikelyChanged);
                     }
                     else
                     {
                         MsgParser.Parse_GetOutModuleDataFromDSP(device.FWRevision, device.FWType,
-                                            idx_lv: idx_lv_pin, idx_ch: idx_ch_pin, rcvd, len, ref n_gain, ref n_xo, ref bLikelyChanged);
+                                            idx_lv_pin, idx_ch_pin, rcvd, len, ref n_gain, ref n_xo, ref bLikelyChanged);
 
                     }
 
@@ -587,7 +590,7 @@ namespace RenmeRel.DataManager.StateMachine
                             // The stored gain block is updated only when the reply marks the gain
                             // as in use. The value sent below is read back from the block.
                             if (n_gain.gain.bUse)
-                                p_gain.LoadParams(idx_lv: idx_lv_pin, idx_ch: idx_ch_pin, 0, n_gain.gain.param, false);
+                                p_gain.LoadParams(idx_lv_pin, idx_ch_pin, 0, n_gain.gain.param, false);
                         }
                         bool[] b_sel = new bool[CommonDef.NUMCHDSP_MAX];
                         b_sel[idx_ch_pin] = true;
@@ -689,12 +692,12 @@ namespace RenmeRel.DataManager.StateMachine
                         if (device.FWRevision < CommonDef.GetFWRevChange(RevChange.HLMSG))
                         {
                             MsgParser.Parse_GetOutModuleDataFromDSP_deprecated(device.FWRevision, device.FWType,
-                                                idx_lv: idx_lv_pin, idx_ch: idx_ch_pin, rcvd, len, ref n_gain, ref n_xo, ref bLikelyChanged);
+                                                idx_lv_pin, idx_ch_pin, rcvd, len, ref n_gain, ref n_xo, ref bLikelyChanged);
                         }
                         else
                         {
                             MsgParser.Parse_GetOutModuleDataFromDSP(device.FWRevision, device.FWType,
-                                                idx_lv: idx_lv_pin, idx_ch: idx_ch_pin, rcvd, len, ref n_gain, ref n_xo, ref bLikelyChanged);
+                                                idx_lv_pin, idx_ch_pin, rcvd, len, ref n_gain, ref n_xo, ref bLikelyChanged);
                         }
 
                         double new_gain = n_gain.gain.param.gain;
@@ -714,7 +717,7 @@ namespace RenmeRel.DataManager.StateMachine
                             if (p_gain != null)
                             {
                                 if (n_gain.gain.bUse)
-                                    p_gain.LoadParams(idx_lv: idx_lv_pin, idx_ch: idx_ch_pin, 0, n_gain.gain.param, false);
+                                    p_gain.LoadParams(idx_lv_pin, idx_ch_pin, 0, n_gain.gain.param, false);
                             }
 
                             bool[] b_sel = new bool[CommonDef.NUMCHDSP_MAX];
@@ -820,7 +823,7 @@ namespace RenmeRel.DataManager.StateMachine
                             {
                                 byte[] p_data = null; int len_data = 0; int len_full = 0;
                                 MsgFactory.Create_SendFIRFilter(device.Protocol, device.FWRevision,
-                                idx_pg: 0, b_sel, CommonDef.NUMCHDSP_MAX,
+                                0, b_sel, CommonDef.NUMCHDSP_MAX,
                                 n_fir,
                                 ref p_data, ref len_data, ref len_full);
 
@@ -853,7 +856,7 @@ namespace RenmeRel.DataManager.StateMachine
                                 if (n_fir.bUseCustom.HasValue && n_fir.custom.len > 0)
                                 {
                                     byte[] p_data = null; int len_data = 0; int len_full = 0;
-                                    MsgFactory.Create_SendFIRCustom(device.FWRevision, idx_pg: 0, idx_ch: idx_ch_hw,
+                                    MsgFactory.Create_SendFIRCustom(device.FWRevision, 0, idx_ch_hw,
                                         n_fir,
                                         ref p_data, ref len_data, ref len_full);
 
@@ -880,8 +883,8 @@ namespace RenmeRel.DataManager.StateMachine
                         byte[] p_data = null; int len_data = 0; int len_full = 0;
                         MsgFactory.Create_SendSaveHWPreset(device.Protocol, device.FWRevision,
                             hwpreset_curr_sel,
-                            hwpreset0_sel: n_sel, hwpreset1_sel: null, hwpreset2_sel: null, hwpreset3_sel: null, hwpreset4_sel: null,
-                            hwpreset5_sel: null,
+                            n_sel, null, null, null, null,
+                            null,
                             ref p_data, ref len_data, ref len_full);
                         renmerel.EnqueueMsg(device, opcode, PayloadVerMan.Standard, 
                             p_data, len_data, len_full, device.ID, new AsyncModeMan(device.devinfo.async.bAllMsg, device.devinfo.async.bMultiPkg, false),
@@ -974,7 +977,7 @@ namespace RenmeRel.DataManager.StateMachine
                             byte[] p_data = null; int len_data = 0; int len_full = 0;
                             // Gain-in bypass is switched off before the loop, so the stored preset
                             // gains take effect.
-                            MsgFactory.Create_SendGainInBypass(device.Protocol, device.FWRevision, idx: idx_ch, bypass: false,
+                            MsgFactory.Create_SendGainInBypass(device.Protocol, device.FWRevision, idx_ch, false,
                                 ref p_data, ref len_data, ref len_full);
                             renmerel.EnqueueMsg(device, opcode, PayloadVerMan.Standard,
                                 p_data, len_data, len_full, device.ID, new AsyncModeMan(device.devinfo.async.bAllMsg, device.devinfo.async.bMultiPkg, false),
@@ -1059,7 +1062,7 @@ namespace RenmeRel.DataManager.StateMachine
 
                         byte[] p_data = null; int len_data = 0; int len_full = 0;
                         MsgFactory.Create_SendSaveHWPreset(device.Protocol, device.FWRevision, hwpreset_curr_sel,
-                            null, null, null, null, hwpreset4_sel: n_sel, null,
+                            null, null, null, null, n_sel, null,
                             ref p_data, ref len_data, ref len_full);
                         renmerel.EnqueueMsg(device, opcode, PayloadVerMan.Standard,
                             p_data, len_data, len_full, device.ID, new AsyncModeMan(device.devinfo.async.bAllMsg, device.devinfo.async.bMultiPkg, false),

@@ -1,7 +1,8 @@
 using System;
 
 using XF_CoreCommon;
-using XF_CoreCommon.WCommon;
+using static XF_CoreCommon.WCommon;
+using ApplicationTab = XF_CoreCommon.ApplicationTab;
 using XF_CoreShared;
 
 using RenmeRel.Messages;

@@ -1,7 +1,9 @@
 using System;
 using System.Collections.Generic;
 using XF_CoreCommon;
-using XF_CoreCommon.WCommon;
+using static XF_CoreCommon.WCommon;
+using ApplicationTab = XF_CoreCommon.ApplicationTab;
+using FWType = XF_CoreCommon.FWType;
 using XF_CoreShared;
 
 using RenmeRel.Messages;

@@ -2,14 +2,12 @@ using System;
 using System.Linq;
 
 using XF_CoreCommon;
-using XF_CoreCommon.WCommon;
+using static XF_CoreCommon.WCommon;
+using ErrorLog = XF_CoreCommon.ErrorLog;
 using XF_CoreShared;
 using XF_FWUpdaterSOLNEREX.Interfaces;
-using PrisaRa.AppAreas1;
-using PrisaRa.Messages.WsCmdMessages;
 
 
-using RenmeRel.DataManager.Device;
 
 
 
@@ -185,7 +183,7 @@ namespace RenmeRel.DataManager.StateMachine
                             int len_ptr = 0;
                             int idx_ptr = 0;
                             RenmeRel.Messages.MsgFactory.Create_GetDeviceAdvancedBoardInfo(0, ref msg_ptr, ref len_ptr, ref idx_ptr);
-                            renmerel.EnqueueMsg(device, this.opcode, PayloadVerMan.Standard, msg_ptr, len_ptr, idx_ptr, device.ID, new AsyncModeMan(device.devinfo.async.bAllMsg, device.devinfo.async.bMultiPkg, false), -1, -1, DevicePauseStreaming.PauseStreaming, emRspTimeout: 10000);
+                            renmerel.EnqueueMsg(device, this.opcode, PayloadVerMan.Standard, msg_ptr, len_ptr, idx_ptr, device.ID, new AsyncModeMan(device.devinfo.async.bAllMsg, device.devinfo.async.bMultiPkg, false), -1, -1, DevicePauseStreaming.PauseStreaming, timeout_ms: 10000);
                         }
                         else
                         {
@@ -227,7 +225,7 @@ namespace RenmeRel.DataManager.StateMachine
                             int len_ptr = 0;
                             int idx_ptr = 0;
                             RenmeRel.Messages.MsgFactory.Create_GetDeviceAdvancedBoardInfo(1, ref msg_ptr, ref len_ptr, ref idx_ptr);
-                            renmerel.EnqueueMsg(device, this.opcode, PayloadVerMan.Standard, msg_ptr, len_ptr, idx_ptr, device.ID, new AsyncModeMan(device.devinfo.async.bAllMsg, device.devinfo.async.bMultiPkg, false), -1, -1, DevicePauseStreaming.PauseStreaming, emRspTimeout: 10000);
+                            renmerel.EnqueueMsg(device, this.opcode, PayloadVerMan.Standard, msg_ptr, len_ptr, idx_ptr, device.ID, new AsyncModeMan(device.devinfo.async.bAllMsg, device.devinfo.async.bMultiPkg, false), -1, -1, DevicePauseStreaming.PauseStreaming, timeout_ms: 10000);
                         }
                         else
                         {
@@ -260,7 +258,7 @@ namespace RenmeRel.DataManager.StateMachine
                             int len_ptr = 0;
                             int idx_ptr = 0;
                             RenmeRel.Messages.MsgFactory.Create_GetDeviceAdvancedBoardInfo(2, ref msg_ptr, ref len_ptr, ref idx_ptr);
-                            renmerel.EnqueueMsg(device, this.opcode, PayloadVerMan.Standard, msg_ptr, len_ptr, idx_ptr, device.ID, new AsyncModeMan(device.devinfo.async.bAllMsg, device.devinfo.async.bMultiPkg, false), -1, -1, DevicePauseStreaming.PauseStreaming, emRspTimeout: 10000);
+                            renmerel.EnqueueMsg(device, this.opcode, PayloadVerMan.Standard, msg_ptr, len_ptr, idx_ptr, device.ID, new AsyncModeMan(device.devinfo.async.bAllMsg, device.devinfo.async.bMultiPkg, false), -1, -1, DevicePauseStreaming.PauseStreaming, timeout_ms: 10000);
                         }
                         else
                         {
@@ -295,7 +293,7 @@ namespace RenmeRel.DataManager.StateMachine
                             int len_ptr = 0;
                             int idx_ptr = 0;
                             RenmeRel.Messages.MsgFactory.Create_GetDaughterBoardInfo(ref msg_ptr, ref len_ptr, ref idx_ptr);
-                            renmerel.EnqueueMsg(device, this.opcode, PayloadVerMan.Standard, msg_ptr, len_ptr, idx_ptr, device.ID, new AsyncModeMan(device.devinfo.async.bAllMsg, device.devinfo.async.bMultiPkg, false), -1, -1, DevicePauseStreaming.PauseStreaming, emRspTimeout: 10000);
+                            renmerel.EnqueueMsg(device, this.opcode, PayloadVerMan.Standard, msg_ptr, len_ptr, idx_ptr, device.ID, new AsyncModeMan(device.devinfo.async.bAllMsg, device.devinfo.async.bMultiPkg, false), -1, -1, DevicePauseStreaming.PauseStreaming, timeout_ms: 10000);
                         }
                         else
                         {
@@ -357,7 +355,7 @@ namespace RenmeRel.DataManager.StateMachine
                                 else
                                 {
                                     RenmeRel.Messages.MsgFactory.Create_SetDeviceIOInfo(device.devinfo.boardInfo, idx_pg, ref msg_ptr, ref len_ptr, ref idx_ptr);
-                                    renmerel.EnqueueMsg(device, this.opcode, PayloadVerMan.Standard, msg_ptr, len_ptr, idx_ptr, device.ID, new AsyncModeMan(device.devinfo.async.bAllMsg, device.devinfo.async.bMultiPkg, false), PayloadSubGroup: idx_pg);
+                                    renmerel.EnqueueMsg(device, this.opcode, PayloadVerMan.Standard, msg_ptr, len_ptr, idx_ptr, device.ID, new AsyncModeMan(device.devinfo.async.bAllMsg, device.devinfo.async.bMultiPkg, false), idx_ch: idx_pg);
                                 }
                             }
                             else
@@ -434,7 +432,7 @@ namespace RenmeRel.DataManager.StateMachine
                             // This request goes to the broadcast address with the all-message
                             // async flag cleared. The write steps use the device ID and the
                             // device's own flag.
-                            renmerel.EnqueueMsg(device, this.opcode, PayloadVerMan.Standard, msg_ptr, len_ptr, idx_ptr, CommonDef.DEV_BROADCAST_ADDRESS, new AsyncModeMan(false, device.devinfo.async.bMultiPkg, false), -1, -1, DevicePauseStreaming.PauseStreaming, emRspTimeout:10000);
+                            renmerel.EnqueueMsg(device, this.opcode, PayloadVerMan.Standard, msg_ptr, len_ptr, idx_ptr, CommonDef.DEV_BROADCAST_ADDRESS, new AsyncModeMan(false, device.devinfo.async.bMultiPkg, false), -1, -1, DevicePauseStreaming.PauseStreaming, timeout_ms:10000);
                         }
                         else
                         {
@@ -498,12 +496,12 @@ namespace RenmeRel.DataManager.StateMachine
                                 if (device.Protocol == ProtocolTypeMan.HighLevel)
                                 {
                                     RenmeRel.Messages.MsgFactory.Create_GetDeviceIOInfo_HL(device.count_msg, idx_pg, ref msg_ptr, ref len_ptr, ref idx_ptr);
-                                    renmerel.EnqueueMsg(device, this.opcode, PayloadVerMan.wMsgID, msg_ptr, len_ptr, idx_ptr, device.ID, new AsyncModeMan(false, device.devinfo.async.bMultiPkg, false), -1, -1, DevicePauseStreaming.PauseStreaming, emRspTimeout: 10000);
+                                    renmerel.EnqueueMsg(device, this.opcode, PayloadVerMan.wMsgID, msg_ptr, len_ptr, idx_ptr, device.ID, new AsyncModeMan(false, device.devinfo.async.bMultiPkg, false), -1, -1, DevicePauseStreaming.PauseStreaming, timeout_ms: 10000);
                                 }
                                 else
                                 {
                                     RenmeRel.Messages.MsgFactory.Create_GetDeviceIOInfo(ref msg_ptr, ref len_ptr, ref idx_ptr);
-                                    renmerel.EnqueueMsg(device, this.opcode, PayloadVerMan.Standard, msg_ptr, len_ptr, idx_ptr, device.ID, new AsyncModeMan(false, device.devinfo.async.bMultiPkg, false), idx_pg, emRspTimeout: 10000);
+                                    renmerel.EnqueueMsg(device, this.opcode, PayloadVerMan.Standard, msg_ptr, len_ptr, idx_ptr, device.ID, new AsyncModeMan(false, device.devinfo.async.bMultiPkg, false), idx_pg, timeout_ms: 10000);
                                 }
                             }
                             else
@@ -564,7 +562,7 @@ namespace RenmeRel.DataManager.StateMachine
                             int idx_ptr = 0;
                             RenmeRel.Messages.MsgFactory.Create_GetDeviceAdvancedBoardInfo(0, ref msg_ptr, ref len_ptr, ref idx_ptr);
                             renmerel.EnqueueMsg(device, this.opcode, PayloadVerMan.Standard, msg_ptr, len_ptr, idx_ptr, device.ID, new AsyncModeMan(false, device.devinfo.async.bMultiPkg, false),
-                                -1, -1, DevicePauseStreaming.PauseStreaming, emRspTimeout: 10000);
+                                -1, -1, DevicePauseStreaming.PauseStreaming, timeout_ms: 10000);
                         }
                         else
                         {
@@ -592,7 +590,7 @@ namespace RenmeRel.DataManager.StateMachine
                             int idx_ptr = 0;
                             RenmeRel.Messages.MsgFactory.Create_GetDeviceAdvancedBoardInfo(1, ref msg_ptr, ref len_ptr, ref idx_ptr);
                             renmerel.EnqueueMsg(device, this.opcode, PayloadVerMan.Standard, msg_ptr, len_ptr, idx_ptr, device.ID, new AsyncModeMan(false, device.devinfo.async.bMultiPkg, false),
-                                -1, -1, DevicePauseStreaming.PauseStreaming, emRspTimeout: 10000);
+                                -1, -1, DevicePauseStreaming.PauseStreaming, timeout_ms: 10000);
                         }
                         else
                         {
@@ -620,7 +618,7 @@ namespace RenmeRel.DataManager.StateMachine
                             int idx_ptr = 0;
                             RenmeRel.Messages.MsgFactory.Create_GetDeviceAdvancedBoardInfo(2, ref msg_ptr, ref len_ptr, ref idx_ptr);
                             renmerel.EnqueueMsg(device, this.opcode, PayloadVerMan.Standard, msg_ptr, len_ptr, idx_ptr, device.ID, new AsyncModeMan(false, device.devinfo.async.bMultiPkg, false),
-                                -1, -1, DevicePauseStreaming.PauseStreaming, emRspTimeout: 10000);
+                                -1, -1, DevicePauseStreaming.PauseStreaming, timeout_ms: 10000);
                         }
                         else
                         {
@@ -651,7 +649,7 @@ namespace RenmeRel.DataManager.StateMachine
                             int len_ptr = 0;
                             int idx_ptr = 0;
                             RenmeRel.Messages.MsgFactory.Create_GetDaughterBoardInfo(ref msg_ptr, ref len_ptr, ref idx_ptr);
-                            renmerel.EnqueueMsg(device, this.opcode, PayloadVerMan.Standard, msg_ptr, len_ptr, idx_ptr, device.ID, new AsyncModeMan(false, device.devinfo.async.bMultiPkg, false), -1, -1, DevicePauseStreaming.PauseStreaming, emRspTimeout: 10000);
+                            renmerel.EnqueueMsg(device, this.opcode, PayloadVerMan.Standard, msg_ptr, len_ptr, idx_ptr, device.ID, new AsyncModeMan(false, device.devinfo.async.bMultiPkg, false), -1, -1, DevicePauseStreaming.PauseStreaming, timeout_ms: 10000);
                         }
                         else
                         {
@@ -687,7 +685,7 @@ namespace RenmeRel.DataManager.StateMachine
 							int len_ptr = 0;
 							int idx_ptr = 0;
 							RenmeRel.Messages.MsgFactory.Create_GetLicenceArray(ref msg_ptr, ref len_ptr, ref idx_ptr);
-							renmerel.EnqueueMsg(device, this.opcode, PayloadVerMan.Standard, msg_ptr, len_ptr, idx_ptr, device.ID, new AsyncModeMan(false, device.devinfo.async.bMultiPkg, false), -1, -1, DevicePauseStreaming.PauseStreaming, emRspTimeout: 10000);
+							renmerel.EnqueueMsg(device, this.opcode, PayloadVerMan.Standard, msg_ptr, len_ptr, idx_ptr, device.ID, new AsyncModeMan(false, device.devinfo.async.bMultiPkg, false), -1, -1, DevicePauseStreaming.PauseStreaming, timeout_ms: 10000);
 						}
 						else
 						{

@@ -4,8 +4,10 @@ using System.Collections.Generic;
 using Xamarin.Forms;
 using System.Xml.Serialization;
 using XF_CoreShared;
-using XF_CoreCommon.WCommon;
+using static XF_CoreCommon.WCommon;
+using ErrorLog = XF_CoreCommon.ErrorLog;
 using XF_FWUpdaterSOLNEREX;
+using Interfaces = XF_FWUpdaterSOLNEREX.Interfaces;
 #endregion
 //Local namespaces
 namespace RenmeRel.DataManager.StateMachine
@@ -186,7 +188,7 @@ namespace RenmeRel.DataManager.StateMachine
             switch (n)
             {
                 case SwicthFWState.SendFinalize:
-                    device.StateMachine_Finalize_Init(bDoMsgBoxResult: false, bDoErasureCode: false, bExportDevcConf : false, bUpdateFWInfo: false, hWnd: ref_hWnd, opcode: opcode, bFunctCall: 1, device:device);
+                    device.StateMachine_Finalize_Init(false, false, false, false, ref_hWnd, opcode, 1, device);
             
                     break;
 
@@ -470,7 +472,7 @@ namespace RenmeRel.DataManager.StateMachine
                     device.devinfo.Inconsistent = InconsistentState.Consistent;
                 }
 
-                renmerel.FindConflictInDevice(device.devinfo);
+                renmerel.FindConflictInDevice(device.devinfo, -1);
 
                 // A device left in bootloader is no longer kept as the current device.
                 if (init_data.mode == FWSwitch.bootloader && device.IsCurrent == true)
@@ -490,7 +492,7 @@ namespace RenmeRel.DataManager.StateMachine
                     device.devinfo.Inconsistent = InconsistentState.Consistent;
                 }
 
-                renmerel.FindConflictInDevice(device.devinfo);
+                renmerel.FindConflictInDevice(device.devinfo, -1);
 
                 if (init_data.mode == FWSwitch.bootloader)
                 {

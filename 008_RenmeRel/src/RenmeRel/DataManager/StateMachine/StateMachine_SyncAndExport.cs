@@ -4,7 +4,8 @@ using Xamarin.Forms;
 using System.Xml.Serialization;
 using System.IO;
 using XF_CoreShared;
-using XF_CoreCommon.WCommon;
+using static XF_CoreCommon.WCommon;
+using ErrorLog = XF_CoreCommon.ErrorLog;
 #endregion
 //Local namespaces
 namespace RenmeRel.DataManager.StateMachine

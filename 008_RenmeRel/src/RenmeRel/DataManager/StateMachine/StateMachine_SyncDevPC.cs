@@ -1,9 +1,10 @@
 using System;
 using System.Collections.Generic;
 using XF_CoreCommon;
-using XF_CoreCommon.WCommon;
+using static XF_CoreCommon.WCommon;
+using ApplicationTab = XF_CoreCommon.ApplicationTab;
+using ErrorLog = XF_CoreCommon.ErrorLog;
 using XF_CoreShared;
-using XF_CoreShared.WShared;
 using RenmeRel.Messages;
 
 namespace RenmeRel.DataManager.StateMachine
@@ -287,7 +288,7 @@ namespace RenmeRel.DataManager.StateMachine
             // Wake-up mode jumps straight to the hardware preset states and skips the whole config
             // and data sync.
             if (mode == SyncDevPCMode.INIT_ON_WAKEUP)
-                state = (UInt32)SyncDevPCState.HWPreset_FirstEntry;
+                state = (int)SyncDevPCState.HWPreset_FirstEntry;
 
             // Messages are exchanged only with a real device or one whose DSP is incompatible. Any
             // other device goes straight to End with Success, so it is marked as synchronised
@@ -461,7 +462,7 @@ namespace RenmeRel.DataManager.StateMachine
                 int len = 0, cmd = 0;
                 MsgFactory.Create_SendCurrSelHWPreset(device.Protocol, hwpreset_curr_sel, true, false, ref data, ref len, ref cmd);
                 renmerel.EnqueueMsg(device, opcode, PayloadVerMan.Standard, data, len, cmd, device.ID,
-                    new AsyncModeMan(false, device.devinfo.async.bMultiPkg), -1, -1, DevicePauseStreaming.NONE, 5000);
+                    new AsyncModeMan(false, device.devinfo.async.bMultiPkg, false), -1, -1, DevicePauseStreaming.NONE, 5000);
             }
 
             return bSendHWPreset;

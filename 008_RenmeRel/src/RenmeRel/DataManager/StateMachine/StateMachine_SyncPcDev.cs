@@ -3,9 +3,11 @@ using RenmeRel.DataBlocks;
 using RenmeRel.Messages;
 using System.Collections.Generic;
 using XF_CoreCommon;
-using XF_CoreCommon.WCommon;
+using static XF_CoreCommon.WCommon;
+using ApplicationTab = XF_CoreCommon.ApplicationTab;
+using ErrorLog = XF_CoreCommon.ErrorLog;
+using FWType = XF_CoreCommon.FWType;
 using XF_CoreShared;
-using RenmeRel.XFormatFile;
 using System.Linq;
 
 namespace RenmeRel.DataManager.StateMachine {
@@ -1193,7 +1195,7 @@ namespace RenmeRel.DataManager.StateMachine {
 						}
 						int numModule = device.GetNumModuleFromTab(ApplicationTab.xover);
 						for (int i = 0; i < numModule; i++) {
-							XoverMap map = device.GetXoInMap(tmp_lv, i);
+							MixerMap map = device.GetXoInMap(tmp_lv, i);
 							if (map != null && map.input[chan] == true) {
 								mixers.input[i] = true;
 								mixers.mixer_val[i] = map.mixer_val[chan];

@@ -9,6 +9,8 @@ using XF_DSPComponent;
 
 using XF_CoreCommon;
 using static XF_CoreCommon.WCommon;
+using ErrorLog = XF_CoreCommon.ErrorLog;
+using FWType = XF_CoreCommon.FWType;
 using XF_CoreShared;
 using Xamarin.Forms;
 using System.Diagnostics;
@@ -991,7 +993,7 @@ ExitFct:
                         }
                         else
                         {
-                            FWSwitch switchFW = FWSwitch.AMPLIADC_to_BOOTL;
+                            switchFW = FWSwitch.AMPLIADC_to_BOOTL;
                             if (init_data.micro_len[1] > 0)
                                 switchFW = FWSwitch.AMPLIADC_to_DSP;
                             device.StateMachine_SwitchFirmware_Init(switchFW, ref_hWnd,
