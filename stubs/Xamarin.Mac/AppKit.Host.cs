@@ -56,13 +56,19 @@ namespace AppKit
 		public static void Main (string [] args)
 		{
 			var app = SharedApplication ?? throw new InvalidOperationException ("NSApplication.Init was not called");
-			app.Running = true;
 			app.BeginInvokeOnMainThread (() => app.Delegate?.DidFinishLaunching (new NSNotification ("NSApplicationDidFinishLaunchingNotification")));
 			ConsoleInput.Start (true);
-			foreach (var action in app.queue.GetConsumingEnumerable ())
-				Run (action);
+			app.Run ();
 			Console.Out.Flush ();
 			Environment.Exit (0);
+		}
+
+		// Runs the main-thread loop until the program terminates.
+		public void Run ()
+		{
+			Running = true;
+			foreach (var action in queue.GetConsumingEnumerable ())
+				Run (action);
 		}
 
 		public void BeginInvokeOnMainThread (Action action)
@@ -102,17 +108,34 @@ namespace AppKit
 		void Quit ()
 		{
 			bool hadWindows = Windows.Count > 0;
-			foreach (var window in Windows.ToArray ()) {
-				if (window.WindowShouldClose != null && !window.WindowShouldClose (window)) {
-					Console.WriteLine ("the window stays open");
+			foreach (var window in Windows.ToArray ())
+				if (!CloseWindow (window))
 					return;
-				}
-				window.Close ();
-			}
+			if (queue.IsAddingCompleted)
+				return;
 			if (hadWindows && Delegate != null && !Delegate.ApplicationShouldTerminateAfterLastWindowClosed (this)) {
 				Console.WriteLine ("the window is closed; quit again to end the program");
 				return;
 			}
+			Terminate ();
+		}
+
+		// The window asks WindowShouldClose and closes; closing the last one ends the program when
+		// the delegate says so.
+		internal bool CloseWindow (NSWindow window)
+		{
+			if (window.WindowShouldClose != null && !window.WindowShouldClose (window)) {
+				Console.WriteLine ("the window stays open");
+				return false;
+			}
+			window.Close ();
+			if (Windows.Count == 0 && Delegate != null && Delegate.ApplicationShouldTerminateAfterLastWindowClosed (this) && !queue.IsAddingCompleted)
+				Terminate ();
+			return true;
+		}
+
+		void Terminate ()
+		{
 			try {
 				Delegate?.WillTerminate (new NSNotification ("NSApplicationWillTerminateNotification"));
 			} finally {
@@ -292,6 +315,15 @@ namespace AppKit
 		}
 
 		public void Close () => NSApplication.SharedApplication?.Windows.Remove (this);
+
+		// The close button.
+		public void PerformClose (NSObject sender)
+		{
+			if (NSApplication.SharedApplication == null)
+				Close ();
+			else
+				NSApplication.SharedApplication.CloseWindow (this);
+		}
 	}
 
 	// One screen of 1440 x 900 points, the menu bar taking the top 25.

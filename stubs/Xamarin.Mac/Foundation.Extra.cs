@@ -23,6 +23,8 @@ namespace Foundation
 		}
 
 		public string Name { get; }
+
+		public static NSNotification FromName (string name, NSObject obj) => new NSNotification (name);
 	}
 
 	public enum NSSearchPathDirectory

@@ -20,7 +20,6 @@ using ApplicationTab = XF_CoreCommon.ApplicationTab;
 using DiscoveryMode = XF_CoreCommon.DiscoveryMode;
 using ErrorLog = XF_CoreCommon.ErrorLog;
 using FWType = XF_CoreCommon.FWType;
-using NetworkAdapterManager = XF_FWUpdaterSOLNEREX.DataManager.NetworkAdapterManager;
 
 namespace RenmeRel
 {
@@ -33,7 +32,7 @@ namespace RenmeRel
         public GeneralSWSettingsManager swsettings;
         public AdminSettingsManager admin;
         public MockManager mock;
-        public NetworkAdapterManager adapter;
+        public XF_FWUpdaterSOLNEREX.DataManager.NetworkAdapterManager adapter;
         public Manufacturer man;
         public LicenceManager licence;
         public ProductManager library;
@@ -158,7 +157,7 @@ namespace RenmeRel
             if (!comm.Start())
                 logman.OutDebugString("Communication core not started");
 
-            adapter = new NetworkAdapterManager(this);
+            adapter = new XF_FWUpdaterSOLNEREX.DataManager.NetworkAdapterManager(this);
         }
 
         static ApplicationTab[] BlockList(params ApplicationTab[] tabs)
