@@ -76,7 +76,8 @@ namespace Xamarin.Forms
 							continue;
 						try {
 							list.Add (Assembly.Load (AssemblyName.GetAssemblyName (dll)));
-						} catch (BadImageFormatException) {
+						} catch (Exception e) when (e is BadImageFormatException || e is FileNotFoundException) {
+							// Not a .NET library, or one the program does not list (a test library).
 						}
 					}
 					assemblies = list.ToArray ();

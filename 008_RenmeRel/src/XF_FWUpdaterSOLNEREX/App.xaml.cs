@@ -41,6 +41,8 @@ namespace XF_FWUpdaterSOLNEREX
 			bStarted = true;
 
 			renmerel = new RenmeRelApp();
+			// The languages found in the resources fill the File menu's language list.
+			renmerel.lang.Setup(DependencyService.Get<Interfaces.IResourcesHelper>()?.GetResourcesPath() ?? AppContext.BaseDirectory);
 
 			XF_FWUpdaterSOLNEREX.MainPage main = new XF_FWUpdaterSOLNEREX.MainPage();
 			renmerel.MainWin = main;
