@@ -521,12 +521,12 @@ namespace XF_FWUpdaterSOLNEREX
 			{
 				if (ShowMessageBox(this, XF_FWUpdaterSOLNEREX.Interfaces.MessageBoxType.Warning, XF_FWUpdaterSOLNEREX.Interfaces.MessageBoxButton.OKCancel, "Discovery or update is ongoing! Are you sure you want to quit the app?", null) == MessageBoxResult.Ok)
 				{
-					Environment.Exit(0);
+					System.Diagnostics.Process.GetCurrentProcess().Kill();
 				}
 			}
 			else
 			{
-				Environment.Exit(0);
+				System.Diagnostics.Process.GetCurrentProcess().Kill();
 			}
 		}
 
