@@ -42,7 +42,7 @@ namespace Foundation
 		// The user's Library folder is "Library" in the home folder, as on the Mac.
 		public static string [] GetDirectories (NSSearchPathDirectory directory, NSSearchPathDomain domainMask, bool expandTilde = true)
 		{
-			string home = Environment.GetFolderPath (Environment.SpecialFolder.UserProfile);
+			string home = Environment.GetFolderPath (Environment.SpecialFolder.UserProfile, Environment.SpecialFolderOption.DoNotVerify);
 			return new [] { expandTilde ? Path.Combine (home, "Library") : "~/Library" };
 		}
 	}

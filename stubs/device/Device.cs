@@ -13,7 +13,7 @@ using ProtocolType = System.Net.Sockets.ProtocolType;
 
 namespace SolnerexDevice
 {
-	public class Device
+	public partial class Device
 	{
 		public ulong SN;
 		public string Name;
@@ -21,10 +21,9 @@ namespace SolnerexDevice
 		public int FWRev = 100;
 		public short FWType = 6;
 		public int ManID;
-		public bool DHCP;
-		// Replies to GET requests, by request opcode (reply payload, its opcode first). Any other
-		// request is acknowledged with MISC_RCVD_ACKOK.
-		public readonly Dictionary<int, byte []> Replies = new Dictionary<int, byte []> ();
+		public bool DHCP = true;
+		public byte ID;                 // device ID on the bus: the last byte of its address
+		public int NumIn = 2, NumOut = 2;
 		public event Action<byte []> RequestReceived;
 
 		Socket multicast, unicast;
@@ -36,6 +35,7 @@ namespace SolnerexDevice
 			SN = sn;
 			Name = name;
 			IP = ip;
+			ID = ip.GetAddressBytes () [3];
 			ManID = WCommon.MANID.SOLNEREX;
 		}
 
@@ -137,8 +137,7 @@ namespace SolnerexDevice
 				var name = new byte [13];
 				Encoding.ASCII.GetBytes (Name, 0, Math.Min (Name.Length, name.Length), name, 0);
 				p.AddRange (name);
-				p.AddRange (new byte [] { 0x02, 0x50 });
-				p.AddRange (BitConverter.GetBytes ((uint) SN));
+				p.AddRange (MAC);
 			} else if (req [0] == op.BROADCAST_SET_ETHINFO && req.Length > 21 && BitConverter.ToUInt64 (req, 1) == SN) {
 				// It keeps its address (the one it listens on) and takes the DHCP flag.
 				DHCP = (req [21] & 1) == 1;
@@ -218,9 +217,7 @@ namespace SolnerexDevice
 						request.Clear ();
 						Console.WriteLine ("{0}: tcp request 0x{1:X2} ({2} bytes)", Name, req [0], req.Length);
 						RequestReceived?.Invoke (req);
-						if (!Replies.TryGetValue (req [0], out var reply))
-							reply = new [] { (byte) op.MISC_RCVD_ACKOK };
-						SendReply (s, pc, me, reply, hl);
+						SendReply (s, pc, me, Reply (req) ?? new [] { (byte) op.MISC_RCVD_ACKOK }, hl);
 					}
 				} catch (Exception ex) when (ex is System.IO.IOException || ex is SocketException || ex is ObjectDisposedException) {
 				}
