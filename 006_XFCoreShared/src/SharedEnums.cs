@@ -72,7 +72,6 @@ namespace XF_CoreShared
         INCONSISTENT_MISALIGNADMIN,
         INCONSISTENT_OLDREVFW,
         INCONSISTENT_REVTOOLOWAPP,
-        INCONSISTENT_BOOTLOADER,
         INCONSISTENT_NUMPIN_DIFF,
         INCONSISTENT_UNKNOWN_FW,
         INCONSISTENT_UNKNOWN,
@@ -84,6 +83,7 @@ namespace XF_CoreShared
         NoConnection = ConnectionLost,
         Rescue = RescueMode,
         bootloader_mode = RescueMode,
+        INCONSISTENT_BOOTLOADER = RescueMode,
         Fast = FastDiscovery,
         INCONSISTENT_MISALIGHW = INCONSISTENT_MISALIGNHW,
     }

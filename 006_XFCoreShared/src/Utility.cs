@@ -411,10 +411,13 @@ namespace XF_CoreShared
 
         /// <summary>
         /// Fills buf with at most len characters of str in the 2-byte TCHAR form the files use:
-        /// each character as two chars, low byte first. The rest of buf is cleared.
+        /// each character as two chars, low byte first. The rest of buf is cleared; a buf too short
+        /// for len characters is replaced.
         /// </summary>
         public static void String2TCHAR(string str, int len, ref char[] buf)
         {
+            if (buf == null || buf.Length < 2 * len)
+                buf = new char[2 * len];
             Array.Clear(buf, 0, buf.Length);
             if (str == null) return;
             for (int i = 0; i < len && i < str.Length && 2 * i + 1 < buf.Length; i++)

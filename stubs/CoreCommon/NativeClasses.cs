@@ -80,11 +80,11 @@ namespace CoreCommon
 			case "MsgFactoryWrap.Create_SendRecordFirmware:::::::::::": {
 				var data = Data (a [6]);
 				int len = Math.Min ((int) a [7], data.Length);
-				var fields = new List<byte> { (byte) a [0] };
-				fields.AddRange (BitConverter.GetBytes ((int) a [1]));
-				fields.Add ((byte) a [2]);
+				var fields = new List<byte> { (byte) a [1] };
+				fields.AddRange (BitConverter.GetBytes ((int) a [2]));
 				fields.Add ((byte) a [3]);
-				fields.Add ((byte) ((byte) a [4] != 0 ? 1 : 0));
+				fields.Add ((byte) a [4]);
+				fields.Add ((byte) ((byte) a [5] != 0 ? 1 : 0));
 				fields.AddRange (BitConverter.GetBytes ((ushort) len));
 				fields.AddRange (new ArraySegment<byte> (data, 0, len));
 				return Request ((IntPtr*) a [8], (int*) a [9], (int*) a [10], 1, Op ("MISC_SEND_RECORDFW"), fields.ToArray ());

@@ -15,6 +15,7 @@ namespace SolnerexDevice
 			var op = WCommon.DevOpcode;
 			var len = WCommon.LenRcvd;
 			int code = req [0];
+			if (ParamsReply (req) is byte [] reply) return reply;
 			if (code == op.DEVINFO_GET_FWINFO)
 				return FWInfo (New (len.DEVINFO_ACK_FWINFO, op.DEVINFO_ACK_FWINFO));
 			if (code == op.DEVINFO_GET_BOARDINFO)
@@ -59,6 +60,12 @@ namespace SolnerexDevice
 			}
 			if (code == op.SECONDARY_MSG_SET && req.Length > 1)
 				return Secondary (req [1]);
+			if (code == op.MISC_SEND_RECORDFW)
+				return Record (req);
+			if (code == op.MISC_SET_BOARDID)
+				return BoardIDName (req);
+			if (code == op.MISC_SET_FWMODE)
+				return FWMode (req);
 			return null;
 		}
 
@@ -120,6 +127,7 @@ namespace SolnerexDevice
 			r [2] = 1;
 			r [3] = (byte) NumIn;
 			r [4] = (byte) NumOut;
+			r [6] = MCUModel;
 			r [9] = 0x04;
 			BitConverter.GetBytes (SN).CopyTo (r, 11);
 			BitConverter.GetBytes ((ushort) ManID).CopyTo (r, 19);

@@ -1,0 +1,127 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Text;
+using RenmeRel;
+using Xamarin.Forms;
+using Xunit;
+using XF_FWUpdaterSOLNEREX;
+
+// The App, its communication core (fixed ports) and HOME are per process: one test at a time.
+[assembly: CollectionBehavior (DisableTestParallelization = true)]
+
+namespace RenmeRel.Tests
+{
+	public class FirmwareUpdateTests
+	{
+		// A firmware file as StateMachine_UpdateFirmware reads it: header text, checksum of the rest,
+		// file revision, program revision, no admin device, DSP image length, firmware version and
+		// type, any bootloader; header checks and board info left to the board ("any": 0xFF) up to
+		// the board info at 4100, and the DSP image as HEX records.
+		static byte [] FirmwareFile (uint revision, int type, string records)
+		{
+			var d = new List<byte> ();
+			void Int (int v) => d.AddRange (BitConverter.GetBytes (v));
+			Int (0);                            // checksum, below
+			Int (1); Int (1); d.Add (0);
+			Int (0); Int (records.Length); Int (0); Int (0);
+			Int (1); Int (0); Int (0); Int ((int) revision);
+			Int (type); Int (0); Int (-1); Int (-1); Int (-1); Int (-1);
+			Int (-1); Int (-1);
+			while (d.Count < 4100 + 71)         // board info: fixed fields and GPIO pins "any"
+				d.Add (0xFF);
+			d [4100 + 35] = 0x40;               // Ethernet only
+			d [4101 + 35] = d [4102 + 35] = d [4103 + 35] = 0;
+			while (d.Count < 4100 + 4096)
+				d.Add (0);
+			d.AddRange (Encoding.ASCII.GetBytes (records));
+			var all = d.ToArray ();
+			BitConverter.GetBytes (all.Skip (4).Sum (b => (int) b)).CopyTo (all, 0);
+			return Encoding.ASCII.GetBytes ("NUCOREOEMSPEAKER_FWFILE").Concat (all).ToArray ();
+		}
+
+		static string HexRecord (int address, int type, params byte [] data)
+		{
+			var bytes = new List<byte> { (byte) data.Length, (byte) (address >> 8), (byte) address, (byte) type };
+			bytes.AddRange (data);
+			bytes.Add ((byte) -bytes.Sum (b => b));
+			return ":" + string.Concat (bytes.Select (b => b.ToString ("X2"))) + "\r\n";
+		}
+
+		static readonly string Records = HexRecord (0, 0, 1, 2, 3, 4) + HexRecord (4, 0, 5, 6, 7, 8) + HexRecord (0, 1);
+
+		// The program's settings folder under a fresh HOME (its address set to loopback), the
+		// main thread the test pumps, and a firmware file 1.0.0.121 in HOME.
+		static MainLoop SetUp (out string appdata, out string fwfile)
+		{
+			string home = Path.Combine (Path.GetTempPath (), "RenmeRel.Tests." + Guid.NewGuid ().ToString ("N"));
+			Directory.CreateDirectory (home);
+			Environment.SetEnvironmentVariable ("HOME", home);
+
+			Forms.Init ();
+			appdata = Path.Combine (DependencyService.Get<XF_FWUpdaterSOLNEREX.Interfaces.IPath> ().getLibraryPath (), "SOLNEREX", "Updater");
+			Directory.CreateDirectory (appdata);
+			File.WriteAllText (Path.Combine (appdata, "settings.xml"),
+				"<?xml version=\"1.0\"?>\n<renleRelSettings>\n  <Network IPAdapter=\"127.0.0.1\" Adapter=\"\" />\n</renleRelSettings>\n");
+			var loop = new MainLoop (Device.PlatformServices);
+			Device.PlatformServices = loop;
+			fwfile = Path.Combine (home, "amp.fw");
+			File.WriteAllBytes (fwfile, FirmwareFile (121, (int) XF_CoreCommon.FWType.SOLNEREX_Spk, Records));
+			return loop;
+		}
+
+		// Jobs 6 and 5 as a user runs them against a device stand-in on 127.0.0.8: discovery, a left
+		// click on the device's row, BTN_loadfile and the firmware file's path typed in the open
+		// panel; the device gets the records and the row ends updated. Then BTN_updfw with the file
+		// in the firmware library.
+		[Fact]
+		public void LoadedFirmwareFileReachesTheDevice ()
+		{
+			var loop = SetUp (out _, out string fwfile);
+			var dev = new SolnerexDevice.Device (0x5A0008, "AMP-FW", IPAddress.Parse ("127.0.0.8")) { FWRev = 120 };
+			dev.Start ();
+			var stdin = Console.In;
+			try {
+				var app = new App ();
+				Application.SetCurrentApplication (app);
+				app.SendStart ();
+				var main = Assert.IsType<XF_FWUpdaterSOLNEREX.MainPage> (app.MainPage);
+				main.FindByName<Button> ("BTN_discovery").SendClicked ();
+				DeviceElemInfo row = null;
+				Assert.True (loop.RunUntil (() => (row = main.ViewModel.DevList.FirstOrDefault (d => d.SN == dev.SN)) != null
+					&& row.Status != DeviceElemInfo.StatusStringEnum.check_upd, TimeSpan.FromSeconds (60)), "device not listed");
+
+				main.ViewModel.GridDevice_LeftClickedCommand.Execute (new XF_FWUpdaterSOLNEREX.CustomControls.CustomClickedEventArgs { param = row });
+				Assert.Same (row.device, app.renmerel.CurrentDevice);
+
+				Console.SetIn (new StringReader (fwfile + "\n"));
+				main.FindByName<Button> ("BTN_loadfile").SendClicked ();
+				Assert.True (loop.RunUntil (() => row.Status != DeviceElemInfo.StatusStringEnum.updating
+					&& !app.renmerel.updfw_list.Contains (row.device), TimeSpan.FromSeconds (60)), "update did not end");
+
+				Assert.Equal (DeviceElemInfo.StatusStringEnum.updated, row.Status);
+				lock (dev.ReceivedRecords) {
+					Assert.NotEmpty (dev.ReceivedRecords);
+					Assert.Equal (new byte [] { 1, 2, 3, 4, 5, 6, 7, 8 }, dev.ReceivedRecords [0].Data);
+					Assert.Equal (1, dev.ReceivedRecords.Last ().Type);
+					dev.ReceivedRecords.Clear ();
+				}
+
+				// Job 5: the firmware library holds a newer firmware, which BTN_updfw flashes.
+				File.Copy (fwfile, Path.Combine (app.renmerel.fwlib_path, "amp.fw"));
+				main.FindByName<Button> ("BTN_updfw").SendClicked ();
+				Assert.Equal (DeviceElemInfo.StatusStringEnum.updating, row.Status);
+				Assert.True (loop.RunUntil (() => row.Status != DeviceElemInfo.StatusStringEnum.updating
+					&& !app.renmerel.updfw_list.Contains (row.device), TimeSpan.FromSeconds (60)), "update from the library did not end");
+				Assert.NotEqual (DeviceElemInfo.StatusStringEnum.error, row.Status);
+				lock (dev.ReceivedRecords)
+					Assert.Equal (2, dev.ReceivedRecords.Count);
+			} finally {
+				Console.SetIn (stdin);
+				dev.Stop ();
+			}
+		}
+	}
+}
