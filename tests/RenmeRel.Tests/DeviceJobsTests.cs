@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -7,51 +6,15 @@ using RenmeRel;
 using Xamarin.Forms;
 using Xamarin.Forms.Internals;
 using Xunit;
-using Xunit.Abstractions;
 using XF_FWUpdaterSOLNEREX;
 using XF_FWUpdaterSOLNEREX.CustomControls;
 
-[assembly: TestCollectionOrderer ("RenmeRel.Tests.DiscoveryFirst", "RenmeRel.Tests")]
-
 namespace RenmeRel.Tests
 {
-	// The settings folder and firmware library (LogManager) are the first App's for the whole
-	// process, and DiscoveryTests checks them against its own HOME: it runs first, the others by
-	// name, in the same order every run.
-	public class DiscoveryFirst : ITestCollectionOrderer
-	{
-		public IEnumerable<ITestCollection> OrderTestCollections (IEnumerable<ITestCollection> collections)
-			=> collections.OrderBy (c => c.DisplayName.EndsWith ("." + nameof (DiscoveryTests)) ? 0 : 1).ThenBy (c => c.DisplayName, StringComparer.Ordinal);
-	}
-
 	// Jobs 2, 3, 4 and 9 as a user runs them on the main page, against device stand-ins on
 	// 127.0.0.3x: the row clicks go through the commands the row template binds.
 	public class DeviceJobsTests
 	{
-		// A fresh HOME with the loopback adapter setting, and the main loop.
-		static MainLoop Init ()
-		{
-			string home = Path.Combine (Path.GetTempPath (), "RenmeRel.Tests." + Guid.NewGuid ().ToString ("N"));
-			Directory.CreateDirectory (home);
-			Environment.SetEnvironmentVariable ("HOME", home);
-			Forms.Init ();
-			string appdata = Path.Combine (DependencyService.Get<XF_FWUpdaterSOLNEREX.Interfaces.IPath> ().getLibraryPath (), "SOLNEREX", "Updater");
-			Directory.CreateDirectory (appdata);
-			File.WriteAllText (Path.Combine (appdata, "settings.xml"),
-				"<?xml version=\"1.0\"?>\n<renleRelSettings>\n  <Network IPAdapter=\"127.0.0.1\" Adapter=\"\" />\n</renleRelSettings>\n");
-			var loop = new MainLoop (Device.PlatformServices);
-			Device.PlatformServices = loop;
-			return loop;
-		}
-
-		static App Open ()
-		{
-			var app = new App ();
-			Application.SetCurrentApplication (app);
-			app.SendStart ();
-			return app;
-		}
-
 		// Discovery from BTN_discovery until every device is listed and checked.
 		static DeviceElemInfo [] Discover (App app, MainLoop loop, params SolnerexDevice.Device [] devs)
 		{
@@ -80,11 +43,11 @@ namespace RenmeRel.Tests
 		[Fact]
 		public void CloseStopsDiscovery ()
 		{
-			var loop = Init ();
+			var loop = TestHome.Loop ();
 			var dev = new SolnerexDevice.Device (0x5A0031, "AMP-STOP", IPAddress.Parse ("127.0.0.31"));
 			dev.Start ();
 			try {
-				var app = Open ();
+				var app = TestHome.Open ();
 				var main = (MainPage) app.MainPage;
 				main.FindByName<Button> ("BTN_discovery").SendClicked ();
 				Assert.True (main.ViewModel.IsWaitbarVisible);
@@ -102,13 +65,13 @@ namespace RenmeRel.Tests
 		[Fact]
 		public void LeftClickSelectsTheRowsDevice ()
 		{
-			var loop = Init ();
+			var loop = TestHome.Loop ();
 			var one = new SolnerexDevice.Device (0x5A0032, "AMP-ONE", IPAddress.Parse ("127.0.0.32"));
 			var two = new SolnerexDevice.Device (0x5A0033, "AMP-TWO", IPAddress.Parse ("127.0.0.33"));
 			one.Start ();
 			two.Start ();
 			try {
-				var app = Open ();
+				var app = TestHome.Open ();
 				var main = (MainPage) app.MainPage;
 				var rows = Discover (app, loop, one, two);
 				var other = rows.First (r => r.device != app.renmerel.CurrentDevice);
@@ -126,12 +89,12 @@ namespace RenmeRel.Tests
 		[Fact]
 		public void RightClickMenuFindsNewerFirmwareInTheLibrary ()
 		{
-			var loop = Init ();
+			var loop = TestHome.Loop ();
 			var dev = new SolnerexDevice.Device (0x5A0034, "AMP-LIB", IPAddress.Parse ("127.0.0.34")) { FWRev = 150 };
 			string fw = null;
 			dev.Start ();
 			try {
-				var app = Open ();
+				var app = TestHome.Open ();
 				var main = (MainPage) app.MainPage;
 				var row = Discover (app, loop, dev) [0];
 				Assert.Equal (DeviceElemInfo.StatusStringEnum.update_NOT_avail, row.Status);
@@ -170,11 +133,11 @@ namespace RenmeRel.Tests
 		[Fact]
 		public void StandbySwitchReachesTheDevice ()
 		{
-			var loop = Init ();
+			var loop = TestHome.Loop ();
 			var dev = new SolnerexDevice.Device (0x5A0035, "AMP-SBY", IPAddress.Parse ("127.0.0.35")) { FWRev = 250 };
 			dev.Start ();
 			try {
-				var app = Open ();
+				var app = TestHome.Open ();
 				var main = (MainPage) app.MainPage;
 				var row = Discover (app, loop, dev) [0];
 				LeftClick (main, row);

@@ -9,9 +9,6 @@ using Xamarin.Forms;
 using Xunit;
 using XF_FWUpdaterSOLNEREX;
 
-// The App, its communication core (fixed ports) and HOME are per process: one test at a time.
-[assembly: CollectionBehavior (DisableTestParallelization = true)]
-
 namespace RenmeRel.Tests
 {
 	public class FirmwareUpdateTests
@@ -52,26 +49,6 @@ namespace RenmeRel.Tests
 
 		static readonly string Records = HexRecord (0, 0, 1, 2, 3, 4) + HexRecord (4, 0, 5, 6, 7, 8) + HexRecord (0, 1);
 
-		// The program's settings folder under a fresh HOME (its address set to loopback), the
-		// main thread the test pumps, and a firmware file 1.0.0.121 in HOME.
-		static MainLoop SetUp (out string appdata, out string fwfile)
-		{
-			string home = Path.Combine (Path.GetTempPath (), "RenmeRel.Tests." + Guid.NewGuid ().ToString ("N"));
-			Directory.CreateDirectory (home);
-			Environment.SetEnvironmentVariable ("HOME", home);
-
-			Forms.Init ();
-			appdata = Path.Combine (DependencyService.Get<XF_FWUpdaterSOLNEREX.Interfaces.IPath> ().getLibraryPath (), "SOLNEREX", "Updater");
-			Directory.CreateDirectory (appdata);
-			File.WriteAllText (Path.Combine (appdata, "settings.xml"),
-				"<?xml version=\"1.0\"?>\n<renleRelSettings>\n  <Network IPAdapter=\"127.0.0.1\" Adapter=\"\" />\n</renleRelSettings>\n");
-			var loop = new MainLoop (Device.PlatformServices);
-			Device.PlatformServices = loop;
-			fwfile = Path.Combine (home, "amp.fw");
-			File.WriteAllBytes (fwfile, FirmwareFile (121, (int) XF_CoreCommon.FWType.SOLNEREX_Spk, Records));
-			return loop;
-		}
-
 		// Jobs 6 and 5 as a user runs them against a device stand-in on 127.0.0.8: discovery, a left
 		// click on the device's row, BTN_loadfile and the firmware file's path typed in the open
 		// panel; the device gets the records and the row ends updated. Then BTN_updfw with the file
@@ -79,14 +56,15 @@ namespace RenmeRel.Tests
 		[Fact]
 		public void LoadedFirmwareFileReachesTheDevice ()
 		{
-			var loop = SetUp (out _, out string fwfile);
+			var loop = TestHome.Loop ();
+			// A firmware file 1.0.0.121 in HOME.
+			string fwfile = Path.Combine (TestHome.Home, "amp.fw"), libfile = null;
+			File.WriteAllBytes (fwfile, FirmwareFile (121, (int) XF_CoreCommon.FWType.SOLNEREX_Spk, Records));
 			var dev = new SolnerexDevice.Device (0x5A0008, "AMP-FW", IPAddress.Parse ("127.0.0.8")) { FWRev = 120 };
 			dev.Start ();
 			var stdin = Console.In;
 			try {
-				var app = new App ();
-				Application.SetCurrentApplication (app);
-				app.SendStart ();
+				var app = TestHome.Open ();
 				var main = Assert.IsType<XF_FWUpdaterSOLNEREX.MainPage> (app.MainPage);
 				main.FindByName<Button> ("BTN_discovery").SendClicked ();
 				DeviceElemInfo row = null;
@@ -110,7 +88,8 @@ namespace RenmeRel.Tests
 				}
 
 				// Job 5: the firmware library holds a newer firmware, which BTN_updfw flashes.
-				File.Copy (fwfile, Path.Combine (app.renmerel.fwlib_path, "amp.fw"));
+				libfile = Path.Combine (app.renmerel.fwlib_path, "amp.fw");
+				File.Copy (fwfile, libfile);
 				main.FindByName<Button> ("BTN_updfw").SendClicked ();
 				Assert.Equal (DeviceElemInfo.StatusStringEnum.updating, row.Status);
 				Assert.True (loop.RunUntil (() => row.Status != DeviceElemInfo.StatusStringEnum.updating
@@ -121,6 +100,10 @@ namespace RenmeRel.Tests
 			} finally {
 				Console.SetIn (stdin);
 				dev.Stop ();
+				// The library folder is the process's: later tests must not find these files.
+				File.Delete (fwfile);
+				if (libfile != null)
+					File.Delete (libfile);
 			}
 		}
 	}
