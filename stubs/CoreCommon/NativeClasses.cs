@@ -136,10 +136,7 @@ namespace CoreCommon
 			msg [2] = (byte) len;
 			msg [3] = (byte) (proto == ProtocolType.HighLevel ? (len >> 8) & 0x07 : iPkg);
 			msg [4] = (byte) ((first ? 0x08 : 0) | (proto == ProtocolType.HighLevel ? 0x04 : 0) | ((iPkg >> 8) & 0x07));
-			int sum = 0;
-			for (int i = 0; i < HeaderSize; i++)
-				sum += (msg [i] & 0x0F) + (i < HeaderSize - 1 ? msg [i] >> 4 : 0);
-			msg [4] |= (byte) ((sum & 0x0F) << 4);
+			msg [4] |= (byte) (HeaderSum (msg) << 4);
 			byte check = 0;
 			for (int i = 0; i < size; i++)
 				check += msg [HeaderSize + i] = data [i];
@@ -147,18 +144,25 @@ namespace CoreCommon
 			return msg;
 		}
 
-		// The payload of a framed packet, or null when the frame does not check.
-		static byte [] Payload (byte [] msg, int len)
+		// The 4-bit sum of the header's nibbles, all but the high one of byte 4, which holds it.
+		static int HeaderSum (byte [] msg)
 		{
-			len = Math.Min (len, msg.Length);
-			if (len < HeaderSize + 2)
-				return null;
 			int sum = 0;
 			for (int i = 0; i < HeaderSize; i++)
 				sum += (msg [i] & 0x0F) + (i < HeaderSize - 1 ? msg [i] >> 4 : 0);
-			if ((sum & 0x0F) != msg [4] >> 4)
+			return sum & 0x0F;
+		}
+
+		public static bool IsHighLevel (byte [] header) => ((header [4] >> 2) & 1) == 1;
+		public static int PayloadSize (byte [] header) => header [2] + 1 + (IsHighLevel (header) ? (header [3] & 0x07) << 8 : 0);
+
+		// The payload of a framed packet, or null when the frame does not check.
+		public static byte [] Payload (byte [] msg, int len)
+		{
+			len = Math.Min (len, msg.Length);
+			if (len < HeaderSize + 2 || HeaderSum (msg) != msg [4] >> 4)
 				return null;
-			int size = msg [2] + 1 + (((msg [4] >> 2) & 1) == 1 ? (msg [3] & 0x07) << 8 : 0);
+			int size = PayloadSize (msg);
 			if (HeaderSize + size + 1 > len)
 				return null;
 			byte check = 0;

@@ -8,6 +8,7 @@ using System.Net;
 using System.Net.Sockets;
 using System.Text;
 using System.Threading;
+using CoreCommon;
 using XF_CoreCommon;
 using ProtocolType = System.Net.Sockets.ProtocolType;
 
@@ -66,29 +67,6 @@ namespace SolnerexDevice
 
 		static void Run (ThreadStart loop) => new Thread (loop) { IsBackground = true }.Start ();
 
-		// The payload of a framed packet, or null when the frame does not check.
-		static byte [] Payload (byte [] msg, int len)
-		{
-			int header = WCommon.CommonDef.SIZEOFHEADER;
-			if (len < header + 2)
-				return null;
-			int sum = 0;
-			for (int i = 0; i < header; i++)
-				sum += (msg [i] & 0x0F) + (i < header - 1 ? msg [i] >> 4 : 0);
-			if ((sum & 0x0F) != msg [4] >> 4)
-				return null;
-			int size = PayloadSize (msg);
-			if (header + size + 1 > len)
-				return null;
-			byte check = 0;
-			for (int i = 0; i < size; i++)
-				check += msg [header + i];
-			return check == msg [header + size] ? new ArraySegment<byte> (msg, header, size).ToArray () : null;
-		}
-
-		static bool IsHighLevel (byte [] header) => ((header [4] >> 2) & 1) == 1;
-		static int PayloadSize (byte [] header) => header [2] + 1 + (IsHighLevel (header) ? (header [3] & 0x07) << 8 : 0);
-
 		static byte [] Frame (byte dst, byte src, byte [] payload, int index, bool first, bool highLevel)
 		{
 			CommonMsgWrapper.MsgFactoryWrap.CreateCompleteMessagePacket (dst, src, payload, payload.Length, index, first,
@@ -108,7 +86,7 @@ namespace SolnerexDevice
 					return;
 				}
 				try {
-					var reply = Answer (Payload (buf, n));
+					var reply = Answer (NativeClasses.Payload (buf, n));
 					if (reply != null)
 						unicast.SendTo (Frame ((byte) WCommon.Addresses.PC_ADDRESS, buf [0], reply, 0, true, false), from);
 				} catch (Exception ex) {
@@ -178,13 +156,13 @@ namespace SolnerexDevice
 			header = new byte [WCommon.CommonDef.SIZEOFHEADER];
 			if (!ReadAll (s, header, header.Length))
 				return null;
-			var rest = new byte [PayloadSize (header) + 1];
+			var rest = new byte [NativeClasses.PayloadSize (header) + 1];
 			if (!ReadAll (s, rest, rest.Length))
 				return null;
 			var msg = new byte [header.Length + rest.Length];
 			header.CopyTo (msg, 0);
 			rest.CopyTo (msg, header.Length);
-			return Payload (msg, msg.Length) ?? new byte [0];
+			return NativeClasses.Payload (msg, msg.Length) ?? new byte [0];
 		}
 
 		// Requests come as a countdown series of packets (index 0 last); each earlier packet gets an
@@ -201,7 +179,7 @@ namespace SolnerexDevice
 						if (payload == null)
 							return;
 						byte pc = h [1], me = h [0];
-						bool hl = IsHighLevel (h);
+						bool hl = NativeClasses.IsHighLevel (h);
 						int index = hl ? 0 : h [3] + ((h [4] & 0x07) << 8);
 						if (payload.Length == 0) {
 							s.Write (Frame (pc, me, new [] { (byte) op.MISC_RCVD_ACKERR }, 0, true, hl));
