@@ -144,17 +144,6 @@ namespace RenmeRel
 		}
 	}
 
-	public static class RevChangeExt
-	{
-		/// <summary>
-		/// Firmware revision from which the RevChange value given applies.
-		/// </summary>
-		public static uint GetFWRevChange(this int rev)
-		{
-			return XF_CoreCommon.WCommon.CommonDef.GetFWRevChange(rev);
-		}
-	}
-
 	public partial class RenmeRelApp
 	{
 		/// <summary>
