@@ -14,7 +14,7 @@ namespace PrisaRa.Tests
 {
 	public class ControlTests
 	{
-		public ControlTests () => TestPlatform.Init ();
+		public ControlTests () => Forms.Init ();
 
 		static IEnumerable<Element> Tree (Element e) => new [] { e }.Concat (((IElementController) e).LogicalChildren.SelectMany (Tree));
 		static IEnumerable<SKCanvasView> Canvases (Element e) => Tree (e).OfType<SKCanvasView> ();
