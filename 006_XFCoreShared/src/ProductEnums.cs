@@ -80,22 +80,11 @@ namespace XF_CoreShared
 
     /// <summary>
     /// Requests to the firmware and serial-number database server. Order matters: requests from
-    /// ServerMsg_HWFix on go to the external database.
+    /// ServerMsg_HWFix on go to the external database, among them those whose callers check the
+    /// external server first (configuration, HW-fix, speaker serial and manufacturing test).
     /// </summary>
     public enum ServerMsgType
     {
-        GET_FIRFILEDATA,
-        GET_FIRFILENAME,
-        GET_SN_TAG,
-        GetDeviceConf,
-        GetHWFix,
-        HasDeviceInfo,
-        INSERT_TRANSFER_LOG,
-        InsertDB_ManTest,
-        Net_Device_Query_HWFix_Revision,
-        ReqGetUploadConf,
-        ReqUploadConf,
-        SELECT_TAG,
         ServerMsg_CHECKMAC,
         ServerMsg_CHECKMAC2,
         ServerMsg_CHECKSERIAL,
@@ -133,6 +122,18 @@ namespace XF_CoreShared
         ServerMsg_HWFix_SetSpk,
         ServerMsg_HWFix_TYPE,
         ServerMsg_HWFix_UnSetSpk,
+        GET_FIRFILEDATA,
+        GET_FIRFILENAME,
+        GET_SN_TAG,
+        GetDeviceConf,
+        GetHWFix,
+        HasDeviceInfo,
+        INSERT_TRANSFER_LOG,
+        InsertDB_ManTest,
+        Net_Device_Query_HWFix_Revision,
+        ReqGetUploadConf,
+        ReqUploadConf,
+        SELECT_TAG,
     }
 
     /// <summary>

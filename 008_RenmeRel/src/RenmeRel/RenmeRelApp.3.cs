@@ -225,6 +225,7 @@ namespace RenmeRel
                     }
 
                 case ServerMsgType.ServerMsg_HWFix_SetSpk:
+                case ServerMsgType.GET_SN_TAG:
                     {
                         string spk = (indata as object[])[0] as string;
                         url += "&loudspeaker=" + spk;
@@ -310,6 +311,12 @@ namespace RenmeRel
                 case ServerMsgType.ServerMsg_GETSERIAL:
                 case ServerMsgType.ServerMsg_GETMAC2:
                 case ServerMsgType.ServerMsg_GETDATABASEBYSN_ALLDATABASE:
+                case ServerMsgType.Net_Device_Query_HWFix_Revision:
+                case ServerMsgType.GetHWFix:
+                case ServerMsgType.ReqGetUploadConf:
+                case ServerMsgType.HasDeviceInfo:
+                case ServerMsgType.GET_FIRFILENAME:
+                case ServerMsgType.SELECT_TAG:
                     {
                         string pn = (indata as object[])[0] as string;
                         url += "&serial=" + pn;
@@ -318,6 +325,8 @@ namespace RenmeRel
 
                 case ServerMsgType.ServerMsg_HWFix_ID:
                 case ServerMsgType.ServerMsg_GETACTUALRIGSERIAL:
+                case ServerMsgType.GetDeviceConf:
+                case ServerMsgType.GET_FIRFILEDATA:
                     {
                         bReadByte = true;
                         string pn = (indata as object[])[0] as string;
@@ -343,6 +352,7 @@ namespace RenmeRel
                         break;
                     }
                 case ServerMsgType.ServerMsg_GET_INFO7_DELTHISRIG:
+                case ServerMsgType.INSERT_TRANSFER_LOG:
                     {
                         object[] dataarr = indata as object[];
                         string pn = dataarr[0] as string;
@@ -350,6 +360,14 @@ namespace RenmeRel
 
                         url += "&serial=" + pn;
                         url += "&loudspeaker=" + spk;
+                        break;
+                    }
+                case ServerMsgType.InsertDB_ManTest:
+                    {
+                        object[] dataarr = indata as object[];
+                        url += "&serial=" + (dataarr[0] as string);
+                        url += "&type=" + ((int)dataarr[1]).ToString();
+                        url += "&fw=" + (dataarr[2] as string);
                         break;
                     }
 
@@ -460,6 +478,8 @@ namespace RenmeRel
 
                 case ServerMsgType.ServerMsg_DELTHISRIG:
                 case ServerMsgType.ServerMsg_GET_INFO7_DELTHISRIG:
+                case ServerMsgType.INSERT_TRANSFER_LOG:
+                case ServerMsgType.InsertDB_ManTest:
                     {
                         if (result == "TRUE") retcode = ErrorLog.Success;
                         break;
@@ -520,6 +540,11 @@ namespace RenmeRel
                 case ServerMsgType.ServerMsg_HWFix_UnSetSpk:
                 case ServerMsgType.ServerMsg_CTS:
                 case ServerMsgType.ServerMsg_GETVERSIONTEXT:
+                case ServerMsgType.Net_Device_Query_HWFix_Revision:
+                case ServerMsgType.GetHWFix:
+                case ServerMsgType.GET_SN_TAG:
+                case ServerMsgType.SELECT_TAG:
+                case ServerMsgType.GET_FIRFILENAME:
                     {
                         outdata = result;
                         retcode = ErrorLog.Success;
@@ -530,6 +555,21 @@ namespace RenmeRel
                 case ServerMsgType.ServerMsg_GETACTUALRIGSERIAL:
                     {
                         retcode = ErrorLog.Success;
+                        break;
+                    }
+
+                case ServerMsgType.GetDeviceConf:
+                case ServerMsgType.GET_FIRFILEDATA:
+                    {
+                        if (outvect.Length > 0) retcode = ErrorLog.Success;
+                        break;
+                    }
+
+                case ServerMsgType.ReqGetUploadConf:
+                case ServerMsgType.HasDeviceInfo:
+                    {
+                        if (result == "1") retcode = ErrorLog.Success;
+                        else if (result == "0") retcode = ErrorLog.NoData;
                         break;
                     }
 
