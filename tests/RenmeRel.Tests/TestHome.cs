@@ -27,11 +27,21 @@ namespace RenmeRel.Tests
 			Environment.SetEnvironmentVariable ("HOME", Home);
 			Forms.Init ();
 			// The settings folder as the program finds it (its Library folder, under HOME).
-			string appdata = Path.Combine (DependencyService.Get<XF_FWUpdaterSOLNEREX.Interfaces.IPath> ().getLibraryPath (), "SOLNEREX", "Updater");
-			Directory.CreateDirectory (appdata);
-			File.WriteAllText (Path.Combine (appdata, "settings.xml"),
-				"<?xml version=\"1.0\"?>\n<renleRelSettings>\n  <Network IPAdapter=\"127.0.0.1\" Adapter=\"\" />\n</renleRelSettings>\n");
+			AppData = Path.Combine (DependencyService.Get<XF_FWUpdaterSOLNEREX.Interfaces.IPath> ().getLibraryPath (), "SOLNEREX", "Updater");
+			Directory.CreateDirectory (AppData);
+			UseServer (null);
 			platform = Device.PlatformServices;
+		}
+
+		public static readonly string AppData;
+
+		// settings.xml: the loopback adapter and, when given, the database server's address (both
+		// databases), read by the next App.
+		public static void UseServer (string url)
+		{
+			string server = url == null ? "" : "  <Server External=\"" + url + "\" Internal=\"" + url + "\" />\n";
+			File.WriteAllText (Path.Combine (AppData, "settings.xml"),
+				"<?xml version=\"1.0\"?>\n<renleRelSettings>\n  <Network IPAdapter=\"127.0.0.1\" Adapter=\"\" />\n" + server + "</renleRelSettings>\n");
 		}
 
 		// A main loop of the test's own (nothing left over from other tests' Apps).
