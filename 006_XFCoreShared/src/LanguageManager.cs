@@ -315,7 +315,7 @@ namespace XF_CoreShared
             }
             else
             {
-                string updated_path = Path.Combine(path, Manufacturer.Instance.GetFolderName_Language());
+                string updated_path = path + Manufacturer.Instance.GetFolderName_Language();
                 if (Directory.Exists(updated_path))
                 {
                     foreach (var fname in Directory.GetFiles(updated_path))

@@ -14,10 +14,10 @@ namespace XF_FWUpdaterSOLNEREX.MacOS.Tests
 	public class MenuTests
 	{
 		// Starts the program with HOME in a temporary folder, types the commands (stdin stays open
-		// unless closeInput) and waits for it to end.
-		static (int code, string output, string home) Run (string commands, bool closeInput = true)
+		// unless closeInput) and waits for it to end; a home given is used again (a restart).
+		internal static (int code, string output, string home) Run (string commands, bool closeInput = true, string home = null)
 		{
-			string home = Path.Combine (Path.GetTempPath (), "solnerex-menu-" + Guid.NewGuid ().ToString ("N"));
+			home = home ?? Path.Combine (Path.GetTempPath (), "solnerex-menu-" + Guid.NewGuid ().ToString ("N"));
 			Directory.CreateDirectory (home);
 			var info = new ProcessStartInfo ("dotnet") { RedirectStandardInput = true, RedirectStandardOutput = true, WorkingDirectory = home };
 			info.ArgumentList.Add (Path.Combine (AppContext.BaseDirectory, "XF_FWUpdaterSOLNEREX.MacOS.dll"));
