@@ -179,7 +179,7 @@ namespace XF_CoreShared
             }
             else
             {
-                string image_dir_path = Path.Combine(path, Manufacturer.Instance.GetFolderName_Image());
+                string image_dir_path = path + Manufacturer.Instance.GetFolderName_Image();
                ReadFolderImage(image_dir_path);
             }
         }
