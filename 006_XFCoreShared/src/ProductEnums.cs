@@ -2,7 +2,8 @@ namespace XF_CoreShared
 {
     /// <summary>
     /// SOLNEREX speaker and amplifier models. Unknown (0) and its other names mean the model is not
-    /// known yet.
+    /// known yet. The speaker models of the serial numbers go by two names (SPH* as labelled,
+    /// SOLNEREX_* by serial prefix); SOLNEREX_UNKNOWN (-1) is a speaker of no labelled model.
     /// </summary>
     public enum SOLNEREXModel
     {
@@ -48,12 +49,6 @@ namespace XF_CoreShared
         SOLNEREX_Amp_4,
         SOLNEREX_Amp_Dante,
         SOLNEREX_Mic,
-        SPH5133,
-        SPH8131A,
-        SPH8131B,
-        SPH8132A,
-        SPH8132B,
-        SPH8133,
         SUB_2,
         SUB_4,
         Speaker,
@@ -65,7 +60,13 @@ namespace XF_CoreShared
         Undefined = Unknown,
         NotDef = Unknown,
         Model_Undefined = Unknown,
-        SOLNEREX_UNKNOWN = Unknown,
+        SPH8131A = SOLNEREX_18S,
+        SPH8131B = SOLNEREX_25W,
+        SPH8132A = SOLNEREX_20SW,
+        SPH8132B = SOLNEREX_20W,
+        SPH8133 = SOLNEREX_15W,
+        SPH5133 = SOLNEREX_17W,
+        SOLNEREX_UNKNOWN = -1,
     }
 
     /// <summary>
