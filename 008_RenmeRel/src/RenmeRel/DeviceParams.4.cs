@@ -233,7 +233,7 @@ namespace RenmeRel
                     bw.Write((int)(pin_input[i][j].enable ? 1 : 0));
                     bw.Write((int)(pin_input[i][j].mute ? 1 : 0));
                     bw.Write((int)(pin_input[i][j].solo ? 1 : 0));
-                    bw.Write((float)pin_input[i][j].codec.gain);
+                    bw.Write((double)pin_input[i][j].codec.gain);
                     bw.Write((int)(pin_input[i][j].codec.bLineBoost ? 1 : 0));
                     Utility.SaveStringInFile(bw, pin_input[i][j].label, WCommon.CommonDef.DSPNAME_MAXLEN);
                     bw.Write((int)pin_input[i][j].source_idx);
@@ -246,19 +246,19 @@ namespace RenmeRel
                     bw.Write((int)(pin_output[i][j].solo ? 1 : 0));
                     Utility.SaveStringInFile(bw, pin_output[i][j].label, WCommon.CommonDef.DSPNAME_MAXLEN);
                     bw.Write((Int32)(pin_output[i][j].ampl.bLimiterEnable ? 1 : 0));   // override limiter enable flag
-                    bw.Write((float)pin_output[i][j].ampl.limiter.thPeak);
-                    bw.Write((float)pin_output[i][j].ampl.limiter.thRMS);
+                    bw.Write((double)pin_output[i][j].ampl.limiter.thPeak);
+                    bw.Write((double)pin_output[i][j].ampl.limiter.thRMS);
                     // Each limiter time is stored twice: first as milliseconds in a double, then
-                    // as the raw sample count in a UInt32.
+                    // as the raw sample count, also in a double.
                     double delayms = Utility.ConvertDelay(UMType.ms, pin_output[i][j].ampl.limiter.release_time, UMType.smpl, 0);
                     bw.Write(delayms);
-                    bw.Write((UInt32)pin_output[i][j].ampl.limiter.release_time);
+                    bw.Write((double)pin_output[i][j].ampl.limiter.release_time);
                     delayms = Utility.ConvertDelay(UMType.ms, pin_output[i][j].ampl.limiter.lookahead_time, UMType.smpl, 0);
                     bw.Write(delayms);
-                    bw.Write((UInt32)pin_output[i][j].ampl.limiter.lookahead_time);
+                    bw.Write((double)pin_output[i][j].ampl.limiter.lookahead_time);
                     delayms = Utility.ConvertDelay(UMType.ms, pin_output[i][j].ampl.limiter.attack_time, UMType.smpl, 0);
                     bw.Write(delayms);
-                    bw.Write((UInt32)pin_output[i][j].ampl.limiter.attack_time);
+                    bw.Write((double)pin_output[i][j].ampl.limiter.attack_time);
                     bw.Write((int)pin_output[i][j].outmod);
                     bw.Write((Int32)pin_output[i][j].pt_index);
                 }
@@ -279,7 +279,7 @@ namespace RenmeRel
                 }
                 for (int j = 0; j < NumPinIn; j++)
                 {
-                    bw.Write((float)pin_input[i][j].codec.phGain);
+                    bw.Write((double)pin_input[i][j].codec.phGain);
                     bw.Write((int)(pin_input[i][j].codec.bPhantom ? 1 : 0));
                     bw.Write((int)(pin_input[i][j].codec.bPhReduction ? 1 : 0));
                     bw.Write((int)(pin_input[i][j].codec.bSPDIFtoslink ? 1 : 0));
@@ -287,7 +287,7 @@ namespace RenmeRel
                 }
                 for (int j = 0; j < NumPinOut; j++)
                 {
-                    bw.Write((float)pin_output[i][j].codec.gain);
+                    bw.Write((double)pin_output[i][j].codec.gain);
                     bw.Write((int)(pin_output[i][j].codec.bSPDIFtoslink ? 1 : 0));
                     bw.Write((int)(pin_output[i][j].codec.bBalanced ? 1 : 0));
                 }
@@ -301,11 +301,11 @@ namespace RenmeRel
                 // The amplifier table is written for NumPinOut entries, one per output pin.
                 for (int i = 0; i < NumPinOut; i++)
                 {
-                    bw.Write((float)pin_amplifier[i].gain);
-                    bw.Write((float)pin_amplifier[i].maxvolt);
+                    bw.Write((double)pin_amplifier[i].gain);
+                    bw.Write((double)pin_amplifier[i].maxvolt);
                     bw.Write((int)pin_amplifier[i].mode);
-                    bw.Write((float)pin_amplifier[i].resistance);
-                    bw.Write((float)pin_amplifier[i].impedance);
+                    bw.Write((int)pin_amplifier[i].resistance);
+                    bw.Write((double)pin_amplifier[i].impedance);
                     bw.Write((int)(pin_amplifier[i].powermute ? 1 : 0));
                     bw.Write((int)(pin_amplifier[i].powerdown ? 1 : 0));
                     bw.Write((int)(pin_amplifier[i].enable ? 1 : 0));
@@ -319,8 +319,8 @@ namespace RenmeRel
                 bw.Write((int)this.devinfo.fwInfo.patch_rev);
                 bw.Write((int)this.devinfo.fwInfo.bootloader_rev);
                 //------serial number info------
-                bw.Write((UInt32)this.devinfo.boardInfo.SN);
-                bw.Write((UInt32)this.devinfo.boardInfo.daughterSN);
+                bw.Write((UInt64)this.devinfo.boardInfo.SN);
+                bw.Write((UInt64)this.devinfo.boardInfo.daughterSN);
                 bw.Write((Int32)this.devinfo.boardInfo.num_HW_in);
                 bw.Write((Int32)this.devinfo.boardInfo.num_HW_out);
                 bw.Write((Int32)this.NumPinIn);
@@ -342,7 +342,7 @@ namespace RenmeRel
                 bw.Write((Int32)this.devinfo.fwInfo.fir_ordermax);
                 bw.Write((Int32)this.devinfo.fwInfo.maxsweep_len);
                 bw.Write((Int32)this.devinfo.fwInfo.testloopIO_maxpath);
-                bw.Write((Int32)this.devinfo.fwInfo.out_level_deprecated);
+                bw.Write((double)this.devinfo.fwInfo.out_level_deprecated);
                 // There is one codec reference record per input pin and then one per output pin,
                 // so these arrays must hold at least NumPinIn and NumPinOut items.
                 for (int i = 0; i < NumPinIn; i++)
@@ -350,20 +350,20 @@ namespace RenmeRel
                 for (int i = 0; i < NumPinOut; i++)
                     this.devinfo.fwInfo.outcodec_ref[i].SaveInFile(bw);
                 //------board info------
-                bw.Write((UInt32)this.devinfo.boardInfo.CoreVer);
-                bw.Write((UInt32)this.devinfo.boardInfo.BoardVer);
-                bw.Write((int)this.devinfo.boardInfo.BoardFamily);
+                bw.Write((byte)this.devinfo.boardInfo.CoreVer);
+                bw.Write((byte)this.devinfo.boardInfo.BoardVer);
+                bw.Write((byte)this.devinfo.boardInfo.BoardFamily);
                 bw.Write((UInt32)this.devinfo.boardInfo.HWFix_Revision);
                 bw.Write((UInt32)this.FWType);
                 bw.Write((UInt32)this.devinfo.ID);
                 Utility.SaveStringInFile(bw, this.devinfo.Name, WCommon.CommonDef.DSPNAME_MAXLEN);
                 bw.Write((UInt32)this.devinfo.audio_settings.SampleRate);
                 bw.Write((float)this.devinfo.master_gain);
-                bw.Write((int)this.devinfo.boardInfo.DSPModel);
-                bw.Write((int)this.devinfo.boardInfo.MCUModel);
-                bw.Write((int)this.devinfo.boardInfo.FlashModel);
-                bw.Write((int)this.devinfo.boardInfo.clock);
-                bw.Write((int)this.devinfo.boardInfo.BTModel);
+                bw.Write((byte)this.devinfo.boardInfo.DSPModel);
+                bw.Write((byte)this.devinfo.boardInfo.MCUModel);
+                bw.Write((byte)this.devinfo.boardInfo.FlashModel);
+                bw.Write((byte)this.devinfo.boardInfo.clock);
+                bw.Write((byte)this.devinfo.boardInfo.BTModel);
                 bw.Write((int)this.devinfo.boardInfo.manufacturer_id);
                 Utility.SaveStringInFile(bw, this.devinfo.boardInfo.model_name, 20);
                 bw.Write((Int32)((this.devinfo.boardInfo.comm_interface.bRS232 == true) ? 1 : 0));
@@ -551,7 +551,7 @@ namespace RenmeRel
                 // Exactly 13 license entries are written, so lic_array must hold at least 13
                 // values.
                 for (int i = 0; i < 13; i++)
-                    bw.Write((Int32)this.devinfo.lic_array[i]);
+                    bw.Write((UInt64)this.devinfo.lic_array[i]);
             }
             // Bypass flags are written first as one full grid per block, in block_list order, with
             // n by NumModMax values each. The hidden flags then follow as a second full grid.
