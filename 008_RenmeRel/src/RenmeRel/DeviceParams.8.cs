@@ -333,7 +333,7 @@ namespace RenmeRel
 
             // Check HW fix... if different, new params may be in LiveMem, but have not been
             // set via SetUsageInfo to device
-            if (devinfo.boardInfo.HWFix_Revision != new_HWFixValue)
+            if (new_HWFixValue.HasValue && devinfo.boardInfo.HWFix_Revision != new_HWFixValue)
                 bDeviceFixed = true;
 
             // Flags are cleared first so that only the checks below decide what gets sent.
