@@ -411,6 +411,11 @@ namespace XF_FWUpdaterSOLNEREX
 
         public void UpdateGUI_onHWFixRevisionChanged()
         {
+            foreach (DeviceElemInfo item in ViewModel.DevList)
+            {
+                if (item.device.new_HWFixValue == null)
+                    item.UpdateStringStatus_ifNeedFix(false);
+            }
         }
 
 		public void UpdateServerStatus(bool bStatus)
