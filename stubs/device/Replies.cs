@@ -28,6 +28,8 @@ namespace SolnerexDevice
 			}
 			if (code == op.DEVINFO_GET_ADVBOARDINFO && req.Length > 1)
 				return AdvBoardInfo (New (len.DEVINFO_ACK_ADVBOARDINFO, op.DEVINFO_ACK_ADVBOARDINFO), req [1]);
+			if (code == op.DEVINFO_SET_ADVBOARDINFO && req.Length > 157 && req [1] == 1)
+				return SetAdvBoardInfo (req);
 			if (code == op.MISC_GET_ETHINFO) {
 				var r = New (len.MISC_ACK_ETHINFO, op.MISC_ACK_ETHINFO);
 				IP.GetAddressBytes ().CopyTo (r, 1);
@@ -145,17 +147,28 @@ namespace SolnerexDevice
 		}
 
 		// Page 0: no auxiliary pins, no daughter board; page 1: the MAC address, nothing locked,
-		// hardware fix revision 0. The last word is the page's revision (0xFFFF: no data); bit 7
-		// asks for the daughter board, which has none (0xFFFF in the word at 94).
+		// the hardware fix revision (at 154). The last word is the page's revision (0xFFFF: no
+		// data); bit 7 asks for the daughter board, which has none (0xFFFF in the word at 94).
+		public int HWFix;
 		byte [] AdvBoardInfo (byte [] r, int page)
 		{
 			r [1] = (byte) page;
-			if (page == 1)
+			if (page == 1) {
 				MAC.CopyTo (r, 2);
+				BitConverter.GetBytes (HWFix).CopyTo (r, 154);
+			}
 			BitConverter.GetBytes ((ushort) (page <= 1 ? FWRev : 0xFFFF)).CopyTo (r, r.Length - 2);
 			if ((page & 0x80) != 0)
 				BitConverter.GetBytes ((ushort) 0xFFFF).CopyTo (r, 94);
 			return r;
+		}
+
+		// Page 1 as the program writes it: of it the hardware fix revision is kept.
+		byte [] SetAdvBoardInfo (byte [] req)
+		{
+			HWFix = BitConverter.ToInt32 (req, 154);
+			Console.WriteLine ("{0}: hardware fix revision {1}", Name, HWFix);
+			return null;
 		}
 
 		byte [] MAC {
