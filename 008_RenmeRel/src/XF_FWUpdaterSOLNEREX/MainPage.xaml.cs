@@ -101,7 +101,7 @@ namespace XF_FWUpdaterSOLNEREX
 				List<RenmeRel.CustomControls.MenuItem> ml_adminMenu = new List<RenmeRel.CustomControls.MenuItem>()
 				{
 					new RenmeRel.CustomControls.MenuItem(RenmeRel.CustomControls.MenuItemID.BoardSwap, nt.renmerel.lang.GetLabel(LabelID.eBoardSwap), AdminMenu_BoardSwap),
-					new RenmeRel.CustomControls.MenuItem(RenmeRel.CustomControls.MenuItemID.BoardSwap, nt.renmerel.lang.GetLabel(LabelID.eLEDTest), AdminMenu_LEDTest)
+					new RenmeRel.CustomControls.MenuItem(RenmeRel.CustomControls.MenuItemID.LEDTest, nt.renmerel.lang.GetLabel(LabelID.eLEDTest), AdminMenu_LEDTest)
 				};
 				ViewModel.OptionsMenuItem = new RenmeRel.CustomControls.MenuItem(RenmeRel.CustomControls.MenuItemID.Admin, "Admin", null, ml_adminMenu);
 			}

@@ -15,7 +15,7 @@ namespace RenmeRel.CustomControls
         DecryptLog = 0x2100,
         Admin = 0x3000,
         BoardSwap = 0x3100,
-        LEDTest = 0x3100,
+        LEDTest = 0x3200,
         NetworkSettings = Settings,
         FeedbackEmail = Feedback,
         Close = Exit
