@@ -59,6 +59,7 @@ namespace RenmeRel.DataManager.StateMachine
                 return err;
             }
             Init(44000);
+            retstate = _state;
             ref_hWnd = hWnd;
             test_type = _type;
             file_info = _file_info;
@@ -108,7 +109,7 @@ namespace RenmeRel.DataManager.StateMachine
                     // These indexes belong to the base class and are reset for every test.
                     idx_pg = 0;
                     idx_ch = 0;
-                    if (test_type == ManTestType.FullScan)
+                    if (test_type == ManTestType.FullScan || test_type == ManTestType.LED || test_type == ManTestType.IDENTIFICATION)
                     {
                         state = (int)ManProductTest.LED_Init;
                         Process();
