@@ -176,7 +176,7 @@ namespace SolnerexDevice
 				try {
 					while (!stopped) {
 						var payload = ReadPacket (s, out var h);
-						if (payload == null)
+						if (payload == null || stopped)
 							return;
 						byte pc = h [1], me = h [0];
 						bool hl = NativeClasses.IsHighLevel (h);

@@ -59,7 +59,7 @@ namespace SolnerexDevice
 					: type == GetRTInfoMan.AmpliMonitor ? op.NOS_MBRD_STRADVST_AMP : op.NOS_MBRD_STRADVST_IO);
 			}
 			if (code == op.SECONDARY_MSG_SET && req.Length > 1)
-				return Secondary (req [1]);
+				return Secondary (req);
 			if (code == op.MISC_SEND_RECORDFW)
 				return Record (req);
 			if (code == op.MISC_SET_BOARDID)
@@ -69,10 +69,11 @@ namespace SolnerexDevice
 			return null;
 		}
 
-		byte [] Secondary (int code)
+		byte [] Secondary (byte [] req)
 		{
 			var op = WCommon.DevOpcode;
 			var len = WCommon.LenRcvd;
+			int code = req [1];
 			byte [] r = null;
 			if (code == op.DEVICE_GET_DSPREADY) {
 				r = New (len.DEVICE_ACK_DSPREADY, op.SECONDARY_MSG_ACK);
@@ -92,6 +93,8 @@ namespace SolnerexDevice
 			} else if (code == op.PRESETHW_GET_BLOCKINFO) {
 				r = New (len.PRESETHW_ACK_BLOCKINFO, op.SECONDARY_MSG_ACK);
 				r [1] = (byte) op.PRESETHW_ACK_BLOCKINFO;
+			} else if (code == op.DEVICE_SET_GPIOTEST) {
+				r = GPIOTest (req);
 			}
 			return r;
 		}
