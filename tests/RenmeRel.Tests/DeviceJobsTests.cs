@@ -16,7 +16,7 @@ namespace RenmeRel.Tests
 	public class DeviceJobsTests
 	{
 		// Discovery from BTN_discovery until every device is listed and checked.
-		static DeviceElemInfo [] Discover (App app, MainLoop loop, params SolnerexDevice.Device [] devs)
+		internal static DeviceElemInfo [] Discover (App app, MainLoop loop, params SolnerexDevice.Device [] devs)
 		{
 			var main = (MainPage) app.MainPage;
 			main.FindByName<Button> ("BTN_discovery").SendClicked ();
@@ -34,7 +34,7 @@ namespace RenmeRel.Tests
 			return ((Grid) cell.View).Children.OfType<CustomView> ().Single ();
 		}
 
-		static void LeftClick (MainPage main, DeviceElemInfo row)
+		internal static void LeftClick (MainPage main, DeviceElemInfo row)
 		{
 			var view = RowView (main, row);
 			view.LeftMouseClickCommand.Execute (new CustomClickedEventArgs { param = view.LeftMouseClickCommandParam });
