@@ -34,7 +34,7 @@ namespace RenmeRel.Tests
 			return ((Grid) cell.View).Children.OfType<CustomView> ().Single ();
 		}
 
-		static void LeftClick (MainPage main, DeviceElemInfo row)
+		internal static void LeftClick (MainPage main, DeviceElemInfo row)
 		{
 			var view = RowView (main, row);
 			view.LeftMouseClickCommand.Execute (new CustomClickedEventArgs { param = view.LeftMouseClickCommandParam });
