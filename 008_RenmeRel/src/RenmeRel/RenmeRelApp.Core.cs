@@ -653,6 +653,7 @@ namespace RenmeRel
             if (MainWin != null)
             {
                 MainWin.UpdateDeviceList();
+                MainWin.UpdateBoardSwapUI_onDiscovery();
                 if (discovery_params.discoveredSN.Count == 0)
                     MainWin.ShowDiscoveryProgressBar(false);
             }

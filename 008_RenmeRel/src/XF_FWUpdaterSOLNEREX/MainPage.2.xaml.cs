@@ -82,12 +82,12 @@ namespace XF_FWUpdaterSOLNEREX
 		public void ShowBoardSwapWizard()
 		{
 			var app = Application.Current as App;
-			BoardSwapWizardUI wiz = new BoardSwapWizardUI();
-			// The wizard is added and then removed from child_list straight away, so when this
-			// method returns the list holds no reference to it. Lookups such as
-			// WizardBoardSwapUI_IsVisible will therefore not find this instance through the list.
-			child_list.Add(wiz);
-			child_list.Remove(wiz);
+			// The page's own wizard goes into child_list, where WizardBoardSwapUI_IsVisible and the
+			// discovery and update notices find it, and opens on its first page.
+			child_list.Add(BoardSwapWizardUI);
+			BoardSwapWizardVM.IsOpen = true;
+			BoardSwapWizardUI.CurrPage = 0;
+			BoardSwapWizardUI.UpdateUI();
 		}
 
 		public void ShowGeneralSettings()
@@ -267,7 +267,7 @@ namespace XF_FWUpdaterSOLNEREX
         #region UPDATE CONTENT
 
         /// <summary>
-        /// The methods in this region are notification hooks with empty bodies. Callers can invoke
+        /// Most methods in this region are notification hooks with empty bodies. Callers can invoke
         /// them, but they have no effect on this page.
         /// </summary>
         public void CloseAllChild(DeviceParams dev = null, bool bFromRMA = false)
@@ -365,8 +365,12 @@ namespace XF_FWUpdaterSOLNEREX
         {
         }
 
+        // A closed child leaves child_list; the board swap wizard is hidden.
         public void RemoveFromChildList(GenericChildUI ui)
 		{
+			child_list.Remove(ui);
+			if (ui == BoardSwapWizardUI)
+				BoardSwapWizardVM.IsOpen = false;
 		}
 
 		public void DisableTopMost()

@@ -78,6 +78,8 @@ namespace XF_FWUpdaterSOLNEREX.ChildUI
 
         public void Close()
         {
+            App app = Application.Current as App;
+            app.renmerel.MainWin.RemoveFromChildList(this);
         }
 
        

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.IO;
 using System.Runtime.CompilerServices;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
@@ -79,7 +80,7 @@ namespace XF_FWUpdaterSOLNEREX.ChildUI
 
 		private SOLNEREXModel Model
 		{
-			get { return SOLNEREXModel.Model_Undefined; }
+			get { return vdevice.SetSOLNEREXModel(); }
 			set
 			{
 				bSuppressNotification = true;
@@ -111,6 +112,12 @@ namespace XF_FWUpdaterSOLNEREX.ChildUI
 			var app = Xamarin.Forms.Application.Current as App;
 			files_to_remove = new List<string>();
 			prevdev_snlist = new List<ulong>();
+
+			LBL_title.Text = app.renmerel.lang.GetLabel(LabelID.eBoardSwap);
+			LBL_dev_disconnected.Text = app.renmerel.lang.GetLabel(LabelID.eControlBridgeHDD_DetectionOngoing);
+			LBL_speakersn.Text = app.renmerel.lang.GetLabel(LabelID.LBL_SPEAKERSN);
+			LBL_new_connected.Text = app.renmerel.lang.GetLabel(LabelID.eControlBridgeHDD_DetectionOngoing);
+			LBL_updatefw.Text = app.renmerel.lang.GetLabel(LabelID.eUpdateFirmware);
 		}
 
 		/// <summary>
@@ -157,12 +164,21 @@ namespace XF_FWUpdaterSOLNEREX.ChildUI
 					break;
 			}
 
+			// The pages that wait for a board (the old one, the new one, the board to update again)
+			// start a discovery; UpdateOnDiscovery takes what it finds.
+			if (CurrPage == 0 || CurrPage == 6 || (CurrPage == 9 && bUpdateFWRetry))
+			{
+				app.renmerel.DiscoveryDevice(WCommon.DiscoveryMode.All, null, true);
+			}
+
 			// Entering page 2 exports the current configuration to a fixed file in the app data
 			// folder. The path is queued in files_to_remove, and it is added again on every visit.
 			if(CurrPage == 2)
 			{
 				var err = 0;
-				path_conf = app.renmerel.logman.AppDataFolder + "\\" + "export.dev";
+				path_conf = Path.Combine(app.renmerel.logman.AppDataFolder, "export.dev");
+				// The board exported here is the old one: its model goes to the new board.
+				vdevice = app.renmerel.CurrentDevice;
 				var sn_str = string.Empty;
 				Utility.CreateSNString(app.renmerel.CurrentDevice.SN, ref sn_str, true);
 				files_to_remove.Add(path_conf);
@@ -186,6 +202,30 @@ namespace XF_FWUpdaterSOLNEREX.ChildUI
 					GoToNextPage();
 				}
 			}
+			else if (CurrPage == 3)
+			{
+				curr_speakerSN = GetSpeakerSN(vdevice.SN);
+				TXT_speakersn.Text = curr_speakerSN;
+			}
+			// The old board's configuration is asked of the server, and uploaded when it has none;
+			// onDevSyncAndExportEnds goes on.
+			else if (CurrPage == 4)
+			{
+				app.renmerel.CheckForConfigOnDatabase(app.renmerel.CurrentDevice);
+			}
+			// The boards there before the swap are kept out of the new-board choice.
+			else if (CurrPage == 5)
+			{
+				prevdev_snlist.Clear();
+				foreach (DeviceParams dev in app.renmerel.devices_list)
+					prevdev_snlist.Add(dev.SN);
+			}
+			// The new board gets the firmware the library holds for it (none: only the
+			// configuration).
+			else if (CurrPage == 9 && !bUpdateFWRetry)
+			{
+				UpdateDevice(app.renmerel.CurrentDevice.CurrFWPath);
+			}
 		}
 
 		private void UpdateDevice(string filename)
@@ -199,7 +239,7 @@ namespace XF_FWUpdaterSOLNEREX.ChildUI
 			finfo.model = vdevice.SetSOLNEREXModel();
 			finfo.path_fw = path_fwbin;
 			finfo.path_conf = path_conf;
-
+			app.renmerel.CurrentDevice.StateMachine_ManProductTest_Init(ManTestType.Update_ACU_FW, finfo, waitbar, app.MainPage);
 		}
 
 		/// <summary>
@@ -245,7 +285,8 @@ namespace XF_FWUpdaterSOLNEREX.ChildUI
 				var server_connected = app.renmerel.CheckServerConnection(DatabaseEnum.DB_SERVER, app.MainPage);
 
                 // The new board is the first one with a matching manufacturer whose serial is not
-                // in prevdev_snlist. If that list is empty, the first matching board is taken.
+                // in prevdev_snlist. If that list is empty, the first matching board is taken. None
+                // is taken while the server does not answer.
                 foreach (DeviceParams dev in app.renmerel.devices_list)
                 {
 					var dev_status = SOLNEREXStatus.SOLNEREXSts_ToTestProduction;
@@ -266,7 +307,7 @@ namespace XF_FWUpdaterSOLNEREX.ChildUI
                         }
                     }
 
-                    if (!alreadyexist && dev.devinfo.boardInfo.manufacturer_id == app.renmerel.man.id_man)
+                    if (server_connected && !alreadyexist && dev.devinfo.boardInfo.manufacturer_id == app.renmerel.man.id_man)
                     {
 						app.renmerel.SetCurrentDevice(dev);
 						return;
@@ -324,10 +365,26 @@ namespace XF_FWUpdaterSOLNEREX.ChildUI
 		public void onDevSyncAndExportEnds(ErrorLog err)
 		{
 			var app = Xamarin.Forms.Application.Current as App;
+			if (err == ErrorLog.Success)
+				GoToNextPage();
 		}
 		public void EndUpdateFW(DeviceParams dev, ErrorLog err, string file_toimport)
 		{
 			var app = Xamarin.Forms.Application.Current as App;
+			if (err == ErrorLog.Success)
+			{
+				foreach (var file in files_to_remove)
+					File.Delete(file);
+				files_to_remove.Clear();
+				CurrPage = 10;
+			}
+			else
+			{
+				// The update page waits for the board again and retries once it is found.
+				bUpdateFWRetry = true;
+				CurrPage = 9;
+			}
+			UpdateUI();
 		}
 
 		public void NotifyWaitBar(WaitingParamsInterface src)
@@ -347,8 +404,24 @@ namespace XF_FWUpdaterSOLNEREX.ChildUI
 		private String GetSpeakerSN(ulong sn)
 		{
 			var app = Xamarin.Forms.Application.Current as App;
+			var speakerSN = string.Empty;
+			app.renmerel.GetDataBaseInfo(null, app.renmerel.ServerON, sn, ref speakerSN);
+			return speakerSN;
+		}
 
-			return string.Empty;
+		private void BTN_next_Click(object sender, EventArgs e)
+		{
+			GoToNextPage();
+		}
+
+		private void BTN_cancel_Click(object sender, EventArgs e)
+		{
+			Close();
+		}
+
+		private void BTN_finish_Click(object sender, EventArgs e)
+		{
+			Close();
 		}
 	}
 }
