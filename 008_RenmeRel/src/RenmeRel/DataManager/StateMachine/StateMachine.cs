@@ -66,8 +66,8 @@ namespace RenmeRel.DataManager.StateMachine
             Stop();
             this.bProcess = true;
 
-            // The timer is created with AutoReset false, so it fires at most once. It is not
-            // started here, so Timer_Tick only runs if the timer is started elsewhere.
+            // The timer is created with AutoReset false, so it fires at most once: a machine
+            // still running when it elapses ends with StatemachineTimeout.
             StartWatchDog(whatchdog_timeout);
 
             return ErrorLog.Success;
@@ -103,6 +103,7 @@ namespace RenmeRel.DataManager.StateMachine
             timer.Interval = whatchdog_timeout;
             timer.Elapsed += new ElapsedEventHandler(Timer_Tick);
             timer.AutoReset = false;
+            timer.Start();
         }
         /// <summary>
         /// The timer is cleared before End is called, so the Stop inside End does not stop it a
