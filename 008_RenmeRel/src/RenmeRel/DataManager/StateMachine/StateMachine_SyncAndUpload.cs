@@ -31,6 +31,7 @@ namespace RenmeRel.DataManager.StateMachine
         public ErrorLog Init(Page hWnd, StateMachineReturnState _state)
         {
             Init(8000);
+            retstate = _state;
 
             ref_hWnd = hWnd;
 
