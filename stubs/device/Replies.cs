@@ -16,6 +16,7 @@ namespace SolnerexDevice
 			var len = WCommon.LenRcvd;
 			int code = req [0];
 			if (ParamsReply (req) is byte [] reply) return reply;
+			if (ConfigReply (req) is byte [] config) return config;
 			if (code == op.DEVINFO_GET_FWINFO)
 				return FWInfo (New (len.DEVINFO_ACK_FWINFO, op.DEVINFO_ACK_FWINFO));
 			if (code == op.DEVINFO_GET_BOARDINFO)
