@@ -29,6 +29,10 @@ namespace SolnerexDevice
 					r [2] = boardgain [2];
 				return r;
 			}
+			// NMA and ANC firmware ask for an input module in the older two-byte form and get their
+			// own, longer layout, with no request fields in it.
+			if (req [0] == op.INMOD_GET_DATA && req.Length <= 2)
+				return New (FWType == (short) XF_CoreCommon.FWType.NMA ? WCommon.LenRcvd.INMOD_ACK_DATA_NMA : WCommon.LenRcvd.INMOD_ACK_DATA_NANC, op.INMOD_ACK_DATA);
 			if (!Gets.TryGetValue (req [0], out var g))
 				return null;
 			var reply = New (g.len, g.ack);
