@@ -25,7 +25,7 @@ namespace RenmeRel.Tests
 	{
 		// The Admin menu as MainPage's constructor builds it when the check passes ("create menu
 		// options"), each entry doing what its handler does behind the check.
-		static void BuildAdminMenu (App app, MainPage main)
+		internal static void BuildAdminMenu (App app, MainPage main)
 		{
 			Assert.False (app.renmerel.admin.IsManAdminON);
 			Assert.Null (main.ViewModel.OptionsMenuItem);
@@ -36,15 +36,16 @@ namespace RenmeRel.Tests
 			});
 		}
 
-		// The user picks entry 2 (the LED test; 0 is the title) of the pull-down that shows Menu_Options.
-		static void ChooseLEDTest (MainPage main)
+		// The user picks an entry (1 the board swap, 2 the LED test; 0 is the title) of the pull-down
+		// that shows Menu_Options.
+		internal static void ChooseAdminEntry (MainPage main, int entry)
 		{
 			var menu = main.FindByName<ActionMenu> ("Menu_Options");
 			var renderer = (ActionMenuRenderer) Registrar.Registered.GetHandlerForObject<IVisualElementRenderer> (menu);
 			renderer.SetElement (menu);
 			var items = renderer.Control.Items ();
 			Assert.Equal (3, items.Length);
-			renderer.OnMenuSelected (items [2], EventArgs.Empty);
+			renderer.OnMenuSelected (items [entry], EventArgs.Empty);
 		}
 
 		// Starts, discovers and selects the device, stops it when asked, then runs the LED test until its
@@ -68,7 +69,7 @@ namespace RenmeRel.Tests
 				Console.SetIn (new StringReader ("1\n1\n1\n"));
 				Console.SetOut (console);
 				BuildAdminMenu (app, main);
-				ChooseLEDTest (main);
+				ChooseAdminEntry (main, 2);
 				Assert.True (loop.RunUntil (() => Text ().Contains (" Done!") || Text ().Contains (" Error!"), limit), "no end message:\n" + Text ());
 				return (row, Text ());
 			} finally {

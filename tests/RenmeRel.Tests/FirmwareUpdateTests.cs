@@ -17,7 +17,7 @@ namespace RenmeRel.Tests
 		// file revision, program revision, no admin device, DSP image length, firmware version and
 		// type, any bootloader; header checks and board info left to the board ("any": 0xFF) up to
 		// the board info at 4100, and the DSP image as HEX records.
-		static byte [] FirmwareFile (uint revision, int type, string records)
+		internal static byte [] FirmwareFile (uint revision, int type, string records)
 		{
 			var d = new List<byte> ();
 			void Int (int v) => d.AddRange (BitConverter.GetBytes (v));
@@ -47,7 +47,7 @@ namespace RenmeRel.Tests
 			return ":" + string.Concat (bytes.Select (b => b.ToString ("X2"))) + "\r\n";
 		}
 
-		static readonly string Records = HexRecord (0, 0, 1, 2, 3, 4) + HexRecord (4, 0, 5, 6, 7, 8) + HexRecord (0, 1);
+		internal static readonly string Records = HexRecord (0, 0, 1, 2, 3, 4) + HexRecord (4, 0, 5, 6, 7, 8) + HexRecord (0, 1);
 
 		// Jobs 6 and 5 as a user runs them against a device stand-in on 127.0.0.8: discovery, a left
 		// click on the device's row, BTN_loadfile and the firmware file's path typed in the open
