@@ -15,14 +15,15 @@ namespace RenmeRel.Tests
 	// 127.0.0.3x: the row clicks go through the commands the row template binds.
 	public class DeviceJobsTests
 	{
-		// Discovery from BTN_discovery until every device is listed and checked.
+		// Discovery from BTN_discovery until every device is listed, checked and idle (the jobs after
+		// the reading, such as the configuration upload, ended).
 		internal static DeviceElemInfo [] Discover (App app, MainLoop loop, params SolnerexDevice.Device [] devs)
 		{
 			var main = (MainPage) app.MainPage;
 			main.FindByName<Button> ("BTN_discovery").SendClicked ();
 			DeviceElemInfo [] rows = null;
 			Assert.True (loop.RunUntil (() => (rows = devs.Select (d => main.ViewModel.DevList.FirstOrDefault (r => r.SN == d.SN)).ToArray ())
-				.All (r => r != null && r.Status != DeviceElemInfo.StatusStringEnum.check_upd) && !main.ViewModel.IsWaitbarVisible, TimeSpan.FromSeconds (60)), "devices not listed");
+				.All (r => r != null && r.Status != DeviceElemInfo.StatusStringEnum.check_upd && !r.device.waitbar.IsEnabled) && !main.ViewModel.IsWaitbarVisible, TimeSpan.FromSeconds (60)), "devices not listed");
 			return rows;
 		}
 
