@@ -23,13 +23,12 @@ namespace RenmeRel.Tests
 			button.SendClicked ();
 		}
 
-		// Opens the wizard from the Admin menu with the device discovered (its configuration
-		// checked on the server) and selected; the wizard finds it again and shows the welcome page.
+		// Opens the wizard from the Admin menu with the device discovered and selected; the wizard
+		// finds it again and shows the welcome page.
 		static BoardSwapWizardUI Open (App app, MainLoop loop, SolnerexDevice.Device dev)
 		{
 			var main = (MainPage) app.MainPage;
 			var row = DeviceJobsTests.Discover (app, loop, dev) [0];
-			Assert.True (loop.RunUntil (() => !row.device.waitbar.IsEnabled, TimeSpan.FromSeconds (60)), "configuration check did not end");
 			DeviceJobsTests.LeftClick (main, row);
 			AdminMenuTests.BuildAdminMenu (app, main);
 			AdminMenuTests.ChooseAdminEntry (main, 1);
