@@ -29,6 +29,15 @@ namespace RenmeRel.DataManager.StateMachine
         }
 
         /// <summary>
+        /// The live memory a block reply belongs to: DspLv while live memories are read, else the
+        /// hardware preset slot that idx_lv holds.
+        /// </summary>
+        private int BlockLv
+        {
+            get { return (idx_lv < device.NumLiveMem) ? DspLv : idx_lv; }
+        }
+
+        /// <summary>
         /// Module pages of NUMCHDSP_MAX channels. Firmware before 16-channel support has only
         /// page 0.
         /// </summary>
@@ -1839,8 +1848,7 @@ namespace RenmeRel.DataManager.StateMachine
             var sr = device.GetSampleRate(FSSRGet.NORMAL);
             var eq = new EQChannelParams(sr, EQType.PEQ10);
             var bypass = false;
-            var lv = (idx_lv < device.NumLiveMem) ? DspLv : idx_lv;
-            MsgParser.Parse_GetEQParams(device.FWRevision, lv, idx_ch, sr, rcvd, len, ref eq, ref eq, ref bypass);
+            MsgParser.Parse_GetEQParams(device.FWRevision, BlockLv, idx_ch, sr, rcvd, len, ref eq, ref eq, ref bypass);
             if (idx_lv < device.NumLiveMem)
             {
                 device.LoadParams(idx_lv, idx_ch, (int)eq.curr_eq, eq, false, tab);
@@ -1860,10 +1868,9 @@ namespace RenmeRel.DataManager.StateMachine
         {
             if (device.GetBlock(tab) == null)
                 return false;
-            var lv = (idx_lv < device.NumLiveMem) ? DspLv : idx_lv;
             byte[] outmsg = null;
             int outmsg_len = 0, outmsg_cap = 0;
-            MsgFactory.Create_GetFIRFilter(device.FWRevision, device.GetDirectionFromTab(tab), lv, idx_ch % CommonDef.NUMCHDSP_MAX, ref outmsg, ref outmsg_len, ref outmsg_cap);
+            MsgFactory.Create_GetFIRFilter(device.FWRevision, device.GetDirectionFromTab(tab), BlockLv, idx_ch % CommonDef.NUMCHDSP_MAX, ref outmsg, ref outmsg_len, ref outmsg_cap);
             renmerel.EnqueueMsg(device, opcode, PayloadVerMan.Standard, outmsg, outmsg_len, outmsg_cap, device.ID,
                               new AsyncModeMan(false, device.devinfo.async.bMultiPkg, false), idx_ch / CommonDef.NUMCHDSP_MAX, timeout_ms: 5000);
             return true;
@@ -1899,8 +1906,7 @@ namespace RenmeRel.DataManager.StateMachine
         {
             if (rcvd != null && len != 0)
             {
-                var lv = (idx_lv < device.NumLiveMem) ? DspLv : idx_lv;
-                var errlog = device.DevMsg_GetFIRFIlterCustom_Return(tab, opcode, lv, idx_ch, rcvd, len, ref idx_pkg, ref tmp_paramfir, ref tmp_parampercept);
+                var errlog = device.DevMsg_GetFIRFIlterCustom_Return(tab, opcode, BlockLv, idx_ch, rcvd, len, ref idx_pkg, ref tmp_paramfir, ref tmp_parampercept);
                 if (errlog == ErrorLog.FIRCustomNeedNextPkg)
                 {
                     idx_pkg++;
