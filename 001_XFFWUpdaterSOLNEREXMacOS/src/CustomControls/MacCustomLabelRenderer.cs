@@ -81,7 +81,11 @@ namespace XF_FWUpdaterSOLNEREX.MacOS.CustomControls
             }
             else if (e.PropertyName == Xamarin.Forms.Label.FontFamilyProperty.PropertyName || e.PropertyName == Xamarin.Forms.Label.FontSizeProperty.PropertyName)
             {
-                Control.Font = NSFont.FromFontName(Element.FontFamily, (nfloat)Element.FontSize);
+                var font = NSFont.FromFontName(Element.FontFamily, (nfloat)Element.FontSize);
+                if (font != null)
+                {
+                    Control.Font = font;
+                }
             }
 
             base.OnElementPropertyChanged(sender, e);
