@@ -40,9 +40,12 @@ namespace XF_FWUpdaterSOLNEREX.MacOS.CustomControls
                     new object[] { NSStringAttributeKey.ForegroundColor, NSStringAttributeKey.Font });
 
                 // This needs a selected item; with an empty list SelectedItem is null.
-                var attString = new NSAttributedString(Control.SelectedItem.Title, stringDict);
-                Control.AttributedTitle = attString;
-                Control.SelectedItem.AttributedTitle = attString;
+                if (Control.SelectedItem != null)
+                {
+                    var attString = new NSAttributedString(Control.SelectedItem.Title, stringDict);
+                    Control.AttributedTitle = attString;
+                    Control.SelectedItem.AttributedTitle = attString;
+                }
             }
             else if (e.PropertyName == Picker.ItemsSourceProperty.PropertyName)
             {
@@ -50,9 +53,12 @@ namespace XF_FWUpdaterSOLNEREX.MacOS.CustomControls
                    new object[] { Element.TextColor.ToNSColor(), NSFont.SystemFontOfSize((nfloat)Element.FontSize) },
                    new object[] { NSStringAttributeKey.ForegroundColor, NSStringAttributeKey.Font });
 
-                var attString = new NSAttributedString(Control.SelectedItem.Title, stringDict);
-                Control.AttributedTitle = attString;
-                Control.SelectedItem.AttributedTitle = attString;
+                if (Control.SelectedItem != null)
+                {
+                    var attString = new NSAttributedString(Control.SelectedItem.Title, stringDict);
+                    Control.AttributedTitle = attString;
+                    Control.SelectedItem.AttributedTitle = attString;
+                }
 
                 // A new items source restyles every entry, not just the selected one.
                 foreach (var item in Control.Items())
