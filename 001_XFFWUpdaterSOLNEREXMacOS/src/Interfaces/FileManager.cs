@@ -39,6 +39,8 @@ namespace XF_FWUpdaterSOLNEREX.MacOS.Interfaces
                 Xamarin.Forms.Device.BeginInvokeOnMainThread(
                 () =>
                 {
+                    try
+                    {
                     var opnpnl = new NSOpenPanel();
                     opnpnl.Title = title;
                     opnpnl.CanChooseFiles = true;
@@ -74,9 +76,18 @@ namespace XF_FWUpdaterSOLNEREX.MacOS.Interfaces
                     {
                         ret = 1;
                     }
-                    // Set in every path that reaches it, or WaitOne would never return; an
-                    // exception inside the lambda is not caught by the surrounding try.
-                    ResetEvent.Set();
+                    }
+                    catch (System.Exception e)
+                    {
+                        System.Console.WriteLine(e.Message);
+                        ret = 255;
+                    }
+                    finally
+                    {
+                        // Set in every path that reaches it, or WaitOne would never return; an
+                        // exception inside the lambda is not caught by the surrounding try.
+                        ResetEvent.Set();
+                    }
                 });
                 ResetEvent.WaitOne();
                 // Rearms the event for the next call.
@@ -150,6 +161,8 @@ namespace XF_FWUpdaterSOLNEREX.MacOS.Interfaces
                 Xamarin.Forms.Device.BeginInvokeOnMainThread(
                 () =>
                 {
+                    try
+                    {
                     var picDir = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
                     var opnpnl = new NSSavePanel();
                     opnpnl.Title = "Save File";
@@ -175,7 +188,16 @@ namespace XF_FWUpdaterSOLNEREX.MacOS.Interfaces
                     {
                         ret = 1;
                     }
-                    ResetEvent.Set();
+                    }
+                    catch (System.Exception e)
+                    {
+                        System.Console.WriteLine(e.Message);
+                        ret = 255;
+                    }
+                    finally
+                    {
+                        ResetEvent.Set();
+                    }
                 });
                 ResetEvent.WaitOne();
                 ResetEvent.Reset();
@@ -257,9 +279,9 @@ namespace XF_FWUpdaterSOLNEREX.MacOS.Interfaces
                         var path = opnpnl.Url.Path;
                         var filename = opnpnl.Filename;
                         file_data = new FileData(path, filename, null);
-                        // OpenWrite does not truncate, so writing fewer bytes than an existing
-                        // file holds leaves its old tail.
-                        file_data.WriteStreamGetter += () => File.OpenWrite(path);
+                        // Create truncates an existing file, so no old tail is left after a
+                        // shorter write.
+                        file_data.WriteStreamGetter += () => File.Create(path);
                         ret = 0;
                     }
                     else if (res == 0)
@@ -307,7 +329,7 @@ namespace XF_FWUpdaterSOLNEREX.MacOS.Interfaces
                     var path = opnpnl.Url.Path;
                     var filename = opnpnl.Filename;
                     file_data = new FileData(path, filename, null);
-                    file_data.WriteStreamGetter += () => File.OpenWrite(path);
+                    file_data.WriteStreamGetter += () => File.Create(path);
                     ret = 0;
                 }
                 else if (res == 0)
