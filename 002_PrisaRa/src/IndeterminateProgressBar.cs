@@ -76,22 +76,23 @@ namespace PrisaRa
 		public void Start()
 		{
 			// The bar is shown even when a loop is already running; a repeat call never starts a
-			// second loop.
+			// second loop while the current one runs.
 			IsVisible = true;
 
-			if (is_animating)
+			if (is_animating && !source.IsCancellationRequested)
 				return;
 
 			is_animating = true;
 
 			progress = 0;
-			source = new CancellationTokenSource();
+			CancellationTokenSource cts = new CancellationTokenSource();
+			source = cts;
 			Task.Run(() =>
 			{
 				// The event is never set, so WaitOne(10) only waits out its timeout, one tick per
 				// 10 ms; 101 ticks make one sweep of at least about a second.
 				ManualResetEvent ev = new ManualResetEvent(false);
-				while (is_animating && !source.IsCancellationRequested)
+				while (is_animating && !cts.IsCancellationRequested)
 				{
 					ev.WaitOne(10);
 					ev.Reset();
@@ -110,12 +111,13 @@ namespace PrisaRa
 					});
 				}
 
-				// The flag is cleared only after the loop exits, so a later Start can begin a
-				// fresh loop.
-				is_animating = false;
-				source.Dispose();
+				// Only the current loop clears the flag after it exits; a loop replaced by a later
+				// Start leaves it set.
+				if (source == cts)
+					is_animating = false;
+				cts.Dispose();
 
-			}, source.Token);
+			}, cts.Token);
 		}
 
 		/// <summary>
