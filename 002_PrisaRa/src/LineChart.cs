@@ -296,8 +296,8 @@ namespace PrisaRa
                 float newZoom = Math.Max(MinZoom, Math.Min(MaxZoom, Zoom * e.scale));
 
                 // Adjust Pan
-                float newPanX = PanX - (newZoom - Zoom) * w;
-                float newPanY = PanY - (newZoom - Zoom) * h;
+                float newPanX = PanX - (newZoom / Zoom - 1f) * (w - PanX);
+                float newPanY = PanY - (newZoom / Zoom - 1f) * (h - PanY);
 
                 // Assign zoom
                 Zoom = newZoom;
@@ -504,6 +504,12 @@ namespace PrisaRa
                 labelsPaint.IsAntialias = true;
             }
 
+            if (bordersPaint == null)
+            {
+                bordersPaint = new SKPaint();
+                bordersPaint.IsAntialias = true;
+            }
+
             gridLinesPaint.StrokeWidth = GridLineWidth;
             Color gridLinesColor = GridLineColor;
             gridLinesPaint.Color = gridLinesColor.ToSKColor();
@@ -511,6 +517,10 @@ namespace PrisaRa
             axisPaint.StrokeWidth = AxisWidth;
             Color axisColor = AxisColor;
             axisPaint.Color = axisColor.ToSKColor();
+
+            bordersPaint.StrokeWidth = BordersWidth;
+            Color bordersColor = BordersColor;
+            bordersPaint.Color = bordersColor.ToSKColor();
             
             labelsPaint.TextSize = LabelsFontSize;
             labelsPaint.Typeface = SKTypeface.FromFamilyName(LabelsFontFamily, SKTypefaceStyle.Normal);
@@ -615,8 +625,8 @@ namespace PrisaRa
             canvas.DrawLine(x0, y0, x0, OyMaxValue, axisPaint);
 
             // Draw Borders last
-            canvas.DrawLine(x0, OyMaxValue, OxMaxValue, OyMaxValue, axisPaint);
-            canvas.DrawLine(OxMaxValue, OyMaxValue, OxMaxValue, y0, axisPaint);
+            canvas.DrawLine(x0, OyMaxValue, OxMaxValue, OyMaxValue, bordersPaint);
+            canvas.DrawLine(OxMaxValue, OyMaxValue, OxMaxValue, y0, bordersPaint);
         }
 
         /// <summary>
@@ -646,11 +656,11 @@ namespace PrisaRa
             float chart_right_space = label_x_max_width / 2f + labelPadding;
             float chart_top_space = label_y_max_height / 2f + labelPadding;
 
-            float x0 = chart_x + AxisWidth + labelPadding;
-            float y0 = info.Height - chart_y - AxisWidth - labelPadding;
+            float x0 = chart_x + AxisWidth / 2f + labelPadding;
+            float y0 = info.Height - chart_y - AxisWidth / 2f - labelPadding;
 
             float o_w = info.Width - x0  - chart_right_space;
-            float o_h = info.Height - (chart_y - AxisWidth) - chart_top_space;
+            float o_h = info.Height - chart_y - chart_top_space;
 
             // Update Step values
             float OxStep = o_w / (MaxX - MinX);
@@ -728,11 +738,12 @@ namespace PrisaRa
 
         /// <summary>
         /// Widest formatted label in canvas pixels, or 0 when there are no labels or no paint. Text
-        /// is always formatted with XLabelFormatter, including when measuring the Y labels.
+        /// is formatted with YLabelFormatter for the Y labels and with XLabelFormatter otherwise.
         /// </summary>
         private float GetMaxLabelsWidth(float[] labels, SKPaint paint)
         {
-            if (labels == null || !(labels.Length > 0) || paint == null || XLabelFormatter == null)
+            Func<float, string> formatter = labels == LabelValuesY ? YLabelFormatter : XLabelFormatter;
+            if (labels == null || !(labels.Length > 0) || paint == null || formatter == null)
             {
                 return 0;
             }
@@ -741,7 +752,7 @@ namespace PrisaRa
             SKRect bounds = new SKRect();
             for (int i = 0; i < labels.Length; i++)
             {
-                String txt = XLabelFormatter(labels[i]);
+                String txt = formatter(labels[i]);
                 paint.MeasureText(txt, ref bounds);
 
                 if (bounds.Width > maxWidth)
@@ -754,12 +765,13 @@ namespace PrisaRa
         }
         
         /// <summary>
-        /// Tallest formatted label, measured with YLabelFormatter. Returns 0 in the same cases as
-        /// the width.
+        /// Tallest formatted label, measured with XLabelFormatter for the X labels and with
+        /// YLabelFormatter otherwise. Returns 0 in the same cases as the width.
         /// </summary>
         private float GetMaxLabelsHeight(float[] labels, SKPaint paint)
         {
-            if (labels == null || !(labels.Length > 0) || paint == null || YLabelFormatter == null)
+            Func<float, string> formatter = labels == LabelValuesX ? XLabelFormatter : YLabelFormatter;
+            if (labels == null || !(labels.Length > 0) || paint == null || formatter == null)
             {
                 return 0;
             }
@@ -768,7 +780,7 @@ namespace PrisaRa
             SKRect bounds = new SKRect();
             for (int i = 0; i < labels.Length; i++)
             {
-                String txt = YLabelFormatter(labels[i]);
+                String txt = formatter(labels[i]);
                 paint.MeasureText(txt, ref bounds);
 
                 if (bounds.Height > maxHeight)
@@ -797,8 +809,8 @@ namespace PrisaRa
         
         /// <summary>
         /// Recomputes label sizes and repaints only the layers a property affects. Changes to the
-        /// label and grid properties touch only the grid canvas. Changes to the data and the axis
-        /// ranges redraw both layers.
+        /// label and grid properties touch only the grid canvas. Changes to the data, the axis
+        /// ranges and the axis width or colour redraw both layers.
         /// </summary>
         protected override void OnPropertyChanged([System.Runtime.CompilerServices.CallerMemberName]string propertyName = null)
         {
@@ -840,19 +852,29 @@ namespace PrisaRa
                     propertyName.CompareTo(LabelsColorProperty.PropertyName) == 0 ||
                     propertyName.CompareTo(LabelsFontFamilyProperty.PropertyName) == 0)
             {
-                // Label sizes are measured with labelsPaint as it stands before UpdateGridPaints
+                // Label sizes are measured with labelsPaint after UpdateGridPaints
                 // applies the new font.
-                UpdateLabelsInfo();
                 UpdateGridPaints();
+                UpdateLabelsInfo();
 
                 InvalidateGrid();
             }
             else if (propertyName.CompareTo(GridLineWidthProperty.PropertyName) == 0 ||
-                    propertyName.CompareTo(GridLineColorProperty.PropertyName) == 0)
+                    propertyName.CompareTo(GridLineColorProperty.PropertyName) == 0 ||
+                    propertyName.CompareTo(BordersWidthProperty.PropertyName) == 0 ||
+                    propertyName.CompareTo(BordersColorProperty.PropertyName) == 0)
             {
                 UpdateGridPaints();
 
                 InvalidateGrid();
+            }
+            else if (propertyName.CompareTo(AxisWidthProperty.PropertyName) == 0 ||
+                    propertyName.CompareTo(AxisColorProperty.PropertyName) == 0)
+            {
+                UpdateGridPaints();
+
+                InvalidateGrid();
+                InvalidateLines();
             }
         }
         
