@@ -88,13 +88,15 @@ namespace PrisaRa
         }
         private void OkClicked(object sender, EventArgs e)
         {
+            Action action = OkAction;
             ShowMessage(false, null, null, null, null, null, null);
-            if (OkAction != null) OkAction();
+            if (action != null) action();
         }
         private void CancelClicked(object sender, EventArgs e)
         {
+            Action action = CancelAction;
             ShowMessage(false, null, null, null, null, null, null);
-            if (CancelAction != null) CancelAction();
+            if (action != null) action();
         }
     }
 }
