@@ -352,7 +352,7 @@ namespace PrisaRa
             SKImageInfo info = e.Info;
             SKSurface surface = e.Surface;
             SKCanvas canvas = surface.Canvas;
-            canvas.Clear();
+            canvas.Clear(BackColor.ToSKColor());
 
             var bitmap = GetBitmapState(currState);
 
