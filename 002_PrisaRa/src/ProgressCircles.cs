@@ -411,8 +411,8 @@ namespace PrisaRa
             position = 0.0f;
             // Start resumes the stopwatch without resetting it.
             stopwatch.Start();
-            // The timer keeps firing as long as OnTimerTick returns true, that is, while
-            // IsAnimating is set.
+            // The timer keeps firing as long as OnTimerTick returns true, that is, until
+            // StopAnimation is called.
             Device.StartTimer(TimeSpan.FromMilliseconds(UpdateTime), OnTimerTick);
         }
         public void StopAnimation()
@@ -431,7 +431,7 @@ namespace PrisaRa
             // This only requests a repaint; the drawing happens in the PaintSurface handler.
             canvasView.InvalidateSurface();
 
-            return IsAnimating;
+            return isInProgress;
         }
         /// <summary>
         /// A change in size request triggers a repaint because cell sizes depend on the canvas
