@@ -129,6 +129,8 @@ namespace XF_CoreCommon.MacOS
             // data2 is passed by ref, so the native side may replace it with a different NSData
             // instance.
             Mac_CoreCommon.CommonDef.CryptPswd(data1, _inLen, ref data2, _outLen);
+            if (data2 != null)
+                _outdata = data2.ToArray();
         }
 
         /// <summary>
@@ -141,6 +143,8 @@ namespace XF_CoreCommon.MacOS
             Foundation.NSData data2 = Foundation.NSData.FromArray(_outdata);
 
             Mac_CoreCommon.CommonDef.DecryptPswd(data1, _inLen, ref data2, _outLen);
+            if (data2 != null)
+                _outdata = data2.ToArray();
         }
 
         /// <summary>
