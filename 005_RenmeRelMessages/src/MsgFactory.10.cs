@@ -499,7 +499,7 @@ namespace RenmeRel.Messages
                 int _k2 = k % 2;
                 // Two side values go in each byte, even k in the low nibble and odd k in the high
                 // one, over bytes 135-142. Values above 15 spill into the next nibble.
-                send_data[135 + _k] += (Byte)(param.inmod_info_side[k] << (4 * _k2));
+                send_data[135 + _k] = (Byte)((_k2 == 0 ? 0 : send_data[135 + _k]) + (param.inmod_info_side[k] << (4 * _k2)));
             }
 
             return ErrorLog.Success;
