@@ -365,7 +365,7 @@ namespace RenmeRel.Messages
                 ref bypass, ref Fc, ref Q, ref Gain, ref ripdb, ref slo, ref td, ref Fc2, ref Q2);
 
             // LW Transform and inputEQ2 addition
-            if (rev >= CommonDef.GetFWRevChange(RevChange.LINKWITZTRANSFORM))
+            if (rev >= CommonDef.GetFWRevChange(RevChange.PROTnRIPPLE))
             {
                 send_data[6] += (byte)((slo & 3) << 3);
                 Array.Copy(BitConverter.GetBytes(td), 0, send_data, 7, 4);
@@ -702,7 +702,7 @@ namespace RenmeRel.Messages
                     int iSOSByte = nSOS / 8;
                     int iSOSBit = nSOS % 8;
                     send_data[14 + iSOSByte] += (byte)(1 << iSOSBit);
-                    Array.Copy(BitConverter.GetBytes((float)extra_coeff), 0, send_data, iE + nSOS * 5 * 4, 4);
+                    Array.Copy(BitConverter.GetBytes((float)extra_coeff), 0, send_data, iE, 4);
                 }
             }
             // Results
