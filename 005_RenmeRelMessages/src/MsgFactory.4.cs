@@ -202,10 +202,9 @@ namespace RenmeRel.Messages
             if(rev >= CommonDef.GetFWRevChange(RevChange.MIXER_SUBTRACT_andMORE))
             {
                 // The subtract bitmaps are fixed at 8 bits per byte: mixer flags go at bytes 80-83
-                // and xover-in flags at bytes 84-87. This block reads mixer and xoverin without
-                // the null checks used above, so both must be non-null once this revision is
-                // reached.
-                int iTerm = Math.Min(numDSPChannels, mixer.mixer_sub.Length);
+                // and xover-in flags at bytes 84-87. A null mixer or xoverin leaves its
+                // bitmap bytes at zero.
+                int iTerm = null != mixer ? Math.Min(numDSPChannels, mixer.mixer_sub.Length) : 0;
                 for (int i = 0; i < iTerm; i++)
                 {
                     int idx_group = i / 8;
@@ -214,7 +213,7 @@ namespace RenmeRel.Messages
                         Convert.ToInt32(mixer.mixer_sub[i]) << idx_shift
                         );
                 }
-                iTerm = Math.Min(numDSPChannels, xoverin.mixer_sub.Length);
+                iTerm = null != xoverin ? Math.Min(numDSPChannels, xoverin.mixer_sub.Length) : 0;
                 for (int i = 0; i < iTerm; i++)
                 {
                     int idx_group = i / 8;
