@@ -626,14 +626,17 @@ namespace RenmeRel.Messages
 			send_data[0] = (byte)DevOpcode.SECONDARY_MSG_SET;
 			send_data[1] = (byte)DevOpcode.IOMOD_SET_BYPASSALL;
 			// One channel is selected as bit j of byte 2+i, and every other channel bit stays
-			// clear. Bytes 14 and 17 are written regardless of revision. On firmware older than
+			// clear. Bytes 14 and 17 are written only from ARCHCUSTOM2 on. On firmware older than
 			// ARCHCUSTOM2 the array is only 10 bytes.
 			int i = iCh / CommonDef.NUMCHDSP_MAX;
 			int j = iCh % CommonDef.NUMCHDSP_MAX;
 			send_data[2 + i] = (Byte)(1 << j);
-			send_data[14] = 4;
-			// The same inverted flag applies here, with 0 meaning bypass.
-			send_data[17] = (Byte)(bBypass ? 0 : 1);
+			if (rev >= CommonDef.GetFWRevChange(RevChange.ARCHCUSTOM2))
+			{
+				send_data[14] = 4;
+				// The same inverted flag applies here, with 0 meaning bypass.
+				send_data[17] = (Byte)(bBypass ? 0 : 1);
+			}
 
 			return ErrorLog.Success;
 		}
