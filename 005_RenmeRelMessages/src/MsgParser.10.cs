@@ -579,8 +579,8 @@ namespace RenmeRel.Messages
                     param_in.system.ripple_fixed = ripple_fixed;
                     // Stopband edges are kept at least 1 Hz outside the passband, so freq1_stop
                     // never exceeds freq1 - 1 and freq2_stop is never below freq2 + 1.
-                    param_in.system.freq1_stop = Math.Max(freq1_stop, freq1 - 1);
-                    param_in.system.freq2_stop = Math.Min(freq2_stop, freq2 + 1);
+                    param_in.system.freq1_stop = Math.Min(freq1_stop, freq1 - 1);
+                    param_in.system.freq2_stop = Math.Max(freq2_stop, freq2 + 1);
                     param_in.system.eigen_alpha = eigen_alpha;
 
                     XF_CoreShared.Utility.DesignFIRFilter(param_in, SR);
@@ -614,8 +614,8 @@ namespace RenmeRel.Messages
                     param_out.system.ripple_pass = ripple_pass;
                     param_out.system.ripple_stop = ripple_stop;
                     param_out.system.ripple_fixed = ripple_fixed;
-                    param_out.system.freq1_stop = Math.Max(freq1_stop, freq1 - 1);
-                    param_out.system.freq2_stop = Math.Min(freq2_stop, freq2 + 1);
+                    param_out.system.freq1_stop = Math.Min(freq1_stop, freq1 - 1);
+                    param_out.system.freq2_stop = Math.Max(freq2_stop, freq2 + 1);
                     param_out.system.eigen_alpha = eigen_alpha;
 
                     XF_CoreShared.Utility.DesignFIRFilter(param_out, SR);
