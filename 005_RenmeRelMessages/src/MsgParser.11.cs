@@ -843,7 +843,7 @@ namespace RenmeRel.Messages
 
                                         if(bFlag_FIReq)
                                         {
-                                            tempF = System.BitConverter.ToSingle(ret_data, 18 + nNumValidIIRBlock * 5);
+                                            tempF = System.BitConverter.ToSingle(ret_data, 18 + nNumValidIIRBlock * 20);
                                             param.taps_firparallel = new float[CommonDef.PERCEPT_LENFIR_FIRpIIR];
                                             param.taps_firparallel[0] = tempF;
 
