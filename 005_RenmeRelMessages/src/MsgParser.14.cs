@@ -241,13 +241,13 @@ namespace RenmeRel.Messages
 
                 tmp_data.mixer.bUse = true;
                 var size = 32;
-                // Each revision check can override the previous one, so the order of these two
-                // checks decides the final size.
+                // Only the first matching revision check applies, so the older revision is
+                // tested first.
                 if (rev < CommonDef.GetFWRevChange(RevChange._16CHANNEL))
                 {
                     size = 8;
                 }
-                if (rev < CommonDef.GetFWRevChange(RevChange._32CHANNEL))
+                else if (rev < CommonDef.GetFWRevChange(RevChange._32CHANNEL))
                 {
                     size = 16;
                 }
