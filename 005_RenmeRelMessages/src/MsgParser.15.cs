@@ -265,7 +265,7 @@ namespace RenmeRel.Messages
                     }
 
                     int idx = BitConverter.ToInt16(ret_data, 38);
-                    for (int k = 0; k < 10; k++) {
+                    for (int k = 0; k < 10 && idx + k < param.nSes; k++) {
                         param.session[idx + k].timeOn      = BitConverter.ToInt16(ret_data, 40 + k * 2);
                         param.session[idx + k].tempMax     = ret_data[60 + k];
                         param.session[idx + k].tempMin     = ret_data[70 + k];
