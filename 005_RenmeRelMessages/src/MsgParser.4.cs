@@ -275,7 +275,7 @@ namespace RenmeRel.Messages
                     }
                     if (rev >= CommonDef.GetFWRevChange(RevChange.RMSTH_inHWLIM))
                     {
-                        client_master_gain = BitConverter.ToSingle(ret_data, 50);
+                        client_master_gain = BitConverter.ToSingle(ret_data, 51);
                         pinout.ampl.limiter.thRMS = client_master_gain;
                     }
                 }
@@ -338,7 +338,7 @@ namespace RenmeRel.Messages
                         nChDSP = 8;
                     }
 
-                    if (rev < CommonDef.GetFWRevChange(RevChange._32CHANNEL))
+                    else if (rev < CommonDef.GetFWRevChange(RevChange._32CHANNEL))
                     {
                         nChDSP = 16;
                     }
@@ -636,7 +636,7 @@ namespace RenmeRel.Messages
                             {
                                 if (idx < info.map.Length)
                                 {
-                                    info.map[idx].pinout_split = (int)(ret_data[90 + idx] & 0x3F);
+                                    info.map[idx].pinout_split = (int)(ret_data[90 + j] & 0x3F);
                                 }
                             }
                         }
@@ -853,7 +853,7 @@ namespace RenmeRel.Messages
                     Array.Clear(param.available_ampli.list, 0, 49);
                     for (int i = 0; i < 49; i++)
                     {
-                        ushort temp2 = BitConverter.ToUInt16(ret_data, 41 + i * 2);
+                        ushort temp2 = BitConverter.ToUInt16(ret_data, 42 + i * 2);
                         param.available_ampli.list[i] = temp2;
                     }
                 }
