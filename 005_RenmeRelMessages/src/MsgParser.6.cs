@@ -358,12 +358,12 @@ namespace RenmeRel.Messages {
 			sidx = 404;
 			tmp_data.mixer.bUse = true;
 			// There are 32 mixer inputs by default. Note the order of the checks: a revision below
-			// _32CHANNEL ends at 16, even if it is also below _16CHANNEL.
+			// _32CHANNEL ends at 16, or at 8 if it is also below _16CHANNEL.
 			loopmax = 32;
-			if (rev < XF_CoreCommon.WCommon.CommonDef.GetFWRevChange(XF_CoreCommon.WCommon.RevChange._16CHANNEL))
-				loopmax = 8;
 			if (rev < XF_CoreCommon.WCommon.CommonDef.GetFWRevChange(XF_CoreCommon.WCommon.RevChange._32CHANNEL))
 				loopmax = 16;
+			if (rev < XF_CoreCommon.WCommon.CommonDef.GetFWRevChange(XF_CoreCommon.WCommon.RevChange._16CHANNEL))
+				loopmax = 8;
 			rsid = 482;
 			if(fw_type == XF_CoreCommon.WCommon.FWType.NMA)
 				rsid = 550;
@@ -639,9 +639,13 @@ namespace RenmeRel.Messages {
 				tmp_data.module_param.param.zone_type = (XF_CoreShared.ZoneSideType)(ret_data[tmpsid + 4] & 0x3F);
 			}
 			if (rev >= XF_CoreCommon.WCommon.CommonDef.GetFWRevChange(XF_CoreCommon.WCommon.RevChange.LINKBLOCK)) {
-				// The link and hidden offsets do not shift with firmware type, unlike the other
+				// The link and hidden offsets shift with firmware type, like the other
 				// trailers.
 				int tmpsid2 = 524;
+				if (fw_type == XF_CoreCommon.WCommon.FWType.NMA)
+					tmpsid2 = 592;
+				else if (fw_type == XF_CoreCommon.WCommon.FWType.ANC)
+					tmpsid2 = 549;
 				for (int cnt = 0; cnt < 16; ++cnt) {
 					int idx0 = cnt / 2, idx1 = cnt % 2;
 					// Sixteen 4-bit link entries are stored two per byte, low nibble first. The
