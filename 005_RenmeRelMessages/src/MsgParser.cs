@@ -151,14 +151,16 @@ namespace RenmeRel.Messages
                     }
                     if (rev >= CommonDef.GetFWRevChange(RevChange.CLIPPINIO))
                     {
+                        rt_info.flag1[ch_ref / 8] = 0;
                         for (int k = 0; k < CommonDef.NUMCHSW_MAX; k++)
                         {
-                            rt_info.flag1[ch_ref / 8] = (byte)(((ret_data[28] >> k) & 0x01) << k);
+                            rt_info.flag1[ch_ref / 8] |= (byte)(((ret_data[28] >> k) & 0x01) << k);
                         }
 
+                        rt_info.flag2[ch_ref / 8] = 0;
                         for (int k = 0; k < CommonDef.NUMCHSW_MAX; k++)
                         {
-                            rt_info.flag2[ch_ref / 8] = (byte)(((ret_data[29] >> k) & 0x01) << k);
+                            rt_info.flag2[ch_ref / 8] |= (byte)(((ret_data[29] >> k) & 0x01) << k);
                         }
                     }
 
@@ -173,15 +175,19 @@ namespace RenmeRel.Messages
 
                     if ((!bCPULoad) && (rev >= CommonDef.GetFWRevChange(RevChange.ARCHCUSTOM)) && (block_ref == GetRTBlockInfoMan.Arch))
                     {
+                        rt_info.flag1[ch_ref / 8] = 0;
+                        rt_info.flag2[ch_ref / 8] = 0;
+                        rt_info.flag3[ch_ref / 8] = 0;
+                        rt_info.flag4[ch_ref / 8] = 0;
                         for (int k = 0; k < CommonDef.NUMCHDSP_MAX; k++)
                         {
                             i = k / 4;
                             j = k % 4;
 
-                            rt_info.flag3[ch_ref / 8] = (byte)(((ret_data[112] >> k) & 0x01) << k);
-                            rt_info.flag2[ch_ref / 8] = (byte)(((ret_data[111] >> k) & 0x01) << k);
-                            rt_info.flag1[ch_ref / 8] = (byte)(((ret_data[110] >> k) & 0x01) << k);
-                            rt_info.flag4[ch_ref / 8] = (byte)(((ret_data[113] >> k) & 0x01) << k);
+                            rt_info.flag3[ch_ref / 8] |= (byte)(((ret_data[112] >> k) & 0x01) << k);
+                            rt_info.flag2[ch_ref / 8] |= (byte)(((ret_data[111] >> k) & 0x01) << k);
+                            rt_info.flag1[ch_ref / 8] |= (byte)(((ret_data[110] >> k) & 0x01) << k);
+                            rt_info.flag4[ch_ref / 8] |= (byte)(((ret_data[113] >> k) & 0x01) << k);
 
                             tmp = (UInt16)((ret_data[070 + k] + (((ret_data[078 + i] >> (2 * j)) & 0x03) << 8)));
                             rt_info.vu1[k] = tmp;
