@@ -324,7 +324,7 @@ namespace XF_CoreShared
             FWVerString = info.version.Major.ToString() + "." + info.version.Minor.ToString() + "." + info.version.Build.ToString() + "." + info.version.Revision.ToString();
 
             // 該当するFWタイプがなければ表示させないようにする
-            fwtype = string.Empty;
+            string fwtype = string.Empty;
 
             // Each check stands alone, and a type that matches none of them keeps the empty label.
             // NOSwFIRIN is shown with the NOS label.
