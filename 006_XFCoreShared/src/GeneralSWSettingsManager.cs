@@ -585,7 +585,7 @@ namespace XF_CoreShared
             get { return rta_hide; }
             set { 
                 rta_hide = value;
-                WriteSettings("RTA", "hideTime", (object)rta_hide);
+                WriteSettings("RTA", "HideTime", (object)rta_hide);
             }
         }
         public bool RTAenable
@@ -1305,16 +1305,23 @@ namespace XF_CoreShared
                 }
 
                 XmlAttribute attr = doc.CreateAttribute("color1");
-                string cstr = Color1.ToString();
+                string cstr = ColorToHexText(Color1);
                 attr.Value = cstr;
                 tnode.Attributes.Append(attr);
 
                 attr = doc.CreateAttribute("color2");
-                cstr = Color2.ToString();
+                cstr = ColorToHexText(Color2);
                 attr.Value = cstr;
                 tnode.Attributes.Append(attr);
                 doc.Save(settings_file);
             }
+        }
+
+        private static string ColorToHexText(Color c)
+        {
+            return string.Format("#{0:X2}{1:X2}{2:X2}{3:X2}",
+                (int)Math.Round(c.A * 255), (int)Math.Round(c.R * 255),
+                (int)Math.Round(c.G * 255), (int)Math.Round(c.B * 255));
         }
 
         /// <summary>
