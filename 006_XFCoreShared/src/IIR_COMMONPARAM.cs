@@ -77,16 +77,13 @@ namespace XF_CoreShared
                     Array.Copy(src.taps_fir, taps_fir, len_fir);
             }
 
-            if (nSOS != src.nSOS)
-            {
-                nSOS = src.nSOS;
-                taps_iircascade_front = taps_iircascade_channel = null;
-                taps_iirparallel = null;
-            }
+            nSOS = src.nSOS;
+            taps_iircascade_front = taps_iircascade_channel = null;
+            taps_iirparallel = taps_firparallel = null;
             if (nSOS > 0)
             {
-                // Each second-order section takes 6 coefficients, so len starts at 6 * nSOS. Later
-                // blocks reuse len after it has been clamped to the previous copy.
+                // Each second-order section takes 6 coefficients, so each block is allocated with
+                // 6 * nSOS and len is clamped to what the source holds.
                 int len = 6 * nSOS;
                 if (src.taps_iircascade_front != null)
                 {
@@ -96,7 +93,7 @@ namespace XF_CoreShared
                 }
                 if (src.taps_iircascade_channel != null)
                 {
-                    taps_iircascade_channel = new float[len];
+                    taps_iircascade_channel = new float[6 * nSOS];
                     // The array is initialised first so that sections beyond the source length
                     // stay valid when the source is shorter.
                     Utility.InitSOS(taps_iircascade_channel);
@@ -105,7 +102,7 @@ namespace XF_CoreShared
                 }
                 if (src.taps_iirparallel != null)
                 {
-                    taps_iirparallel = new float[len];
+                    taps_iirparallel = new float[6 * nSOS];
                     len = Math.Min(taps_iirparallel.Length, src.taps_iirparallel.Length);
                     Array.Copy(src.taps_iirparallel, taps_iirparallel, len);
                 }
@@ -148,11 +145,11 @@ namespace XF_CoreShared
             }
 
             // Each section block is prefixed by its section count, with 0 meaning absent. The
-            // block writes the array's whole length, so that length must equal 6 * nSOS for the
-            // file to load back.
+            // block writes the array's whole length, and the count written is that length
+            // divided by 6 so that the file loads back.
             if (nSOS > 0 && taps_iircascade_front != null)
             {
-                fp.Write(nSOS);
+                fp.Write(taps_iircascade_front.Length / 6);
                 for (int i = 0; i < taps_iircascade_front.Length; i++)
                 {
                     fp.Write(taps_iircascade_front[i]);
@@ -165,7 +162,7 @@ namespace XF_CoreShared
 
             if (nSOS > 0 && taps_iircascade_channel != null)
             {
-                fp.Write(nSOS);
+                fp.Write(taps_iircascade_channel.Length / 6);
                 for (int i = 0; i < taps_iircascade_channel.Length; i++)
                 {
                     fp.Write(taps_iircascade_channel[i]);
@@ -178,7 +175,7 @@ namespace XF_CoreShared
 
             if (nSOS > 0 && taps_iirparallel != null)
             {
-                fp.Write(nSOS);
+                fp.Write(taps_iirparallel.Length / 6);
                 for (int i = 0; i < taps_iirparallel.Length; i++)
                 {
                     fp.Write(taps_iirparallel[i]);
@@ -346,9 +343,8 @@ namespace XF_CoreShared
             freq = src.freq;
             Q = src.Q;
             shape = src.shape;
-            // Copy gives the band fresh zeroed taps and does not redesign them, so taps no longer
-            // match the settings until the band is designed again.
-            taps = new double[6];
+            // Copy takes the source's designed taps, so they match the copied settings.
+            taps = (double[])src.taps.Clone();
         }
     }
 
@@ -531,6 +527,7 @@ namespace XF_CoreShared
                 freq1, prot1, (int)slope1,
                 freq2, prot2, (int)slope2,
                 phase_inv, ref len, ref taps, SR);
+            nSez = len;
         }
 
         public void SetLimits()

@@ -340,7 +340,7 @@ namespace CoreCommon
 				["FIR_SWMAXLEN_NODEC"] = 32768,
 				// 009 DeviceCmdManager.cs:503-507 (keep-alive ids in [base, 2*base))
 				["IDMSG_KEEPALIVEBASE"] = 0x10000U,
-				// two 48 dB/oct slopes of 6 dB sections (006 IIR_COMMONPARAM.cs:412)
+				// two 48 dB/oct slopes of 6 dB sections (006 IIR_COMMONPARAM.cs:410)
 				["IIRFILTER_MAXSEZ"] = 16,
 				["IIR_MAXLEN"] = 96,
 				// -1 (infinite) once cast to int for WaitAny
@@ -374,7 +374,7 @@ namespace CoreCommon
 				["NUMCHSW_MAX"] = 32,
 				// 008 MsgFactoryExt.cs:29-39 (ids 2..9, names from 10)
 				["NUMDEVGROUP_MAX"] = 8,
-				// 006 IIR_COMMONPARAM.cs:298-299 (one tap read back)
+				// 006 IIR_COMMONPARAM.cs:295-298 (one tap read back)
 				["PERCEPT_LENFIR_FIRpIIR"] = 1,
 				["PERCEPT_MAXPOSITION"] = 8, ["PERCEPT_MAXWAY"] = 4, ["PROTOPKG_LENDATAPACKET"] = 64,
 				["PROTOPKG_MAX_ATTEMPT"] = 3, ["PROTOPKG_MAX_ATTEMPT_onBUSY"] = 10, ["RANGEIP_MAX"] = 254,
