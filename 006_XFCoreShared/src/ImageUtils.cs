@@ -34,9 +34,9 @@ namespace XF_CoreShared
                 using (var inStream = new MemoryStream(stream))
                     image = SKBitmap.Decode(inStream);
 
-                // type is set only if Decode did not throw. Decode may still return null without
-                // throwing, which leaves image null with type Stream.
-                type = ImageObjType.Stream;
+                // type is set only if Decode did not throw and returned a bitmap. A null result
+                // leaves type Unknown.
+                if (image != null) type = ImageObjType.Stream;
 
             }
             catch { ; }
@@ -201,8 +201,8 @@ namespace XF_CoreShared
                             byte[] cBuff = new byte[fileLen];
                             cBuff = reader.ReadBytes((int)fileLen);
                             ImageObj cItem = new ImageObj(fName, cBuff, (int)fileLen );
-                            // An ImageObj left Unknown means decoding threw. Such entries are
-                            // dropped so lookups never see them.
+                            // An ImageObj left Unknown means decoding threw or gave no bitmap.
+                            // Such entries are dropped so lookups never see them.
                             if (cItem.type != ImageObj.ImageObjType.Unknown)
                             {
                                 image_list.Add(cItem);
