@@ -111,8 +111,8 @@ namespace XF_CoreShared
                     if(bDefaultFound)
                     {
                         // When the saved language is missing but ID 1 exists, the selection and
-                        // the stored setting are reset to 0.
-                        IDSel = 0;
+                        // the stored setting are reset to 1.
+                        IDSel = 1;
                         GeneralSWSettingsManager.Instance.Lang = IDSel;
                     }
                    
@@ -266,9 +266,9 @@ namespace XF_CoreShared
                         lpPos += 8;
                         lpPos += 2;
 
-                        // Everything to the end of the buffer is decoded, not just len bytes.
-                        // Parsing relies on the text ending in NULs that Trim removes.
-                        var datasub = new byte[data.Length - lpPos];  
+                        // Only the entry's len bytes are decoded, limited to the end of the buffer.
+                        // Any trailing NULs are removed by Trim.
+                        var datasub = new byte[(int)Math.Min(len, (UInt64)(data.Length - lpPos))];  
                         Array.Copy(data, lpPos,  datasub, 0,  datasub.Length);
                         XmlDocument doc = new XmlDocument();
                         doc.XmlResolver = null;
