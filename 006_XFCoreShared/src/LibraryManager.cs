@@ -213,20 +213,20 @@ namespace XF_CoreShared
         }
 
         /// <summary>
-        /// Converts flags back to tri-state: -1 becomes null, 1 becomes true and anything else
-        /// false. A channel stored as ch is true only for ch 1.
+        /// Converts flags back to tri-state: -1 becomes null, a stored channel number (0 or more)
+        /// becomes true and anything else false.
         /// </summary>
         public void LoadIn(CodecRefData dst)
         {
             dst.bValidData = true;
             dst.bBoost = (lineboost == LibDefines.LIBPARAMS_NOTSET) ?
-                (bool?)null : (lineboost == 1) ? true : false;
+                (bool?)null : (lineboost >= 0) ? true : false;
 
             dst.bBalUnbal = (balunbal == LibDefines.LIBPARAMS_NOTSET) ?
-                (bool?)null : (balunbal == 1) ? true : false;
+                (bool?)null : (balunbal >= 0) ? true : false;
 
             dst.bGain = (gain.flag == LibDefines.LIBPARAMS_NOTSET) ?
-                (bool?)null : (gain.flag == 1) ? true : false;
+                (bool?)null : (gain.flag >= 0) ? true : false;
             dst.gain_max = gain.range.max;
             dst.gain_min = gain.range.min;
             dst.gain_step = gain.step.step;
@@ -274,13 +274,13 @@ namespace XF_CoreShared
         {
             dst.bValidData = true;
             dst.bPhantom = (phantom == LibDefines.LIBPARAMS_NOTSET) ?
-                (bool?)null : (phantom == 1) ? true : false;
+                (bool?)null : (phantom >= 0) ? true : false;
             dst.bPadPhantom = (phred == LibDefines.LIBPARAMS_NOTSET) ?
-                (bool?)null : (phred == 1) ? true : false;
+                (bool?)null : (phred >= 0) ? true : false;
 
 
             dst.bGainPhantom = (phgain.flag == LibDefines.LIBPARAMS_NOTSET) ?
-                (bool?)null : (phgain.flag == 1) ? true : false;
+                (bool?)null : (phgain.flag >= 0) ? true : false;
             dst.gainPh_max = phgain.range.max;
             dst.gainPh_min = phgain.range.min;
             dst.gainPh_step = phgain.step.step;
@@ -324,16 +324,16 @@ namespace XF_CoreShared
         }
 
         /// <summary>
-        /// Writes balanced/unbalanced and gain back with the same -1, 1 and other mapping.
+        /// Writes balanced/unbalanced and gain back with the same mapping as the ADC channel.
         /// </summary>
         public void LoadIn(CodecRefData dst)
         {
             dst.bValidData = true;
             dst.bBalUnbal = (balunbal == LibDefines.LIBPARAMS_NOTSET) ?
-                (bool?)null : (balunbal == 1) ? true : false;
+                (bool?)null : (balunbal >= 0) ? true : false;
 
             dst.bGain = (gain.flag == LibDefines.LIBPARAMS_NOTSET) ?
-                (bool?)null : (gain.flag == 1) ? true : false;
+                (bool?)null : (gain.flag >= 0) ? true : false;
 
             dst.gain_max = gain.range.max;
             dst.gain_min = gain.range.min;
