@@ -80,7 +80,7 @@ namespace XF_CoreShared
                 bw.Write(data);
             }
             /// <summary>
-            /// Reads 40 header bytes, then path.Length bytes, one skipped byte, then data.Length
+            /// Reads 40 header bytes, then path.Length bytes, the 4-byte lv, then data.Length
             /// bytes. The order of the fields read is this method's own and is what DataLogToString
             /// sees.
             /// </summary>
@@ -94,7 +94,7 @@ namespace XF_CoreShared
                 ch = br.ReadInt32();
                 wParam = br.ReadInt32();
                 lParam = br.ReadInt32();
-                lv = br.ReadInt32();
+                br.ReadInt32();
 
                 // Each path byte is widened straight to a char, so only single-byte text comes
                 // back readable.
@@ -111,7 +111,7 @@ namespace XF_CoreShared
                 }
                 catch { }
 
-                br.ReadByte();
+                lv = br.ReadInt32();
                 data = br.ReadBytes(data.Length);
             }  
         }
@@ -814,8 +814,7 @@ namespace XF_CoreShared
                 for (int i = 0; i < size; i++)
                 {
                     LogData log = new LogData();
-                    // Records are read back to back, so a read that consumes other than 400 bytes
-                    // shifts every later record.
+                    // Records are read back to back; each read consumes the 400 bytes that Log wrote.
                     log.ReadFromFile(tmpob);
 
                     string stringa = string.Empty;

@@ -345,7 +345,8 @@ namespace CoreCommon
 				["IIR_MAXLEN"] = 96,
 				// -1 (infinite) once cast to int for WaitAny
 				["INFINITE_TIMEOUT"] = 0xFFFFFFFFU,
-				["KEEPALIVE_TIMEOUT"] = 1000, ["LOGDATA_MAXDATALEN"] = 256, ["MULTICASTGROUP"] = "239.255.10.1",
+				// a log record is 305 header bytes and the data, filling its 400-byte slot (006 LogManager.cs)
+				["KEEPALIVE_TIMEOUT"] = 1000, ["LOGDATA_MAXDATALEN"] = 95, ["MULTICASTGROUP"] = "239.255.10.1",
 				["MULTICASTGROUP_OLD"] = "239.255.10.2", ["MULTICASTREQ_TIMEOUT"] = 2000U, ["MULTICASTTTL"] = 1,
 				// HighLevel length field is 11 bits (009 DeviceCmdManager.cs:1357-1361)
 				["NOS_COMM_MAXLENHL"] = 2048,
