@@ -108,10 +108,11 @@ namespace XF_CoreShared
                 XmlNode node = doc.DocumentElement.SelectSingleNode("/MockDSP");
                 if (node != null)
                 {                    
-                    // One DeviceInfo is built per child of MockDSP. The loop does not check the
-                    // child's element name.
+                    // One DeviceInfo is built per DSP element under MockDSP. Other children are
+                    // skipped.
                     foreach (XmlNode child_node in node.ChildNodes)
                     { 
+                        if (child_node.NodeType != XmlNodeType.Element || child_node.Name != "DSP") continue;
                         // This only checks that the document has at least one DSP element. If it
                         // has none, the loop stops before adding anything.
                         node = doc.DocumentElement.SelectSingleNode("/MockDSP/DSP");
