@@ -27,13 +27,13 @@ namespace XF_CoreShared
         }
         /// <summary>
         /// A source with len of zero or less is ignored entirely. An existing buffer is reused
-        /// without a size check, so a larger source throws from Array.Copy.
+        /// only when it is large enough, otherwise a new one is allocated.
         /// </summary>
         public void Copy(AtomicMsgMan src)
         {
             if (src.len <= 0) return;
             this.len = src.len;
-            if (this.data == null && this.len > 0)
+            if ((this.data == null || this.data.Length < this.len) && this.len > 0)
             {
                 this.data = new byte[len];
             }
