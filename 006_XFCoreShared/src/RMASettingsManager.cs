@@ -200,10 +200,9 @@ namespace XF_CoreShared
                                 // loop all HW fixes
                                 foreach (XmlNode hwxfix_xml_node in hwfixrev_xml_node.ChildNodes)
                                 {
-                                    // This tests the board node, not the fix node, so every child
-                                    // of a board, including comments and text, becomes a fix item
-                                    // with default values.
-                                    if (hwfixrev_xml_node.Attributes != null)
+                                    // This tests the fix node, so only element children of a
+                                    // board become fix items; comments and text are skipped.
+                                    if (hwxfix_xml_node.Attributes != null)
                                     {
                                         HWFixItem hwfix = new HWFixItem();
 
