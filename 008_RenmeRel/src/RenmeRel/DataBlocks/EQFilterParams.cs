@@ -175,10 +175,10 @@ namespace RenmeRel.DataBlocks
                 {
                     select[ch] = true;
                     var enable = new bool[CommonDef.NUMBAND_EQDSP];
-                    Utility.EnableBandVector(live[lv].channel[0].curr_eq, ref enable);
+                    Utility.EnableBandVector(live[lv].channel[ch].curr_eq, ref enable);
                     var obj = new object[2];
                     obj[0] = enable;
-                    obj[1] = live[lv].channel[0];
+                    obj[1] = live[lv].channel[ch];
                     renmerel.DSPSendCommand(device.ID, false, 65291, lv, select, (int)my_tab, obj);
                 }
             }
@@ -195,13 +195,14 @@ namespace RenmeRel.DataBlocks
                         select[item] = true;
                     }
                 }
-                if (bSendDSP && ch < NumMod)
+                int firstSel = channel.FindIndex(s => s != -1);
+                if (bSendDSP && ch < NumMod && firstSel >= 0)
                 {
                     var enable = new bool[CommonDef.NUMBAND_EQDSP];
-                    Utility.EnableBandVector(live[lv].channel[0].curr_eq, ref enable);
+                    Utility.EnableBandVector(live[lv].channel[channel[firstSel]].curr_eq, ref enable);
                     var obj = new object[2];
                     obj[0] = enable;
-                    obj[1] = live[lv].channel[channel[0]];
+                    obj[1] = live[lv].channel[channel[firstSel]];
                     renmerel.DSPSendCommand(device.ID, false, 65291, lv, select, (int)my_tab, obj);
                 }
             }
@@ -269,7 +270,7 @@ namespace RenmeRel.DataBlocks
 
                 var obj = new object[2];
                 obj[0] = enable;
-                obj[1] = live[lv].channel[0];
+                obj[1] = live[lv].channel[ch];
                 renmerel.DSPSendCommand(device.ID, false, 65291, lv, select, (int)my_tab, obj);
             }
         }
@@ -909,7 +910,7 @@ namespace RenmeRel.DataBlocks
                     if (lv >= 0 && i < NumMod)
                         LoadParams(lv, i, (int)type, tmp, false);
                 }
-                else
+                else if (lv >= 0)
                 {
                     SetDefaultParams(lv, i, false);
                 }
@@ -1096,7 +1097,7 @@ namespace RenmeRel.DataBlocks
                 return;
             }
 
-            if (hwpreset.channel[ch] == null)
+            if (ch >= 0 && hwpreset.channel[ch] == null)
             {
                 return;
             }
@@ -1117,7 +1118,7 @@ namespace RenmeRel.DataBlocks
                 {
                     if (item != -1)
                     {
-                        if (hwpr < hwpreset.channel[item].Length)
+                        if (hwpreset.channel[item] != null && hwpr < hwpreset.channel[item].Length)
                         {
                             hwpreset.channel[item][hwpr] = new EQChannelParams(device.GetSampleRate(FSSRGet.MainInput), GetDefaultEQType(device.FWType));
                             select[item] = true;
