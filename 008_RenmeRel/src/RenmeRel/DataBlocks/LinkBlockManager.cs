@@ -220,7 +220,7 @@ namespace RenmeRel.DataBlocks
 				// Duplicate for all lives
 				for (int lv = 1; lv < nLv; ++lv)
 				{
-					for (int gr = 0; gr < Math.Min(loadNumGr, nGr); ++gr)
+					for (int gr = 0; gr < nGr; ++gr)
 					{
 						grouplink[lv, gr].Clear();
 						foreach (int ch in grouplink[0, gr])
