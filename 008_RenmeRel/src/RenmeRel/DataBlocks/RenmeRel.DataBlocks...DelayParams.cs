@@ -173,9 +173,10 @@ namespace RenmeRel.DataBlocks
                         chSel[sel] = true;
                     }
                 }
-                if (bSendDSP && ch < NumMod)
+                int firstSel = selList.FindIndex(s => s != -1);
+                if (bSendDSP && ch < NumMod && firstSel >= 0)
                 {
-                    renmerel.DSPSendCommand(device.ID, false, 65286, lv, chSel, (int)my_tab, live[lv].channel[selList[0]].delay_time, null);
+                    renmerel.DSPSendCommand(device.ID, false, 65286, lv, chSel, (int)my_tab, live[lv].channel[selList[firstSel]].delay_time, null);
                 }
             }
         }
@@ -310,7 +311,7 @@ namespace RenmeRel.DataBlocks
                         LoadParams(lv, i, 0, tmp, false);
                     }
                 }
-                else
+                else if (lv >= 0)
                 {
                     SetDefaultParams(lv, i, false);
                 }
