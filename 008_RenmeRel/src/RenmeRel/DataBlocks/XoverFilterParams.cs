@@ -615,7 +615,7 @@ namespace RenmeRel.DataBlocks
                     if (lv >= 0 && k < NumMod)
                         LoadParams(lv, k, -1, p, false);
                 }
-                else
+                else if (lv >= 0)
                     SetDefaultParams(lv, k, false);
             }
 
@@ -751,7 +751,7 @@ namespace RenmeRel.DataBlocks
             if (ch >= NumMod)
                 return;
 
-            if (hwpreset.channel[ch] == null)
+            if (ch >= 0 && hwpreset.channel[ch] == null)
                 return;
 
             // A negative ch applies the reset to every selected channel in ChannelSelList,
@@ -769,7 +769,7 @@ namespace RenmeRel.DataBlocks
                     if (tmp == -1)
                         continue;
 
-                    if (hwpr >= hwpreset.channel[tmp].Length)
+                    if (hwpreset.channel[tmp] == null || hwpr >= hwpreset.channel[tmp].Length)
                         continue;
 
                     hwpreset.channel[tmp][hwpr] = new XOVERChannelParams(device.GetSampleRate(FSSRGet.OUT), device.NumModIn, device.NumModOut, null, null, true);
@@ -953,7 +953,7 @@ namespace RenmeRel.DataBlocks
 
                     // Data is always read to keep the stream aligned, even when no preset storage
                     // exists to receive it.
-                    if (hwpreset != null)
+                    if (hwpreset != null && i < hwpreset.channel.Length)
                     {
                         if (hwpreset.channel[i] != null)
                         {
