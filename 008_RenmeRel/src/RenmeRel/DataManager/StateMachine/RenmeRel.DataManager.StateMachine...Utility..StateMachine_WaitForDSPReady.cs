@@ -176,6 +176,7 @@ namespace RenmeRel.DataManager.StateMachine
                             {
                                 // timeout
                                 End(ErrorLog.WaitobjTimeout);
+                                return;
                             }
                             else
                             {
