@@ -219,8 +219,8 @@ namespace RenmeRel.DataManager.StateMachine
                     Messages.MsgFactory.Create_SendGenerateParams(device.Protocol, device.FWRevision,
                         WCommon.CommonDef.MODPIN_DIR_INPUT, idx_ch_gen, idx_ch, genStruct,
                         false, ref paylod_gen, ref idx_packetgen, ref len_packetgen);
-                    // Only the first input message carries the block index; the rest pass -1.
-                    idx_pg = idx_ch == 0 ? idx : -1;
+                    // Only the first channel of each block carries the block index; the rest pass -1.
+                    idx_pg = idx_ch_gen == 0 ? idx : -1;
                     renmerel.EnqueueMsg(device, opcode, WCommon.PayloadVerMan.Standard, paylod_gen,
                         idx_packetgen, len_packetgen, device.devinfo.ID, new AsyncModeMan(device.devinfo.async.bAllMsg, device.devinfo.async.bMultiPkg, false), idx_pg, -1,
                         XF_CoreShared.DevicePauseStreaming.kNONE, 5000);
