@@ -598,15 +598,17 @@ namespace RenmeRel.DataManager.StateMachine
 
             this.ref_hWnd = hWnd;
 
-            // STA and BRC devices are skipped with Success, so no redirect happens and a calling
-            // machine such as the zip loop is never resumed for them.
+            // STA and BRC devices are skipped with Success; a calling machine such as the zip
+            // loop is sent straight to its return state.
             if (device.Gender == DeviceGender.STA)
             {
+                GoToReturnState(_state, err);
                 return err;
             }
 
             if (device.Gender == DeviceGender.BRC)
             {
+                GoToReturnState(_state, err);
                 return err;
             }
 
@@ -614,6 +616,7 @@ namespace RenmeRel.DataManager.StateMachine
             {
                 renmerel.ShowMessageBox(this.ref_hWnd, MessageBoxType.Warning, MessageBoxButton.OK, renmerel.lang.GetMsg(MsgID.pleaseupgradetheFWtointerroghespysettings));
                 err = ErrorLog.Interruptedbytheuser;
+                GoToReturnState(_state, err);
                 return err;
             }
 
@@ -840,9 +843,28 @@ namespace RenmeRel.DataManager.StateMachine
                 {
                     renmerel.logman.OutDebugString(exc.Message);
                 }
+
+                err = ErrorLog.Interruptedbytheuser;
+                this.bClearFile = false;
+                End(err);
             }
 
             return err;
+        }
+
+        private void GoToReturnState(StateMachineReturnState _state, ErrorLog err)
+        {
+            if (_state != null && _state.opcode > 0)
+            {
+                if (_state.dev != null)
+                {
+                    _state.dev.StateMachine_GoTo(_state.opcode, _state.state, (int)err);
+                }
+                else
+                {
+                    device.StateMachine_GoTo(_state.opcode, _state.state, (int)err);
+                }
+            }
         }
 
 
