@@ -118,6 +118,7 @@ namespace RenmeRel.DataManager.StateMachine
         private Boolean bStartKeepAlive;
         private int[] hwpreset_curr_sel;
         private int idx_pkg;
+        private Boolean bHWPresetFIROK;
 
         /// <summary>
         /// Starts the sequence from the current state with a 72000 ms overall budget. Init always
@@ -538,6 +539,7 @@ namespace RenmeRel.DataManager.StateMachine
                 case GetInitInfoState.HWPreset_FirstEntry:
                     {
                         device.new_params.bFIR_onDevice = false;
+                        bHWPresetFIROK = false;
                         // The selector starts at position 0 on both axes. Index 0 set to 1 is sent
                         // along with every selection in the loop below.
                         hwpreset_curr_sel = new int[8];
@@ -606,8 +608,8 @@ namespace RenmeRel.DataManager.StateMachine
                             var bCustomAll = new Boolean();
                             MsgParser.Parse_GetFIRFilter(device.FWRevision, _idx_ch, device.GetSampleRate(FSSRGet.NORMAL), rcvd, len, ref dummy, ref param, ref bCustomAll);
                             // If the FIR input is not custom (or the parse produced no channel),
-                            // the device is not in the expected state. The check stops at
-                            // LastEntry without restoring the live memory, and bFIR_onDevice stays
+                            // the device is not in the expected state. The check stops through
+                            // EndLoop, which restores the live memory, and bFIR_onDevice stays
                             // false.
                             if (dummy == null || dummy.bUseCustom != true)
                             {
@@ -618,7 +620,7 @@ namespace RenmeRel.DataManager.StateMachine
                         }
                         if (ret)
                         {
-                            state = (int)GetInitInfoState.HWPreset_LastEntry;
+                            state = (int)GetInitInfoState.HWPreset_EndLoop;
                             Process();
                             break;
                         }
@@ -710,6 +712,7 @@ namespace RenmeRel.DataManager.StateMachine
                                 // When all positions pass, GoToNextStep goes to HWPreset_EndLoop,
                                 // which restores live memory and sets bFIR_onDevice.
                                 idx_ch = 0;
+                                bHWPresetFIROK = true;
                                 GoToNextStep();
                                 break;
                             }
@@ -717,7 +720,7 @@ namespace RenmeRel.DataManager.StateMachine
                         else
                         {
                             // A failing position also restores live memory through EndLoop, and
-                            // EndLoop sets bFIR_onDevice to true in this case as well.
+                            // bFIR_onDevice stays false in this case.
                             state = (int)GetInitInfoState.HWPreset_EndLoop;
                             Process();
                             break;
@@ -733,7 +736,7 @@ namespace RenmeRel.DataManager.StateMachine
                                                    new AsyncModeMan(device.devinfo.async.bAllMsg, device.devinfo.async.bMultiPkg, false), timeout_ms: 5000);
                         // This is set as soon as the restore message is queued. The reply then
                         // moves on to LastEntry.
-                        device.new_params.bFIR_onDevice = true;
+                        device.new_params.bFIR_onDevice = bHWPresetFIROK;
                         break;
                     }
 
