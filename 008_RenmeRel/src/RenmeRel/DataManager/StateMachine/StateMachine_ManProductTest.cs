@@ -173,8 +173,8 @@ namespace RenmeRel.DataManager.StateMachine
                     if (device.FWRevision >= CommonDef.GetFWRevChange(RevChange.SOLNEREX_MANTEST_STANDBY))
                     {
                         device.DisableKeepAlive(true, opcode);
-                        // The first resume wait is 5000 ms; later retries after a failed connect
-                        // use 1000 ms.
+                        // The first resume wait is 5000 ms; the one retry after a failed connect
+                        // uses 1000 ms.
                         standby_resume_time = STANDBY_RESUME_TIME_FIRST;
                         // The IP is copied now because the device is disconnected next and must be
                         // reconnected by address.
@@ -203,8 +203,8 @@ namespace RenmeRel.DataManager.StateMachine
                     timer_wait.Start();
                     break;
                 case ManProductTest.Standby_Connect:
-                    // If this connect fails, End sees state Standby_Connect and loops back to wait
-                    // and retry, so it has no retry limit.
+                    // If this connect fails for the first time, End sees state Standby_Connect and
+                    // loops back once to wait and retry.
                     renmerel.DevMsg_ConnectDevice(0, ip, CommonDef.DEFAULT_DEVPORT_COMM, device.devinfo.Name, 1, device, opcode, false, false, true);
                     break;
                 case ManProductTest.Standby_End:
@@ -384,9 +384,9 @@ namespace RenmeRel.DataManager.StateMachine
         }
         public override ErrorLog End(ErrorLog err)
         {
-            // A failed reconnect during standby is not an end: it schedules another, shorter wait
+            // A first failed reconnect during standby is not an end: it schedules one shorter wait
             // and retry.
-            if (state == (int)(ManProductTest.Standby_Connect))
+            if ((state == (int)(ManProductTest.Standby_Connect)) && (err != ErrorLog.Interruptedbytheuser) && (standby_resume_time == STANDBY_RESUME_TIME_FIRST))
             {
                 standby_resume_time = STANDBY_RESUME_TIME_NEXT;
                 state = (int)ManProductTest.Standby_WaitTarget;
