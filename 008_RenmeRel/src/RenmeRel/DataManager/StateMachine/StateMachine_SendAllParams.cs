@@ -593,7 +593,7 @@ namespace RenmeRel.DataManager.StateMachine
                                 p_gain.LoadParams(idx_lv_pin, idx_ch_pin, 0, n_gain.gain.param, false);
                         }
                         bool[] b_sel = new bool[CommonDef.NUMCHDSP_MAX];
-                        b_sel[idx_ch_pin] = true;
+                        b_sel[idx_ch_pin % CommonDef.NUMCHDSP_MAX] = true;
                         GainChannelParams gret = (GainChannelParams)p_gain.GetParams(idx_lv_pin, idx_ch_pin);
                         // dB to linear amplitude: 6 dB gives 10^(6/20), about 1.995. Phase
                         // inversion is sent as a negative factor.
@@ -721,7 +721,7 @@ namespace RenmeRel.DataManager.StateMachine
                             }
 
                             bool[] b_sel = new bool[CommonDef.NUMCHDSP_MAX];
-                            b_sel[idx_ch_pin] = true;
+                            b_sel[idx_ch_pin % CommonDef.NUMCHDSP_MAX] = true;
                             GainChannelParams gret = (GainChannelParams)p_gain.GetParams(idx_lv_pin, idx_ch_pin);
                             var g = Math.Pow(10, gret.gain / 20);
                             if (gret.bPhaseInv)
