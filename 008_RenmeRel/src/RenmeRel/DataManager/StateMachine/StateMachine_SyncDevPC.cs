@@ -278,7 +278,8 @@ namespace RenmeRel.DataManager.StateMachine
             init_data.bShowInEventView = bShowInEventView;
 
             AllocData();
-            device.waitbar.StartWaitBar();
+            if (retstate.opcode == 0)
+                device.waitbar.StartWaitBar();
             // Only a top-level run, with no return opcode, owns the wait bar and the keep-alive
             // pause. A nested run leaves them to its caller, and End applies the same test so each
             // pause is undone only by the run that made it.
