@@ -266,7 +266,7 @@ namespace RenmeRel.DataManager.StateMachine {
 			init_data.stopCh				= stop_iCh;
 			// The channel range is checked before the wait bar and keep-alive are touched. An
 			// early return therefore leaves nothing to undo.
-			if( init_data.stopCh < init_data.startCh ) {
+			if( init_data.stopCh != -1 && init_data.stopCh < init_data.startCh ) {
 				return WCommon.ErrorLog.Success;
 			}
 			// stopLive is exclusive in every live loop. With swlv == -1 the range is
@@ -314,7 +314,7 @@ namespace RenmeRel.DataManager.StateMachine {
 			// and pins. It still reaches the restore, HW preset and end states afterwards.
 			if ( mode == SyncDevPCMode.ForceSendStreaming ) {
 				state = (int)SyncPCDevState.OutModuleConfig;
-				idx_ch = init_data.startCh;
+				idx_ch = InitIdxChannel();
 			}
 			Process();
 			return WCommon.ErrorLog.Success;
@@ -2170,9 +2170,9 @@ namespace RenmeRel.DataManager.StateMachine {
 						if (idx_out_ch >= 0) {
 							var page = idx_out_ch / CommonDef.NUMCHDSP_MAX;
 							var ch_sel = new bool[CommonDef.NUMCHDSP_MAX]; //mark all channel dirty
-							// Indexing by the linear output channel assumes it is below
-							// NUMCHDSP_MAX.
-							ch_sel[idx_out_ch] = true;
+							// The linear output channel is marked by its position within its
+							// page.
+							ch_sel[idx_out_ch % CommonDef.NUMCHDSP_MAX] = true;
 							var xover_tmp = device.GetCurrentHWPreset(idx_ch, hwpreset_curr_sel, ApplicationTab.xover) as XOVERChannelParams;
 							if (xover_tmp != null) {
 								byte[] buffer = null;
