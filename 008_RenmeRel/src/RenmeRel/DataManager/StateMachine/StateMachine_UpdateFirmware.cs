@@ -606,6 +606,8 @@ namespace RenmeRel.DataManager.StateMachine
                                             renmerel.logman.OutDebugString(exc.Message);
                                         }
 
+                                        if (bIsAdminDev)
+                                        {
                                         device.devinfo.boardInfo.model_name = custom_data.device.devinfo.boardInfo.model_name;
                                         for (int i = 0; i < device.devinfo.boardInfo.pin_aux_ad.Length; ++i)
                                             device.devinfo.boardInfo.pin_aux_ad[ i ].Copy(custom_data.device.devinfo.boardInfo.pin_aux_ad[ i ]);
@@ -617,6 +619,7 @@ namespace RenmeRel.DataManager.StateMachine
                                             device.devinfo.boardInfo.pin_amplifier[ i ].Copy(custom_data.device.devinfo.boardInfo.pin_amplifier[ i ]);
                                         device.devinfo.security.lock_functions_manlvl.CopyFrom(custom_data.device.devinfo.security.lock_functions_pswdlvl);
                                         device.devinfo.security.lock_functions_pswdlvl = new LockStruct();
+                                        }
 
                                     }
 
