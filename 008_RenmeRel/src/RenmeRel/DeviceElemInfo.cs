@@ -162,25 +162,25 @@ namespace RenmeRel
 			else
 				FWVerString = info.version.Major.ToString() + "." + info.version.Minor.ToString() + "." + info.version.Build.ToString() + "." + info.version.Revision.ToString();
 
-			fwtype = string.Empty;
+			var tmp_fwtype = string.Empty;
 			if (info.type == XF_CoreCommon.WCommon.FWType.Bootloader)
 			{
-				fwtype = LanguageManager.Instance.GetLabel(LabelID.bootloader_in_reset_label);
+				tmp_fwtype = LanguageManager.Instance.GetLabel(LabelID.bootloader_in_reset_label);
 			}
 			else if (info.type == XF_CoreCommon.WCommon.FWType.SOLNEREX_Spk)
 			{
-				fwtype = LanguageManager.Instance.GetLabel(LabelID.fwinfo_app_solnerex_spk);
+				tmp_fwtype = LanguageManager.Instance.GetLabel(LabelID.fwinfo_app_solnerex_spk);
 			}
 			else if (info.type == XF_CoreCommon.WCommon.FWType.SOLNEREX_Sub)
 			{
-				fwtype = LanguageManager.Instance.GetLabel(LabelID.fwinfo_app_solnerex_sub);
+				tmp_fwtype = LanguageManager.Instance.GetLabel(LabelID.fwinfo_app_solnerex_sub);
 			}
 			else
 			{
-				fwtype = LanguageManager.Instance.GetLabel(LabelID.unknown_word);
+				tmp_fwtype = LanguageManager.Instance.GetLabel(LabelID.unknown_word);
 			}
 
-			FWTypeString = fwtype;
+			FWTypeString = tmp_fwtype;
 
 		}
 
