@@ -25,7 +25,7 @@ namespace RenmeRel
         {
             // filter out missing eqin2
             if (tab == ApplicationTab.eqin2 &&
-                FWRevision < RevChange.EQIN2)
+                FWRevision < CommonDef.GetFWRevChange(RevChange.EQIN2))
             {
                 // Firmware older than the EQIN2 revision has no eqin2 block, so null is returned
                 // even if one is listed.
