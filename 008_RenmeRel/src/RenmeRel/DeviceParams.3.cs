@@ -448,7 +448,7 @@ namespace RenmeRel
 						if (mixermap_src != null && mixermap_dst != null)
 							mixermap_dst.Copy(mixermap_src, false);
 
-						int[] grouplist_src = srcdev.mixer.GetGroupList(mem, i);
+						int[] grouplist_src = (srcdev.mixer != null) ? srcdev.mixer.GetGroupList(mem, i) : null;
 						int[] grouplist_dst = this.mixer.GetGroupList(mem, i);
 						if (grouplist_src != null && grouplist_dst != null)
 						{
@@ -563,7 +563,7 @@ namespace RenmeRel
 					}
 					if (ampli_chk == false)
 					{
-						this.gpio.DataCompare(srcdev.gpio, ref tmpstr);
+						ret = !this.gpio.DataCompare(srcdev.gpio, ref tmpstr);
 					}
 				}
 			}
@@ -577,7 +577,7 @@ namespace RenmeRel
 				this.renmerel.ShowMessageBox(MessageBoxType.Information, MessageBoxButton.OK, "NO Differences!", null);
 			}
 
-			return true;
+			return ret;
 		}
 		#endregion
 
