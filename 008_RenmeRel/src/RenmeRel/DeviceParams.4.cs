@@ -159,7 +159,7 @@ namespace RenmeRel
                     }
                     // Bypass is copied after the parameters. The DSP commands below then read the
                     // destination bypass that was just set.
-                    p.SetBypass(dstlv, dstch, p.GetBypass(srclv, srcch));
+                    p.SetBypass(dstlv, dstch, srcdev.GetBypass(actualsrctab, srclv, srcch));
                     if (bSendDSP == true)
                     {
                         // Input-side blocks send a bypass or enable command chosen by the
