@@ -762,31 +762,19 @@ namespace RenmeRel
 					Utility.LoadStringFromFile(br, ref sTemp, CommonDef.DSPNAME_MAXLEN, false);
 					iTemp = br.ReadInt32();
 					uint uTemp = br.ReadUInt32();
-					int nCh = br.ReadInt32();
-					nCh = Math.Min(nCh, devinfo.preset_info[key].map_size);
-					for (int nZon = 0; nZon < nCh; nZon++)
+					int nZon_file = br.ReadInt32();
+					for (int nZon = 0; nZon < nZon_file; nZon++)
 					{
-						for (int i = 0; i < maxch_legacy; i++)
+						for (int i = 0, n = (rev >= RevChange.NUMCHSW_MAX_OPT ? br.ReadInt32() : maxch_legacy); i < n; i++)
 							iTemp = br.ReadInt32();
 
-						for (int i = 0; i < maxch_legacy; i++)
+						for (int i = 0, n = (rev >= RevChange.NUMCHSW_MAX_OPT ? br.ReadInt32() : maxch_legacy); i < n; i++)
 							iTemp = br.ReadInt32();
 
-						for (int i = 0; i < maxch_legacy; i++)
+						for (int i = 0, n = (rev >= RevChange.NUMCHSW_MAX_OPT ? br.ReadInt32() : maxch_legacy); i < n; i++)
 							iTemp = br.ReadInt32();
 
-						for (int i = 0; i < maxch_legacy; i++)
-							iTemp = br.ReadInt32();
-					}
-					for (int nZon = nCh; nZon < devinfo.preset_info[key].map_size; nZon++)
-					{
-						for (int i = 0; i < maxch_legacy; i++)
-							iTemp = br.ReadInt32();
-						for (int i = 0; i < maxch_legacy; i++)
-							iTemp = br.ReadInt32();
-						for (int i = 0; i < maxch_legacy; i++)
-							iTemp = br.ReadInt32();
-						for (int i = 0; i < maxch_legacy; i++)
+						for (int i = 0, n = (rev >= RevChange.NUMCHSW_MAX_OPT ? br.ReadInt32() : maxch_legacy); i < n; i++)
 							iTemp = br.ReadInt32();
 					}
 				}
