@@ -208,7 +208,7 @@ namespace RenmeRel
             // flagged modified.
             if (!bAllLiveInfo)
                 presetsrc = devinfo.live_info[dstlv].preset;
-            devinfo.live_info[srclv].Copy(devinfo.live_info[dstlv]);
+            devinfo.live_info[dstlv].Copy(devinfo.live_info[srclv]);
             if (!bAllLiveInfo)
             {
                 devinfo.live_info[dstlv].preset = presetsrc;
@@ -268,7 +268,7 @@ namespace RenmeRel
             else if (
                 bAckError &&
                 msg.rcvmsg.protocol_type == WCommon.ProtocolTypeMan.HighLevel &&
-                msg.rcvmsg.msg.len >= 9
+                msg.rcvmsg.msg.len >= 10
                 )
             {
                 payloadinfo = msg.rcvmsg.msg.data[9];
