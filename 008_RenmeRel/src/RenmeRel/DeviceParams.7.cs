@@ -637,8 +637,8 @@ namespace RenmeRel
 			// The serial number sits at byte 6 in a multicast reply and at byte 1 in a unicast
 			// one; a reply from another board is rejected even if parsing succeeded, so several
 			// devices can answer the same broadcast safely.
-			ulong sn = (bMulticast) ? BitConverter.ToUInt64(msg, 6) : BitConverter.ToUInt64(msg, 1);
-			if ((sn != this.devinfo.boardInfo.SN))
+			int snOffset = (bMulticast) ? 6 : 1;
+			if ((msg.Length >= snOffset + 8) && (BitConverter.ToUInt64(msg, snOffset) != this.devinfo.boardInfo.SN))
 			{
 				return ErrorLog.Wrongsender;
 			}
