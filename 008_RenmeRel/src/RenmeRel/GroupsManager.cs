@@ -253,7 +253,7 @@ namespace RenmeRel
                     for (int j = 0; j < CommonDef.NUMBAND_PEQGROUP; j++)
                     {
                         if (group.live[lv].group_peq[j].enable)
-                            Array.Copy(new double[6], 0, group.live[lv].taps, 6 * j, 6);
+                            Array.Copy(new double[] { 1.0, 0, 0, 1.0, 0, 0 }, 0, group.live[lv].taps, 6 * j, 6);
                             // Enabled by default band is a fixed 1kHz peak filter with unity(for gain, 1 is a unity for group peq) gain, per fw agreement.
                        else
                         {
