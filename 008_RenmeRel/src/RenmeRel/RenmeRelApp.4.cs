@@ -47,6 +47,7 @@ namespace RenmeRel
             if (loclist.Count == 0)
                 return ErrorLog.Nullpointer;
 
+            MessageBoxResult msgbox_result = MessageBoxResult.OK;
             foreach (DeviceParams lp in loclist)
             {
                 bool bfirst = false;
@@ -66,7 +67,6 @@ namespace RenmeRel
                             bool show_msgbox = (lv == 1) ? true : false;  //show msgbox
                             bool check_finalize = (wParam == 1) ? true : false;
                             bool update_gui = false;
-                            MessageBoxResult msgbox_result = MessageBoxResult.OK;
                             bool bFinalize = true;
                             bool bAlive = false;
                             bool bOffTroubled = false;
@@ -124,7 +124,7 @@ namespace RenmeRel
                                                 if (dp_other != null && dp_other.IsIncompatible)
                                                 {
                                                     //Compatible device shall be placed prior to the incompatible device
-                                                    dp_other = (idx > 0) ? devices_list[idx - 1] : null;
+                                                    dp_other = (idx > 0 && devices_list[idx - 1].ID != lp_err.ID) ? devices_list[idx - 1] : null;
                                                     break;
                                                 }
                                             }
