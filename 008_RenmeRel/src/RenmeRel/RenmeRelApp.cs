@@ -734,10 +734,7 @@ namespace RenmeRel
                         bw.Write(cnt);
                         for (int i = 0; i < cnt; i++)
                         {
-                            foreach (GroupParams g in _groupsList)
-                            {
-                                g.SaveInFile(bw);
-                            }
+                            _groupsList[i].SaveInFile(bw);
                         }
                     }
                     else
