@@ -69,7 +69,7 @@ namespace RenmeRel
                     if (!found)
                     {
                         ZoneParams tmp = CreateNewZone(lv, true, false);
-                        tmp.CopyFrom(z);
+                        if (tmp != null) tmp.CopyFrom(z);
                     }
                 }
             }
@@ -160,7 +160,7 @@ namespace RenmeRel
                         src2.priority = tmp;
 
                         if (bSendDSP)
-                            renmerel.DSPSendCommand(device.ID, true, (int)WCommon.CmdDSP.LIVEMEM_MOD_ZONE_SRC_SWAP, lv, id_zone, 0, 0);
+                            renmerel.DSPSendCommand(device.ID, true, (int)WCommon.CmdDSP.LIVEMEM_MOD_ZONE_SRC_SWAP, lv, id_zone, ID1, ID2);
                         return true;
                     }
                 }
