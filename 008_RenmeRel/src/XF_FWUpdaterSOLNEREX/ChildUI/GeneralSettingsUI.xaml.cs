@@ -216,6 +216,8 @@ namespace XF_FWUpdaterSOLNEREX.ChildUI
 				// The settings are written from the combo indices before SetNewAdapter, so both
 				// describe the same adapter and address.
 				app.renmerel.adapter.SetNewAdapter(this.CMB_adapter.SelectedIndex, this.CMB_IPlist.SelectedIndex);
+				setting_changed = true;
+				need_adapter_change = true;
 			}
 			
 			// log
