@@ -6,6 +6,7 @@ namespace XF_FWUpdaterSOLNEREX.DataManager
 	using System;
 	using System.Collections.Generic;
 	using System.IO;
+	using System.Globalization;
 	using System.IO.Compression;
 	using System.Reflection;
 	using System.Xml;
@@ -242,12 +243,15 @@ namespace XF_FWUpdaterSOLNEREX.DataManager
 					String text = Path.GetFileNameWithoutExtension(file_list[i]);
 
 					// Only the first 16 characters of the file name are parsed as hexadecimal,
-					// which is the most a 64-bit value can hold; a name that is not hex makes
-					// Convert throw and aborts the load.
+					// which is the most a 64-bit value can hold; a file whose name is not hex
+					// is skipped.
 					if (text.Length >= 16)
 						text = text.Substring(0, 16);
 
-					info.SN = Convert.ToUInt64(text, 16);
+					ulong sn;
+					if (!UInt64.TryParse(text, NumberStyles.HexNumber, CultureInfo.InvariantCulture, out sn))
+						continue;
+					info.SN = sn;
 				}
 
 				speakerblock_list.Add(info);
@@ -766,7 +770,7 @@ namespace XF_FWUpdaterSOLNEREX.DataManager
 					// Feature bytes go into a fixed 100-byte buffer, so more than 100 entries
 					// would overflow it; each int is truncated to its low byte.
 					Byte[] feat_bytes = new Byte[100];
-					for (int i = 0; i < int_feat.Length; i++)
+					for (int i = 0; int_feat != null && i < int_feat.Length; i++)
 					{
 						feat_bytes[i] = (Byte)int_feat[i];
 					}
