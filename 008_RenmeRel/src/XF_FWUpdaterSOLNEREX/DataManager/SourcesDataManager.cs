@@ -74,7 +74,7 @@ namespace XF_FWUpdaterSOLNEREX.DataManager
                 if (src_param.live == lv)
                 {
                     var dst_param = CreateNewSource(lv, true);
-                    dst_param.CopyFrom(src_param);
+                    if (dst_param != null) dst_param.CopyFrom(src_param);
                 }
             }
 
@@ -100,7 +100,7 @@ namespace XF_FWUpdaterSOLNEREX.DataManager
                     if (!bFound)
                     {
                         var new_param = CreateNewSource(lv, true);
-                        new_param.CopyFrom(src_param);
+                        if (new_param != null) new_param.CopyFrom(src_param);
                     }
                 }
             }
@@ -199,7 +199,7 @@ namespace XF_FWUpdaterSOLNEREX.DataManager
                 if (sources_list[id].live == srclv)
                 {
                     var new_param = CreateNewSource(dstlv, true, sources_list[id].ID, sources_list[id].label);
-                    new_param.live = dstlv;
+                    if (new_param != null) new_param.live = dstlv;
                 }
             }
 
