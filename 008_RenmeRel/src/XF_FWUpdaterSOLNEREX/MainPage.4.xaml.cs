@@ -116,6 +116,7 @@ namespace XF_FWUpdaterSOLNEREX
             // This button has a single state, 0, so the image never changes; taps go to
             // MLT_download_gesture_detected.
             PrisaRa.MultiState btn_Download = new PrisaRa.MultiState();
+            Grid.SetColumn(btn_Download, 1);
             btn_Download.SetValue(PrisaRa.MultiStateBase.ImageKeyProperty, "download_btn.png");
             btn_Download.SetValue(PrisaRa.MultiStateBase.StatesProperty, 1);
             btn_Download.SetValue(PrisaRa.MultiStateBase.CurrStateProperty, 0);
