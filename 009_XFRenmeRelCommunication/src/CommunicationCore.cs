@@ -38,6 +38,7 @@ namespace XF_RenmeRelCommunication
 		Thread hPingIPsThread;
 		Thread hUnicastPingIPsThread;
 		Boolean bWaitForBlockingReturn;
+		Object csBlockingCallAccess = new Object();
 
 		XF_CoreShared.Queue<DiscoverEvent> queue_discovery_to_bc;
 		QueueReadAdapter<DiscoverEvent> queue_discovery_to_bc_reader;
@@ -156,6 +157,8 @@ namespace XF_RenmeRelCommunication
 			this.bLockIPChange = false;
 
 			this.bPingIPStop = false;
+			this.pingIP_startIP = new Byte[4];
+			this.pingIP_stopIP = new Byte[4];
 
 			this.manID = -1;
 
@@ -1245,9 +1248,10 @@ namespace XF_RenmeRelCommunication
 								evt.blockmsg.rcvmsg.msg.data = new byte[evt.blockmsg.rcvmsg.msg.len];
 								Array.Clear(evt.blockmsg.rcvmsg.msg.data, 0, (int)evt.blockmsg.rcvmsg.msg.len);
 
-								// This runs on its own thread but uses the same flag and return
-								// event as SendAndRcvMulticastMsg. Both wait on a single
-								// hMulticastCmd_ReturnEvent.
+								// This runs on its own thread and shares the flag and return
+								// event with SendAndRcvMulticastMsg; csBlockingCallAccess lets
+								// only one of them wait at a time.
+								Monitor.Enter(this.csBlockingCallAccess);
 								bWaitForBlockingReturn = true;
 								hMulticastCmd_ReturnEvent.Reset();
 
@@ -1290,6 +1294,7 @@ namespace XF_RenmeRelCommunication
 										tmpbool = true;
 									}
 								}
+								Monitor.Exit(this.csBlockingCallAccess);
 							}
 
 
@@ -2388,6 +2393,7 @@ namespace XF_RenmeRelCommunication
 			// The flag is raised and the event reset before the push. A reply that arrives before
 			// the wait starts is then routed to the return event and stays signalled, so it is not
 			// lost.
+			Monitor.Enter(this.csBlockingCallAccess);
 			bWaitForBlockingReturn = true;
 			hMulticastCmd_ReturnEvent.Reset();
 
@@ -2398,6 +2404,7 @@ namespace XF_RenmeRelCommunication
 			// otherwise. Callers compare it with 0.
 			rv = (hMulticastCmd_ReturnEvent.WaitOne((int)evt.blockmsg.sndmsg.timeout) == true ? 0 : WaitHandle.WaitTimeout);
 			bWaitForBlockingReturn = false;
+			Monitor.Exit(this.csBlockingCallAccess);
 
 			return rv;
 		}
@@ -2487,10 +2494,9 @@ namespace XF_RenmeRelCommunication
 						}
 
 						bool bConflict = false;
-						// checksub is the same array as dev.address, not a copy. Every adjustment
-						// below changes the address stored in ipdev_list, which NotifyIPList then
-						// sends.
-						Byte[] checksub = dev.address;
+						// checksub is a copy of dev.address. The adjustments below do not change
+						// the address stored in ipdev_list, which NotifyIPList then sends.
+						Byte[] checksub = (Byte[])dev.address.Clone();
 
 
 
