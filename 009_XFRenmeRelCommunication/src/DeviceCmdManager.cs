@@ -680,7 +680,7 @@ namespace XF_RenmeRelCommunication
                 bool pausedStream = false;
                 // isStreaming of -1 (not yet polled) also counts as streaming here, so a stop is
                 // sent.
-                if (pstream == DevicePauseStreaming.PauseOnly && isStreaming != 0)
+                if ((pstream == DevicePauseStreaming.PauseOnly || pstream == DevicePauseStreaming.PauseResume) && isStreaming != 0)
                 {
                     SetStopStreaming(evt.blkmsg.sndmsg.protocol_type, evt.blkmsg.sndmsg.addr);
                     pausedStream = true;
@@ -1437,9 +1437,13 @@ namespace XF_RenmeRelCommunication
         private unsafe int SendGenericMessage(ref ProtoDataItemMan item)
         {
             // Without an open socket there is nothing to send, even in mock mode, and the caller's
-            // errlog is left untouched.
+            // errlog is set to Nullpointer.
             if (socket_tcp == null || item == null || item.snd_data == null)
+            {
+                if (item != null && item.errlog != null)
+                    *(item.errlog) = (int)WCommon.ErrorLog.Nullpointer;
                 return (int)WCommon.ErrorLog.Nullpointer;
+            }
             // MOCK FOR DEBUG ONLY
             if (MockManager.Instance.IsLoaded)
             {
@@ -1963,10 +1967,6 @@ namespace XF_RenmeRelCommunication
                                     protocol_type == ProtocolTypeMan.HighLevel && len_last == WCommon.LenRcvd.MISC_SEND_ACKOK_HL)
                                 {
                                     errlog = ParseACKError(tempbufr[CommonDef.SIZEOFHEADER]);
-                                    if (errlog != (int)WCommon.ErrorLog.Success)
-                                    {
-                                        break;
-                                    }
                                 }
                                 // Busy, error and timeout acknowledgements leave the message
                                 // unfinished, so the retry logic below resends it.
