@@ -142,7 +142,7 @@ namespace XF_RenmeRelCommunication
         private void Manager(Object pParam)
         {
             FingerPrintChecker hChecker = (FingerPrintChecker)(pParam);
-            if (hChecker != null)
+            if (hChecker == null)
             {
                 return;
             }
@@ -159,6 +159,7 @@ namespace XF_RenmeRelCommunication
             int timeout_wait_sec = (int)time_out_wait_ms;
             int timeout_wait_microsec = (int)((time_out_wait_ms - timeout_wait_sec) * 1000 * 1000);
 
+            if (broadcaster_sender_socket != null)
             try
             {
                 int sock_ip_sndbufsize = (int)(broadcaster_sender_socket.GetSocketOption((System.Net.Sockets.SocketOptionLevel)System.Net.Sockets.SocketOptionLevel.Socket, (System.Net.Sockets.SocketOptionName)System.Net.Sockets.SocketOptionName.SendBuffer));
@@ -216,7 +217,7 @@ namespace XF_RenmeRelCommunication
                 {
                     // When UDP is disabled by the start request, timeouts do nothing: nothing is
                     // received or sent.
-                    if (bDisabled)
+                    if (bDisabled || !bBroadCasterReady)
                     {
                     }
                     else
@@ -240,7 +241,7 @@ namespace XF_RenmeRelCommunication
                                 socket_error = e.ErrorCode;
                             }
 
-                            if ((socket_error != 0) && waitSockets.Count > 0)
+                            if ((socket_error == 0) && waitSockets.Count > 0)
                             {
                                 Byte[] data = new Byte[WCommon.Broadcaster.MAXDATALEN];
                                 EndPoint remoteEP = new IPEndPoint(IPAddress.Any, 0);
@@ -257,7 +258,7 @@ namespace XF_RenmeRelCommunication
 
                                 // Only datagrams of the current or the old fingerprint length are
                                 // examined.
-                                if ((socket_error != 0) && (recv_len == WCommon.CommonDef.FINGER_LEN || recv_len == WCommon.CommonDef.FINGER_LEN_old))
+                                if ((socket_error == 0) && (recv_len == WCommon.CommonDef.FINGER_LEN || recv_len == WCommon.CommonDef.FINGER_LEN_old))
                                 {
                                     FingerprintInfoMsg msg = new FingerprintInfoMsg();
                                     if (0 == CheckFingerPrint(data, ref msg))
@@ -295,7 +296,7 @@ namespace XF_RenmeRelCommunication
                                 socket_error = e.ErrorCode;
                             }
 
-                            if ((socket_error != 0) && (writeSockets.Count > 0))
+                            if ((socket_error == 0) && (writeSockets.Count > 0))
                             {
                                 // The destination port is the same fixed port the receiver socket
                                 // binds, so peers' receivers get the packet.
