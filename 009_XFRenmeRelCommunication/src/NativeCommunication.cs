@@ -52,7 +52,7 @@ namespace XF_RenmeRelCommunication
             {
                 try
                 {
-                    sck.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.IpTimeToLive, bReUseAddress);
+                    sck.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReuseAddress, bReUseAddress);
                 }
                 catch (SocketException e)
                 {
@@ -96,7 +96,7 @@ namespace XF_RenmeRelCommunication
             {
                 try
                 {
-                    sck.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.IpTimeToLive, bReUseAddress);
+                    sck.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReuseAddress, bReUseAddress);
                 }
                 catch (SocketException e)
                 {
