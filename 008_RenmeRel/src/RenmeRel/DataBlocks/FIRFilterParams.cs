@@ -314,7 +314,7 @@ namespace RenmeRel.DataBlocks
                         LoadParams(lv, c, 0, channel_param, false);
                     }
                 }
-                else
+                else if (lv >= 0)
                 {
                     SetDefaultParams(lv, c, false);
                 }
@@ -412,7 +412,7 @@ namespace RenmeRel.DataBlocks
         public override void SetDefaultHWPreset(int ch, int hwpr)
         {
             if (ch >= NumMod)    return;
-            if (hwpreset.channel[ch] == null)      return;
+            if (ch >= 0 && hwpreset.channel[ch] == null)      return;
 
             if (ch >= 0)
             {
@@ -427,7 +427,7 @@ namespace RenmeRel.DataBlocks
                 {
                     if (_ch != -1)
                     {
-                        if (hwpr < hwpreset.channel[_ch].Length)
+                        if (hwpreset.channel[_ch] != null && hwpr < hwpreset.channel[_ch].Length)
                             hwpreset.channel[_ch][hwpr] = new FIRChannelParams(_ch, device.GetSampleRate(FSSRGet.Read));
                     }
                 }
