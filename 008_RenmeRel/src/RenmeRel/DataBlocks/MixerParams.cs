@@ -281,7 +281,7 @@ namespace RenmeRel.DataBlocks
 						LoadParams(lv, mod, 0, params_ch, false);
 					}
 				}
-				else
+				else if (lv >= 0)
 				{
 					SetDefaultParams(lv, mod, false);
 				}
