@@ -100,5 +100,63 @@ namespace RenmeRel.Messages.Tests
 			Assert.Equal (ErrorLog.Ackunknown, MsgParser.Parse_GetStreamingStatus (Rev, GetRTInfoMan.KeepAlive, GetRTBlockInfoMan.None, 0, reply, reply.Length, ref info));
 			Assert.False (info.bStreaming);
 		}
+
+		[Fact]
+		public void StatisticsReplyWithFewerThanTenSessionsFillsOnlyThose ()
+		{
+			var reply = new byte [WCommon.LenRcvd.DEVICE_ACK_STATISTICS];
+			reply [0] = (byte) WCommon.DevOpcode.SECONDARY_MSG_ACK;
+			reply [1] = (byte) WCommon.DevOpcode.DEVICE_ACK_STATISTICS;
+			BitConverter.GetBytes ((short) 3).CopyTo (reply, 36);
+			BitConverter.GetBytes ((short) 60).CopyTo (reply, 40);
+			var stats = new DevStatisticsInfo ();
+			Assert.Equal (ErrorLog.Success, MsgParser.Parse_GetStatistics (reply, reply.Length, stats, false));
+			Assert.Equal (3, stats.session.Length);
+			Assert.Equal (60, stats.session [0].timeOn);
+		}
+
+		[Fact]
+		public void AmplifierListAndRMSThresholdFollowTheSixteenBitFields ()
+		{
+			var reply = new byte [WCommon.LenRcvd.PINOUT_ACK_AMPLICONFIG];
+			reply [0] = (byte) WCommon.DevOpcode.PINOUT_ACK_AMPLICONFIG;
+			BitConverter.GetBytes ((short) 3).CopyTo (reply, 40);
+			BitConverter.GetBytes ((ushort) 23).CopyTo (reply, 42);
+			var amp = new PinAmpliConfig ();
+			Assert.Equal (ErrorLog.Success, MsgParser.Parse_GetPinAmpliConfig (Rev, reply, reply.Length, ref amp));
+			Assert.Equal (3, amp.temp_ch);
+			Assert.Equal (23, amp.available_ampli.list [0]);
+
+			reply = new byte [WCommon.LenRcvd.PINOUT_ACK_DATA];
+			reply [0] = (byte) WCommon.DevOpcode.PINOUT_ACK_DATA;
+			reply [14] = 0x80;
+			BitConverter.GetBytes ((short) 2).CopyTo (reply, 49);
+			BitConverter.GetBytes (0.5f).CopyTo (reply, 51);
+			var pin = new PinOutInfo (0);
+			MsgParser.Parse_GetPinOutputDataFromDSP (Rev, 0, reply, reply.Length, ref pin, ref amp);
+			Assert.Equal (2, pin.pt_index);
+			Assert.Equal (0.5, pin.ampl.limiter.thRMS);
+		}
+
+		[Fact]
+		public void FIRStopbandEdgesOutsideThePassbandAreKept ()
+		{
+			var reply = new byte [WCommon.LenRcvd.IOMOD_ACK_FIRFILTER];
+			reply [0] = (byte) WCommon.DevOpcode.IOMOD_ACK_FIRFILTER;
+			reply [2] = 0x01;
+			reply [3] = 0xFE; // 512 taps
+			reply [4] = 0x01;
+			reply [5] = 2 << 3; // band-pass
+			BitConverter.GetBytes (1000f).CopyTo (reply, 6);
+			BitConverter.GetBytes (5000f).CopyTo (reply, 10);
+			reply [14] = (byte) FIRFilterDesign.IFIR;
+			BitConverter.GetBytes (900f).CopyTo (reply, 21);
+			BitConverter.GetBytes (5100f).CopyTo (reply, 25);
+			FIRChannelParams fin = null, fout = new FIRChannelParams (0, 48000);
+			bool bypass = false;
+			MsgParser.Parse_GetFIRFilter (Rev, 0, 48000, reply, reply.Length, ref fin, ref fout, ref bypass);
+			Assert.Equal (900, fout.system.freq1_stop);
+			Assert.Equal (5100, fout.system.freq2_stop);
+		}
 	}
 }
