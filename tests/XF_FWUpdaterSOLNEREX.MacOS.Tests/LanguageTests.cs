@@ -40,5 +40,25 @@ namespace XF_FWUpdaterSOLNEREX.MacOS.Tests
 				File.Delete (file);
 			}
 		}
+
+		[Fact]
+		public void WithoutASavedChoiceTheLanguageWithID1IsLoadedAndSaved ()
+		{
+			string folder = Path.Combine (AppContext.BaseDirectory, "Resources", "Language");
+			string file = Path.Combine (folder, "default.xml");
+			Directory.CreateDirectory (folder);
+			File.WriteAllText (file, "<?xml version=\"1.0\" encoding=\"utf-16\"?>\n<Language ID=\"1\" Name=\"Testese\" Version=\"1.0.0.66\">"
+				+ $"<Labels><Label ID=\"{(int) LabelID.eDiscovery}\" text=\"Find devices\"/></Labels></Language>", Encoding.Unicode);
+			try {
+				var run = MenuTests.Run ("show\nquit\n");
+				Assert.Contains ("BTN_discovery  CustomButton  \"Find devices\"", run.output);
+				var doc = new XmlDocument ();
+				doc.Load (Path.Combine (run.home, "Library", "SOLNEREX", "Updater", "settings.xml"));
+				Assert.Equal ("1", doc.SelectSingleNode ("/renleRelSettings/General/@Lang").Value);
+				Directory.Delete (run.home, true);
+			} finally {
+				File.Delete (file);
+			}
+		}
 	}
 }
