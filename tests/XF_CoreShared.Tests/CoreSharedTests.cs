@@ -60,5 +60,19 @@ namespace XF_CoreShared.Tests
 			Assert.Equal ("<second val=\"1\"/>", Encoding.UTF8.GetString (data, 0, len));
 			Assert.Equal (0, ContainerFileUtility.ExtractData (container, "missing.xml", ref data, true));
 		}
+
+		[Fact]
+		public void CodecFlagsHoldingAChannelNumberAreWrittenBackAsOn ()
+		{
+			var c = new ADCChannelParams { lineboost = 0, balunbal = 2 };
+			c.gain.flag = LibDefines.LIBPARAMS_NOTSET;
+			var d = new CodecRefData ();
+
+			c.LoadIn (d);
+
+			Assert.True (d.bBoost);
+			Assert.True (d.bBalUnbal);
+			Assert.Null (d.bGain);
+		}
 	}
 }
