@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using AppKit;
 using CoreGraphics;
 using PrisaRa.Mac;
@@ -51,6 +52,28 @@ namespace PrisaRa.Tests
 				c.PaintSurface += (s, e) => painted.Add (c);
 			LayOut (view, 120, 40);
 			Assert.Equal (Canvases (view).Count (), painted.Count);
+		}
+
+		[Fact]
+		public void IndeterminateProgressBarKeepsAnimatingAfterAQuickStopAndStart ()
+		{
+			var bar = new IndeterminateProgressBar ();
+			int paints = 0;
+			Canvases (bar).First ().PaintSurface += (s, e) => Interlocked.Increment (ref paints);
+			LayOut (bar, 120, 18);
+			bar.IsAnimating = true;
+			bar.IsAnimating = false;
+			bar.IsAnimating = true;
+			try {
+				Thread.Sleep (300);
+				int before = Volatile.Read (ref paints);
+				var end = DateTime.UtcNow.AddSeconds (5);
+				while (Volatile.Read (ref paints) < before + 5 && DateTime.UtcNow < end)
+					Thread.Sleep (20);
+				Assert.True (Volatile.Read (ref paints) >= before + 5);
+			} finally {
+				bar.IsAnimating = false;
+			}
 		}
 
 		[Fact]
