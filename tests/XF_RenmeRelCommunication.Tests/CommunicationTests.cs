@@ -123,6 +123,36 @@ namespace XF_RenmeRelCommunication.Tests
 		}
 
 		[Fact]
+		public void CommandWithoutConnectionReportsAnError ()
+		{
+			const int handle = 0x0D02;
+			Assert.True (f.Comm.Post (new DeviceCmdMananagerInfoMan ((GUIEventTypeEnum) Messages.ST_CONNECTING, handle)));
+			var snd = new SendMsg { href = handle, addr = 1, timeout = 2000, pg = -1, protocol_type = WCommon.ProtocolTypeMan.Standard };
+			snd.msg.data = new [] { (byte) WCommon.DevOpcode.MISC_SEND_STARTIDENTIFY };
+			snd.msg.len = 1;
+			var rcv = new RcvdMsg ();
+			rcv.msg.len = WCommon.LenRcvd.MISC_SEND_ACKOK;
+			rcv.msg.data = new byte [rcv.msg.len];
+			Assert.True (f.Comm.Post (new BlockingMessage ((GUIEventTypeEnum) Messages.SND_BLOCKING, snd, rcv)));
+			var ret = f.WaitFor<BlockingMessage> (m => m.type == GUIEventTypeEnum.GUIEVENT_BLOCKING_RET && m.sndmsg.href == handle, 10000);
+			Assert.NotNull (ret);
+			Assert.Equal ((int) ErrorLog.Nullpointer, ret.rcvmsg.err);
+		}
+
+		[Fact]
+		public void RangeScanFindsTheDeviceAndCompletes ()
+		{
+			var scan = new PingIPsMessage ((GUIEventTypeEnum) Messages.SCAN_IP);
+			f.Dev1.IP.GetAddressBytes ().CopyTo (scan.start_IP, 0);
+			f.Dev1.IP.GetAddressBytes ().CopyTo (scan.stop_IP, 0);
+			Assert.True (f.Comm.Post (scan));
+			// The ICMP ping and the unicast WhoIsThere each end with a full bar.
+			for (int i = 0; i < 2; i++)
+				Assert.NotNull (f.WaitFor<PingIPsMessage> (m => m.type == GUIEventTypeEnum.GUIEVENT_SCAN_IP && m.waitbarval == 1.0, 15000));
+			Assert.NotNull (f.WaitFor<PingIPsMessage> (m => m.curr_IP.SequenceEqual (f.Dev1.IP.GetAddressBytes ()), 1000));
+		}
+
+		[Fact]
 		public void RequestToAbsentSerialNumberTimesOut ()
 		{
 			byte [] data;
