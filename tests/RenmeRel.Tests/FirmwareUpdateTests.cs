@@ -14,15 +14,16 @@ namespace RenmeRel.Tests
 	public class FirmwareUpdateTests
 	{
 		// A firmware file as StateMachine_UpdateFirmware reads it: header text, checksum of the rest,
-		// file revision, program revision, no admin device, DSP image length, firmware version and
-		// type, any bootloader; header checks and board info left to the board ("any": 0xFF) up to
-		// the board info at 4100, and the DSP image as HEX records.
-		internal static byte [] FirmwareFile (uint revision, int type, string records)
+		// file revision, program revision, the admin-device flag, DSP image length, firmware version
+		// and type, any bootloader; header checks and board info left to the board ("any": 0xFF) up to
+		// the board info at 4100, and the DSP image as HEX records. With the admin-device flag set, the
+		// admin-device section is what follows the records: here nothing.
+		internal static byte [] FirmwareFile (uint revision, int type, string records, bool admin = false)
 		{
 			var d = new List<byte> ();
 			void Int (int v) => d.AddRange (BitConverter.GetBytes (v));
 			Int (0);                            // checksum, below
-			Int (1); Int (1); d.Add (0);
+			Int (1); Int (1); d.Add ((byte) (admin ? 1 : 0));
 			Int (0); Int (records.Length); Int (0); Int (0);
 			Int (1); Int (0); Int (0); Int ((int) revision);
 			Int (type); Int (0); Int (-1); Int (-1); Int (-1); Int (-1);
@@ -104,6 +105,45 @@ namespace RenmeRel.Tests
 				File.Delete (fwfile);
 				if (libfile != null)
 					File.Delete (libfile);
+			}
+		}
+
+		// A firmware file whose admin-device section does not load updates the board as a plain
+		// firmware file does, and the board keeps its model name.
+		[Fact]
+		public void FirmwareFileWithUnloadableAdminDeviceUpdatesAsPlain ()
+		{
+			var loop = TestHome.Loop ();
+			string fwfile = Path.Combine (TestHome.Home, "admin.fw");
+			File.WriteAllBytes (fwfile, FirmwareFile (121, (int) XF_CoreCommon.FWType.SOLNEREX_Spk, Records, admin: true));
+			var dev = new SolnerexDevice.Device (0x5A0009, "AMP-ADM", IPAddress.Parse ("127.0.0.9")) { FWRev = 120 };
+			dev.Start ();
+			var stdin = Console.In;
+			try {
+				var app = TestHome.Open ();
+				var main = Assert.IsType<XF_FWUpdaterSOLNEREX.MainPage> (app.MainPage);
+				main.FindByName<Button> ("BTN_discovery").SendClicked ();
+				DeviceElemInfo row = null;
+				Assert.True (loop.RunUntil (() => (row = main.ViewModel.DevList.FirstOrDefault (d => d.SN == dev.SN)) != null
+					&& row.Status != DeviceElemInfo.StatusStringEnum.check_upd, TimeSpan.FromSeconds (60)), "device not listed");
+				main.ViewModel.GridDevice_LeftClickedCommand.Execute (new XF_FWUpdaterSOLNEREX.CustomControls.CustomClickedEventArgs { param = row });
+				string model = row.device.devinfo.boardInfo.model_name;
+				Assert.False (string.IsNullOrEmpty (model));
+
+				// The path, then OK on the two load errors shown for the admin-device section.
+				Console.SetIn (new StringReader (fwfile + "\n1\n1\n"));
+				main.FindByName<Button> ("BTN_loadfile").SendClicked ();
+				Assert.True (loop.RunUntil (() => row.Status != DeviceElemInfo.StatusStringEnum.updating
+					&& !app.renmerel.updfw_list.Contains (row.device), TimeSpan.FromSeconds (60)), "update did not end");
+
+				Assert.Equal (DeviceElemInfo.StatusStringEnum.updated, row.Status);
+				lock (dev.ReceivedRecords)
+					Assert.NotEmpty (dev.ReceivedRecords);
+				Assert.Equal (model, row.device.devinfo.boardInfo.model_name);
+			} finally {
+				Console.SetIn (stdin);
+				dev.Stop ();
+				File.Delete (fwfile);
 			}
 		}
 	}
