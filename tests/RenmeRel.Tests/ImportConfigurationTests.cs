@@ -14,7 +14,8 @@ namespace RenmeRel.Tests
 		// The configuration of a device stand-in on 127.0.0.61 saved as the program exports it
 		// (SaveDeviceInFile), the device renamed since, then ImportConfDevice with the file's path
 		// typed in the open panel: the file loads (LoadSystemSetup reads what SaveSystemSetup
-		// wrote), is synced to the device, and the device has its saved name again.
+		// wrote), is synced to the device, and the device has its saved name again. Then a live
+		// memory copied onto another.
 		[Fact]
 		public void SavedConfigurationIsImportedIntoTheDevice ()
 		{
@@ -42,6 +43,13 @@ namespace RenmeRel.Tests
 				// The import ends (its wait bar stops) with the name synced from the file.
 				Assert.True (loop.RunUntil (() => dev.Name == "AMP-CONF" && !device.waitbar.IsEnabled, TimeSpan.FromSeconds (60)), "configuration not imported: " + dev.Name);
 				Assert.Equal ("AMP-CONF", device.devinfo.Name);
+
+				// A live memory copied onto another with all its info gives it its preset and fill state.
+				device.devinfo.live_info [1].preset = 3;
+				device.devinfo.live_info [1].bEmpty = false;
+				device.CopyLiveMem (1, 0, true);
+				Assert.Equal (3, device.devinfo.live_info [0].preset);
+				Assert.False (device.devinfo.live_info [0].bEmpty);
 			} finally {
 				Console.SetIn (stdin);
 				dev.Stop ();
