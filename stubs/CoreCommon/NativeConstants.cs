@@ -7,8 +7,8 @@ namespace CoreCommon
 		// class name -> selector name -> value (int, uint, byte or string)
 		public static readonly Dictionary<string, Dictionary<string, object>> Values = new Dictionary<string, Dictionary<string, object>> {
 			// DevOpcode: PC->device (GET/SET/SEND/QUEST/...) 0x01-0xA6 plus 22 test/diagnostic ones sharing their reply value;
-			// no code is 0xB8, 0xE5-0xE7 or 0xEF (older literal opcodes: 005 MsgFactory.cs:22,28, MsgFactory.4.cs:512,
-			// MsgFactory.6.cs:25, MsgFactory.9.cs:114). Device->PC (ACK/RCVD) 0xA7-0xFF plus the stream replies below.
+			// no code is 0xB8, 0xE5-0xE7 or 0xEF (older literal opcodes: 005 MsgFactory.cs:22,28, MsgFactory.InputModule.cs:512,
+			// MsgFactory.PinSettings.cs:25, MsgFactory.PowerSpeakerZones.cs:114). Device->PC (ACK/RCVD) 0xA7-0xFF plus the stream replies below.
 			["DevOpcode"] = new Dictionary<string, object> {
 				["AMPLI_ACK_AVAILABLE"] = 0xBE, ["AMPLI_GET_AVAILABLE"] = 0x01, ["BROADCAST_ACK_WHOISTHERE"] = 0xBF,
 				["BROADCAST_SEND_WHOISTHERE"] = 0x02, ["BROADCAST_SET_ETHINFO"] = 0x03,
@@ -130,7 +130,7 @@ namespace CoreCommon
 				["DEVICE_GET_STATISTICS"] = 4, ["DEVICE_SET_AMPLIMODETEST"] = 35, ["DEVICE_SET_AUTOPOWERONTEST"] = 3,
 				["DEVICE_SET_BOARDGAIN"] = 3, ["DEVICE_SET_CUSTOMDEFCONF"] = 3, ["DEVICE_SET_DEBUGDATA"] = 18,
 				["DEVICE_SET_FANSPEED"] = 11,
-				// 21 + 29-byte vect_params (older layout: 11 + 29 = 40, 005 MsgFactory.10.cs:544)
+				// 21 + 29-byte vect_params (older layout: 11 + 29 = 40, 005 MsgFactory.IdentificationGPIO.cs:544)
 				["DEVICE_SET_GPIOPARAMS"] = 50,
 				["DEVICE_SET_GPIOTEST"] = 72, ["DEVICE_SET_GPOFIXED"] = 6, ["DEVICE_SET_PEAKEVALTEST"] = 3,
 				["DEVICE_SET_POTENTIOMETERTEST"] = 3, ["DEVICE_SET_RESETSTATISTICS"] = 1,
@@ -151,16 +151,16 @@ namespace CoreCommon
 				["INMOD_GET_DATA"] = 10, ["INMOD_GET_MIXERXOMAP"] = 14, ["INMOD_GET_NMRTCURVE"] = 2,
 				["INMOD_SET_ANC"] = 17, ["INMOD_SET_ANCWFILTER"] = 2050, ["INMOD_SET_CONFIG"] = 35,
 				["INMOD_SET_ENABLEANDCONFIG"] = 30,
-				// older-revision length 17 + 24 kept (005 MsgFactory.2.cs:465); IOMOD_SET_EQ alike
+				// older-revision length 17 + 24 kept (005 MsgFactory.EQAndDynamics.cs:465); IOMOD_SET_EQ alike
 				["INMOD_SET_EQ"] = 41,
 				["INMOD_SET_IIRFILTER"] = 12, ["INMOD_SET_MIXERXOMAP"] = 53, ["INMOD_SET_NMASKING"] = 48,
 				["INMOD_SET_RACE"] = 37, ["INMOD_SET_SPATIALIZER"] = 28, ["INMOD_SET_UPMIXER"] = 42,
 				["INMOD_SET_VBASS"] = 24, ["IOMOD_GET_EQ"] = 11, ["IOMOD_GET_FIRCUSTOM"] = 3,
 				["IOMOD_GET_FIRCUSTOM_HL"] = 13, ["IOMOD_GET_FIRFILTER"] = 3, ["IOMOD_SET_BYPASSALL"] = 18,
 				["IOMOD_SET_EQ"] = 41,
-				// 18 + 32 sections * 20 (005 MsgFactory.2.cs:674-700)
+				// 18 + 32 sections * 20 (005 MsgFactory.EQAndDynamics.cs:674-700)
 				["IOMOD_SET_EQCUSTOM"] = 658,
-				// older-revision header 31 kept (005 MsgFactory.2.cs:355)
+				// older-revision header 31 kept (005 MsgFactory.EQAndDynamics.cs:355)
 				["IOMOD_SET_EQMULTI_HEADER"] = 31,
 				["IOMOD_SET_EQMULTI_TAPS"] = 13, ["IOMOD_SET_FIRCUSTOM_HL"] = 1040, ["IOMOD_SET_FIRFILTER"] = 36,
 				["IOMOD_SET_GAINDELAY"] = 7, ["LICENCE_GET_ARRAY"] = 1, ["LICENCE_SEND_ARRAY"] = 97,
@@ -308,7 +308,7 @@ namespace CoreCommon
 				["FAILED_MODIFICATION_EA29mr3"] = 2903, ["FAILED_MODIFICATION_EA34sp1"] = 3401, ["SUBWOOFER_SUPPORT"] = 1
 			},
 			["CommonDef"] = new Dictionary<string, object> {
-				// 005 MsgFactory.4.cs:519-525 (floats from 2, delay at 98)
+				// 005 MsgFactory.InputModule.cs:519-525 (floats from 2, delay at 98)
 				["BARKCURVE_LEN"] = 24,
 				["CHART_STYLE_CURVE"] = 0, ["CHART_STYLE_SURFACE_REF0"] = 1, ["CHART_STYLE_SURFACE_REFMIN"] = 2,
 				["CONNECTSOCKET_MAXATTEMPT"] = 3, ["CPULOAD_NBLOCK"] = 8, ["DANTE_CMD_MAXLEN"] = 256,
@@ -332,7 +332,7 @@ namespace CoreCommon
 				// 009 FingerPrintChecker.cs:550 (UInt64 at 9)
 				["FINGER_LEN_old"] = 24,
 				["FINGER_TIMEOUT"] = 2000,
-				// HighLevel 16 + 4*FIRPKG_LEN <= 2048 (005 MsgFactory.3.cs:326-330)
+				// HighLevel 16 + 4*FIRPKG_LEN <= 2048 (005 MsgFactory.FIRLimiterIIR.cs:326-330)
 				["FIRPKG_LEN"] = 256,
 				["FIR_MAXLEN"] = 2048,
 				// 007 XF_DSPComponent.macOS.cs:16
@@ -352,7 +352,7 @@ namespace CoreCommon
 				["NOS_COMM_MAXLENHL"] = 2048,
 				// 008 StateMachine_SyncPcDev.cs:1939-1948 (one flag per GEQ30 band)
 				["NUMBAND_EQDSP"] = 30,
-				// 005 MsgFactory.2.cs:141-146 (28-byte float rows)
+				// 005 MsgFactory.EQAndDynamics.cs:141-146 (28-byte float rows)
 				["NUMBAND_EQDYN"] = 7,
 				// 005 MsgParser.14.cs:120-132 (gains 73.., types 103..)
 				["NUMBAND_GEQ30"] = 30,
