@@ -212,10 +212,10 @@ namespace CoreCommon
 				["GROUP_ACK_DEVLIST"] = 105, ["IDENT_ACK_ANCPATH"] = 4102, ["IDENT_ACK_IR"] = 4112,
 				["IDENT_ACK_IR_HL"] = 1052, ["IDENT_ACK_NMPATH_DLY"] = 102, ["IDENT_ACK_SETANCPATH"] = 4,
 				["INMOD_ACK_ANCWFILTER"] = 2050, ["INMOD_ACK_CONF"] = 67, ["INMOD_ACK_DATA"] = 37,
-				// zone id at 544 / 587 (005 MsgParser.6.cs:627-632) + 82 as in the plain layout
+				// zone id at 544 / 587 (005 MsgParser.InModuleDataDeprecated.cs:627-632) + 82 as in the plain layout
 				["INMOD_ACK_DATA_NANC"] = 626,
 				["INMOD_ACK_DATA_NMA"] = 669, ["INMOD_ACK_MIXERXOMAP"] = 53, ["INMOD_ACK_NMRTCURVE"] = 97,
-				// one buffer also takes the IOMOD_ACK_EQCUSTOM form (005 MsgParser.11.cs:33)
+				// one buffer also takes the IOMOD_ACK_EQCUSTOM form (005 MsgParser.EQParams.cs:33)
 				["IOMOD_ACK_EQ"] = 658,
 				["IOMOD_ACK_EQCUSTOM"] = 658, ["IOMOD_ACK_FIRCUSTOM"] = 8197, ["IOMOD_ACK_FIRCUSTOM_HL"] = 1040,
 				["IOMOD_ACK_FIRFILTER"] = 37, ["LICENCE_ACK_ARRAY"] = 97, ["LIVEMEM_ACK_DATA"] = 3,
@@ -317,14 +317,14 @@ namespace CoreCommon
 				["DEFAULT_SWPORT_FINGER"] = 41005,
 				// 009 DeviceCmdManager.cs:1015 merges firmware records up to this - 4
 				["DEVCOM_LENDATAPACKET"] = 64,
-				// 005 MsgParser.12.cs:270-276 (12 vectors in bytes 1..192)
+				// 005 MsgParser.StatusAndZones.cs:270-276 (12 vectors in bytes 1..192)
 				["DEVLOG_VECTDATALEN"] = 16,
 				// = AddressesDef BROADCAST_ADDR: 009 DeviceCmdManager.cs:1611 accepts any sender
 				["DEV_BROADCAST_ADDRESS"] = 255,
 				["DISCOVERY_LIST_CHECKTIME"] = 1500, ["DISCOVERY_RESEND_REQTIME"] = 500,
 				// ms: 009 DiscoveryManager.cs:224-248
 				["DISCOVERY_TOTTIME"] = 3000,
-				// 005 MsgParser.4.cs:47,56 (label 15..26, gain at 27)
+				// 005 MsgParser.PinsAndSettings.cs:47,56 (label 15..26, gain at 27)
 				["DSPNAME_MAXLEN"] = 12,
 				["FFT_MAXLEN"] = 4096,
 				// 009 FingerPrintChecker.cs:459-486 (fields up to byte 18, checksum last)
@@ -354,20 +354,20 @@ namespace CoreCommon
 				["NUMBAND_EQDSP"] = 30,
 				// 005 MsgFactory.EQAndDynamics.cs:141-146 (28-byte float rows)
 				["NUMBAND_EQDYN"] = 7,
-				// 005 MsgParser.14.cs:120-132 (gains 73.., types 103..)
+				// 005 MsgParser.ExternalChange.cs:120-132 (gains 73.., types 103..)
 				["NUMBAND_GEQ30"] = 30,
-				// 005 MsgParser.9.cs:307-330 (16-byte float rows)
+				// 005 MsgParser.OutModuleData.cs:307-330 (16-byte float rows)
 				["NUMBAND_LIMITER"] = 4,
 				["NUMBAND_MAXPEQ"] = 10, ["NUMBAND_PEQ10"] = 10,
 				// 006 ChannelSettings.cs:480-494 (shelving first/last, 7 freqs)
 				["NUMBAND_PEQ5"] = 7,
 				["NUMBAND_PEQ5_NOSH"] = 5,
-				// 005 MsgParser.12.cs:79-82 (types 10..14, floats 15..34)
+				// 005 MsgParser.StatusAndZones.cs:79-82 (types 10..14, floats 15..34)
 				["NUMBAND_PEQGROUP"] = 5,
 				// 006 ChannelSettings.cs:512 (at most 6)
 				["NUMBAND_PhEQ"] = 6,
 				["NUMBAND_VBASS"] = 2,
-				// 005 MsgParser.13.cs:426-459 (bits per byte of 4-byte masks)
+				// 005 MsgParser.IdentificationGPIO.cs:426-459 (bits per byte of 4-byte masks)
 				["NUMCHDSP_MAX"] = 8, ["NUMCHDSP_16ch"] = 16,
 				// 005 MsgParser.cs:453-467 (32 values then 8 high-bit bytes)
 				["NUMCHDSP_MAX_HL"] = 32,
