@@ -371,12 +371,11 @@ namespace RenmeRel
 
             if (bRemoveSrc == true)
             {
-                int ver = 1;
-                DSPSendCommand((int)0, false, (UInt16)0xFF24, (int)0, (object)ver, (int)0, (object)0, (DeviceParams)srcdev);
+                DSPSendCommand(0, false, 0xFF24, 0, 1, 0, 0, srcdev);
             }
             if (bSendNow == true)
             {
-                DSPSendCommand(dstdev.ID, true, (UInt16)0xFF22, 0, 0, 0, 0, null);
+                DSPSendCommand(dstdev.ID, true, 0xFF22, 0, 0, 0, 0, null);
             }
             return true;
         }
