@@ -139,7 +139,7 @@ namespace RenmeRel.DataManager.StateMachine
             bUpdate_wChangeFW = false;
             if (filename == null)
             {
-                init_data.flag = flag as UpdateFWFunctionFlagInterface;
+                init_data.flag = flag;
                 Init(74000);
                 device.DisableKeepAlive(true, opcode);
                 state = (int)UpdateFirmwareState.AfterMemReset_FirstEntry;
@@ -171,7 +171,7 @@ namespace RenmeRel.DataManager.StateMachine
             else
             {
                 init_data.filename = filename;
-                init_data.flag = flag as UpdateFWFunctionFlagInterface;
+                init_data.flag = flag;
 
                 ref_hWnd = hWnd;
 
