@@ -360,7 +360,7 @@ namespace XF_CoreShared
             get { return bAutoDiscovery_atLoad; }
             set { 
                 bAutoDiscovery_atLoad = value;
-                WriteSettings("LoadSave", "AutoDiscovery", (object)bAutoDiscovery_atLoad);
+                WriteSettings("LoadSave", "AutoDiscovery", bAutoDiscovery_atLoad);
             }
         }
         public bool AutoSaveFinalize
@@ -368,7 +368,7 @@ namespace XF_CoreShared
             get { return bAutoSaveFinalize; }
             set {
                 bAutoSaveFinalize = value;
-                WriteSettings("LoadSave", "AutoSaveFinalize", (object)bAutoSaveFinalize);
+                WriteSettings("LoadSave", "AutoSaveFinalize", bAutoSaveFinalize);
             }
         }
         public bool AutoSaveRecovery
@@ -377,7 +377,7 @@ namespace XF_CoreShared
             set
             {
                 bAutoSaveRecovery = value;
-                WriteSettings("LoadSave", "AutoSaveRecovery", (object)bAutoSaveRecovery);
+                WriteSettings("LoadSave", "AutoSaveRecovery", bAutoSaveRecovery);
             }
         }
         public string AutoSavePath
@@ -386,7 +386,7 @@ namespace XF_CoreShared
             set
             {
                 autoSavePath = value;
-                WriteSettings("LoadSave", "AutoSavePath", (object)autoSavePath);
+                WriteSettings("LoadSave", "AutoSavePath", autoSavePath);
             }
         }
         public string TestWorkingDir
@@ -395,7 +395,7 @@ namespace XF_CoreShared
             set
             {
                 testworkinPath = value;
-                WriteSettings("Test", "WorkingDir", (object)testworkinPath);
+                WriteSettings("Test", "WorkingDir", testworkinPath);
             }
         }
         public string ModelUnderTest
@@ -404,7 +404,7 @@ namespace XF_CoreShared
             set
             {
                 modelUnderTest = value;
-                WriteSettings("Test", "Model", (object)modelUnderTest);
+                WriteSettings("Test", "Model", modelUnderTest);
             }
         }
         public string OperatorName
@@ -413,7 +413,7 @@ namespace XF_CoreShared
             set
             {
                 operatorName = value;
-                WriteSettings("Test", "OperatorName", (object)operatorName);
+                WriteSettings("Test", "OperatorName", operatorName);
             }
         }
         public string TestLocation
@@ -422,7 +422,7 @@ namespace XF_CoreShared
             set
             {
                 testLocation = value;
-                WriteSettings("Test", "TestLocation", (object)testLocation);
+                WriteSettings("Test", "TestLocation", testLocation);
             }
         }
         public bool CreateLocalTestReport
@@ -431,7 +431,7 @@ namespace XF_CoreShared
             set
             {
                 createLocalReport = value;
-                WriteSettings("Test", "CreateLocalTestReport", (object)createLocalReport);
+                WriteSettings("Test", "CreateLocalTestReport", createLocalReport);
             }
         }
         public bool SetReadyToShipState
@@ -440,7 +440,7 @@ namespace XF_CoreShared
             set
             {
                 setReadytoshipState = value;
-                WriteSettings("Test", "SetReadyToShipState", (object)setReadytoshipState);
+                WriteSettings("Test", "SetReadyToShipState", setReadytoshipState);
             }
         }
 
@@ -450,7 +450,7 @@ namespace XF_CoreShared
             set
             {
                 rma_teamswNote = value;
-                WriteSettings("RMA", "TeamSW_Note", (object)rma_teamswNote);
+                WriteSettings("RMA", "TeamSW_Note", rma_teamswNote);
             }
         }
         public int RMA_TeamSW_State
@@ -459,7 +459,7 @@ namespace XF_CoreShared
             set
             {
                 rma_teamswState = value;
-                WriteSettings("RMA", "TeamSW_State", (object)rma_teamswState);
+                WriteSettings("RMA", "TeamSW_State", rma_teamswState);
             }
         }
         public string RMA_TeamHW_Note
@@ -468,7 +468,7 @@ namespace XF_CoreShared
             set
             {
                 rma_teamhwNote = value;
-                WriteSettings("RMA", "TeamHW_Note", (object)rma_teamhwNote);
+                WriteSettings("RMA", "TeamHW_Note", rma_teamhwNote);
             }
         }
         public int RMA_TeamHW_State
@@ -477,7 +477,7 @@ namespace XF_CoreShared
             set
             {
                 rma_teamhwState = value;
-                WriteSettings("RMA", "TeamHW_State", (object)rma_teamhwState);
+                WriteSettings("RMA", "TeamHW_State", rma_teamhwState);
             }
         }
         public bool RMA_TeamHW_Release
@@ -486,7 +486,7 @@ namespace XF_CoreShared
             set
             {
                 rma_teamhwRelease = value;
-                WriteSettings("RMA", "TeamHW_Release", (object)rma_teamhwRelease);
+                WriteSettings("RMA", "TeamHW_Release", rma_teamhwRelease);
             }
         }
         public bool RMA_TeamHW_SwitchToTarget
@@ -495,7 +495,7 @@ namespace XF_CoreShared
             set
             {
                 rma_teamhwSwitchtoTarget = value;
-                WriteSettings("RMA", "TeamHW_SwitchToTarget", (object)rma_teamhwSwitchtoTarget);
+                WriteSettings("RMA", "TeamHW_SwitchToTarget", rma_teamhwSwitchtoTarget);
             }
         }
         public bool AutomaticScan
@@ -504,14 +504,14 @@ namespace XF_CoreShared
             set
             { 
                 bAutomaticScan = value;
-                WriteSettings("Discovery", "AutoScan", (object)bAutomaticScan);
+                WriteSettings("Discovery", "AutoScan", bAutomaticScan);
             }
         }
         public bool AutoSync {
             get { return bAutoSync; }
             set { 
                 bAutoSync = value;
-                WriteSettings("Discovery", "AutoSync", (object)bAutoSync);
+                WriteSettings("Discovery", "AutoSync", bAutoSync);
             }
         }
 
@@ -520,7 +520,7 @@ namespace XF_CoreShared
             get { return bHelp; }
             set { 
                 bHelp = value;
-                WriteSettings("General", "Help", (object)bHelp);
+                WriteSettings("General", "Help", bHelp);
             }
         }
 
@@ -529,7 +529,7 @@ namespace XF_CoreShared
             get { return bLockIP; }
             set { 
                 bLockIP = value;
-                WriteSettings("Discovery", "LockIP", (object)bLockIP);
+                WriteSettings("Discovery", "LockIP", bLockIP);
             }
         }
         public int MultiSel
@@ -537,7 +537,7 @@ namespace XF_CoreShared
             get { return multisel; }
             set { 
                 multisel = value;
-                WriteSettings("General", "MultiSel", (object)multisel);
+                WriteSettings("General", "MultiSel", multisel);
             }
         }
         public int Lang
@@ -545,7 +545,7 @@ namespace XF_CoreShared
             get { return lang; }
             set { 
                 lang = value;
-                WriteSettings("General", "Lang", (object)lang);
+                WriteSettings("General", "Lang", lang);
             }
         }
         public int UMTemp
@@ -553,7 +553,7 @@ namespace XF_CoreShared
             get { return um_temp; }
             set { 
                 um_temp = value;
-                WriteSettings("UM", "Temp", (object)um_temp);
+                WriteSettings("UM", "Temp", um_temp);
             }
         }
         public int UMDist
@@ -561,7 +561,7 @@ namespace XF_CoreShared
             get { return um_dist; }
             set {
                 um_dist = value;
-                WriteSettings("UM", "Dist", (object)um_dist);
+                WriteSettings("UM", "Dist", um_dist);
             }
         }
         public int RTASize
@@ -569,7 +569,7 @@ namespace XF_CoreShared
             get { return rta_size; }
             set { 
                 rta_size = value;
-                WriteSettings("RTA", "Size", (object)rta_size);
+                WriteSettings("RTA", "Size", rta_size);
             }
         }
         public double RTAtoShow
@@ -577,7 +577,7 @@ namespace XF_CoreShared
             get { return rta_show; }
             set { 
                 rta_show = value;
-                WriteSettings("RTA", "ShowTime", (object)rta_show);
+                WriteSettings("RTA", "ShowTime", rta_show);
             }
         }
         public double RTAtoHide
@@ -585,7 +585,7 @@ namespace XF_CoreShared
             get { return rta_hide; }
             set { 
                 rta_hide = value;
-                WriteSettings("RTA", "HideTime", (object)rta_hide);
+                WriteSettings("RTA", "HideTime", rta_hide);
             }
         }
         public bool RTAenable
@@ -593,7 +593,7 @@ namespace XF_CoreShared
             get { return rta_enable; }
             set { 
                 rta_enable = value;
-                WriteSettings("RTA", "IsEnable", (object)rta_enable);
+                WriteSettings("RTA", "IsEnable", rta_enable);
             }
         }
         /// <summary>
@@ -605,7 +605,7 @@ namespace XF_CoreShared
             get { return ipadapter; }
             set {
                 ipadapter = value;
-                WriteSettings("Network", "IPAdapter", (object)ipadapter);
+                WriteSettings("Network", "IPAdapter", ipadapter);
             }
         }
         public byte[] IPRange_Start
@@ -613,7 +613,7 @@ namespace XF_CoreShared
             get { return iprange_start;  }
             set {
                 iprange_start = value;
-                WriteSettings("DiscoveryIP", "StartRange", (object)iprange_start);
+                WriteSettings("DiscoveryIP", "StartRange", iprange_start);
             }
         }
         public byte[] IPRange_Stop
@@ -621,7 +621,7 @@ namespace XF_CoreShared
             get { return iprange_stop; }
             set {
                 iprange_stop = value;
-                WriteSettings("DiscoveryIP", "StopRange", (object)iprange_stop);
+                WriteSettings("DiscoveryIP", "StopRange", iprange_stop);
             }
         }
         public string NetAdapter
@@ -629,7 +629,7 @@ namespace XF_CoreShared
             get { return netAdapter; }
             set { 
                 netAdapter = value;
-                WriteSettings("Network", "Adapter", (object)netAdapter);
+                WriteSettings("Network", "Adapter", netAdapter);
             }
         }
         public string SpeakerPresetPath
@@ -637,7 +637,7 @@ namespace XF_CoreShared
             get { return speakerPresetPath; }
             set { 
                 speakerPresetPath = value;
-                WriteSettings("SpeakerPreset", "Path", (object)speakerPresetPath);
+                WriteSettings("SpeakerPreset", "Path", speakerPresetPath);
             }
         }
 
@@ -716,7 +716,7 @@ namespace XF_CoreShared
             get { return (ZoneRemoveTypeEnum)zone_remove_type; }
             set { 
                 zone_remove_type = (int)value;
-                WriteSettings("Zone", "Remove", (object)zone_remove_type);
+                WriteSettings("Zone", "Remove", zone_remove_type);
             }
         }
         public int Percept_PreDelay
@@ -724,7 +724,7 @@ namespace XF_CoreShared
             get { return perpcet_predelay; }
             set { 
                 perpcet_predelay = value;
-                WriteSettings("Percept", "PreDelay", (object)perpcet_predelay);
+                WriteSettings("Percept", "PreDelay", perpcet_predelay);
             }
         }
         public bool Percept_AutoCalc
@@ -732,7 +732,7 @@ namespace XF_CoreShared
             get { return percept_autocalc; }
             set { 
                 percept_autocalc = value;
-                WriteSettings("Percept", "AutoCalc", (object)percept_autocalc);
+                WriteSettings("Percept", "AutoCalc", percept_autocalc);
             }
         }
         public bool Percept_AutoStart
@@ -740,7 +740,7 @@ namespace XF_CoreShared
             get { return percept_autostart; }
             set { 
                 percept_autostart = value;
-                WriteSettings("Percept", "AutoStart", (object)percept_autostart);
+                WriteSettings("Percept", "AutoStart", percept_autostart);
             }
         }
         public double Percept_GainMax
@@ -748,7 +748,7 @@ namespace XF_CoreShared
             get { return percept_gainmax; }
             set { 
                 percept_gainmax = value;
-                WriteSettings("Percept", "GainMax", (object)percept_gainmax);
+                WriteSettings("Percept", "GainMax", percept_gainmax);
             }
         }
         public double Percept_FreqMin
@@ -756,7 +756,7 @@ namespace XF_CoreShared
             get { return percept_freqmin; }
             set { 
                 percept_freqmin = value;
-                WriteSettings("Percept", "FreqMin", (object)percept_freqmin);
+                WriteSettings("Percept", "FreqMin", percept_freqmin);
             }
         }
         public double Percept_FreqMax
@@ -764,7 +764,7 @@ namespace XF_CoreShared
             get { return percept_freqmax;  }
             set { 
                 percept_freqmax = value;
-                WriteSettings("Percept", "FreqMax", (object)percept_freqmax);
+                WriteSettings("Percept", "FreqMax", percept_freqmax);
             }
         }
         public string ASIO_DriverName
@@ -772,7 +772,7 @@ namespace XF_CoreShared
             get { return asio_name; }
             set { 
                 asio_name = value;
-                WriteSettings("ASIO", "DriverName", (object)asio_name);
+                WriteSettings("ASIO", "DriverName", asio_name);
             }
         }
         public int ASIO_IOLatency
@@ -780,7 +780,7 @@ namespace XF_CoreShared
             get { return asio_iolat; }
             set { 
                 asio_iolat = value;
-                WriteSettings("ASIO", "IOLatency", (object)asio_iolat);
+                WriteSettings("ASIO", "IOLatency", asio_iolat);
             }
         }
         public bool ASIO_ScheduleInThread
@@ -788,7 +788,7 @@ namespace XF_CoreShared
             get { return asio_scheduleinthread; }
             set {
                 asio_scheduleinthread = value;
-                WriteSettings("ASIO", "ScheduleInThread", (object)asio_scheduleinthread);
+                WriteSettings("ASIO", "ScheduleInThread", asio_scheduleinthread);
             }
         }
         public bool SOLNEREX_AllDHCP
@@ -796,7 +796,7 @@ namespace XF_CoreShared
             get { return solnerex_alldhcp; }
             set {
                 solnerex_alldhcp = value;
-                WriteSettings("SOLNEREXProd", "AllDHCP", (object)solnerex_alldhcp);
+                WriteSettings("SOLNEREXProd", "AllDHCP", solnerex_alldhcp);
             }
         }
         public bool SOLNEREX_SeqStandby
@@ -804,7 +804,7 @@ namespace XF_CoreShared
             get { return solnerex_seqstandby; }
             set {
                 solnerex_seqstandby = value;
-                WriteSettings("SOLNEREXProd", "SeqStandby", (object)solnerex_seqstandby);
+                WriteSettings("SOLNEREXProd", "SeqStandby", solnerex_seqstandby);
             }
         }
         public int SOLNEREX_FirstStandbyWait
@@ -812,7 +812,7 @@ namespace XF_CoreShared
             get { return solnerex_firststandbywait; }
             set {
                 solnerex_firststandbywait = value;
-                WriteSettings("SOLNEREXProd", "FirstStandbyWait", (object)solnerex_firststandbywait);
+                WriteSettings("SOLNEREXProd", "FirstStandbyWait", solnerex_firststandbywait);
             }
         }
         public int SOLNEREX_NextStandbyWaits
@@ -820,7 +820,7 @@ namespace XF_CoreShared
             get { return solnerex_nextstandbywaits; }
             set {
                 solnerex_nextstandbywaits = value;
-                WriteSettings("SOLNEREXProd", "NextStandbyWaits", (object)solnerex_nextstandbywaits);
+                WriteSettings("SOLNEREXProd", "NextStandbyWaits", solnerex_nextstandbywaits);
             }
         }
 
