@@ -323,7 +323,7 @@ namespace XF_FWUpdaterSOLNEREX
 			for (int i = ViewModel.DevList.Count-1; i >= 0; i--)
 			{
 				var item = ViewModel.DevList[i];
-				nt.renmerel.DSPSendCommand(0, true, 65316, 0, (object)0, 0, 0, item.device);
+				nt.renmerel.DSPSendCommand(0, true, 65316, 0, 0, 0, 0, item.device);
 				ViewModel.DevList.Remove(item);
 			}
 		}
@@ -340,7 +340,7 @@ namespace XF_FWUpdaterSOLNEREX
 				}
 			}
 			App nt = Application.Current as App;
-			nt.renmerel.DSPSendCommand(0, true, 65316, 0, (object)0, 0, 0, dev);
+			nt.renmerel.DSPSendCommand(0, true, 65316, 0, 0, 0, 0, dev);
 		}
 
 		public void UpdateGUI_onUpdateFirmwareEnd(RenmeRel.DeviceParams dev, ErrorLog err)

@@ -112,7 +112,7 @@ namespace RenmeRel.DataBlocks
                 if (bSendDSP && ch < NumMod)
                 {
                     pChLst[ch] = true;
-                    renmerel.DSPSendCommand(device.ID, false, 65285, lv, pChLst, (int)my_tab, (object)live[lv].channel[ch]);
+                    renmerel.DSPSendCommand(device.ID, false, 65285, lv, pChLst, (int)my_tab, live[lv].channel[ch]);
                 }
             }
             else
@@ -127,7 +127,7 @@ namespace RenmeRel.DataBlocks
                         if (bSendDSP && ch < NumMod)
                         {
                             pChLst[_ch] = true;
-                            renmerel.DSPSendCommand(device.ID, false, 65285, lv, pChLst, (int)my_tab, (object)live[lv].channel[_ch]);
+                            renmerel.DSPSendCommand(device.ID, false, 65285, lv, pChLst, (int)my_tab, live[lv].channel[_ch]);
                         }
                     }
                 }
@@ -160,7 +160,7 @@ namespace RenmeRel.DataBlocks
             {
                 bool[] pChLst = new bool[NumMod];
                 pChLst[ch] = true;
-                renmerel.DSPSendCommand(device.ID, false, 65285, lv, pChLst, (int)my_tab, (object)live[lv].channel[ch]);
+                renmerel.DSPSendCommand(device.ID, false, 65285, lv, pChLst, (int)my_tab, live[lv].channel[ch]);
             }
         }
 
