@@ -455,9 +455,7 @@ namespace RenmeRel.DataManager.StateMachine
                     }                
                 case GetInitInfoState.ReturnPinOutput:
                     {
-                        var _idx_lv = (int)idx_lv;
-                        var _indexch = (int)idx_ch;
-                        MsgParser.Parse_GetPinOutputDataFromDSP(device.FWRevision, _indexch, rcvd, len, ref device.pin_output[_idx_lv][_indexch], ref device.pin_amplifier[_indexch]);
+                        MsgParser.Parse_GetPinOutputDataFromDSP(device.FWRevision, idx_ch, rcvd, len, ref device.pin_output[idx_lv][idx_ch], ref device.pin_amplifier[idx_ch]);
                         // The on-device codec array is rebuilt on the first channel only, so a
                         // rerun drops the values from the earlier pass. It is sized NumPinOut,
                         // which bounds idx_ch.
@@ -469,11 +467,11 @@ namespace RenmeRel.DataManager.StateMachine
                                 device.new_params.outcodec_onDevice[p] = new CodecOutInfo();
                             }
                         }
-                        device.new_params.outcodec_onDevice[_indexch].Copy(device.pin_output[_idx_lv][_indexch].codec);
+                        device.new_params.outcodec_onDevice[idx_ch].Copy(device.pin_output[idx_lv][idx_ch].codec);
 
                         // Any output whose codec gain is not -6 clears bOutCodecGainOK. This class
                         // never sets the flag back to true.
-                        if(device.pin_output[_idx_lv][_indexch].codec.gain != -6)
+                        if(device.pin_output[idx_lv][idx_ch].codec.gain != -6)
                             device.new_params.bOutCodecGainOK = false;
 
                         // The loop goes back to ReqPinOutput until every output pin has been read
@@ -585,12 +583,12 @@ namespace RenmeRel.DataManager.StateMachine
                         // Only the block part goes to EnqueueMsg. The request itself carries
                         // idx_lv and the in-block channel, and idx_ch stays 0 in this loop, so
                         // only the first input is checked.
-                        var _idx_lv = (Int32)idx_ch / CommonDef.NUMCHDSP_MAX;
-                        var _idx_ch = (Int32)idx_ch % CommonDef.NUMCHDSP_MAX;
+                        var _idx_lv = idx_ch / CommonDef.NUMCHDSP_MAX;
+                        var _idx_ch = idx_ch % CommonDef.NUMCHDSP_MAX;
                         byte[] _msg = null;
                         var _msglen = 0;
                         var _msgcap = 0;
-                        MsgFactory.Create_GetFIRFilter(device.FWRevision, (Int32)0, (Int32)idx_lv, _idx_ch, ref _msg, ref _msglen, ref _msgcap);
+                        MsgFactory.Create_GetFIRFilter(device.FWRevision, 0, idx_lv, _idx_ch, ref _msg, ref _msglen, ref _msgcap);
                         renmerel.EnqueueMsg(device, opcode, PayloadVerMan.Standard, _msg, _msglen, _msgcap, device.ID,
                                           new AsyncModeMan(false, device.devinfo.async.bMultiPkg, false), _idx_lv, timeout_ms: 5000);
                         break;
@@ -602,10 +600,10 @@ namespace RenmeRel.DataManager.StateMachine
                         idx_pkg = 0;
                         if (rcvd != null && len != 0)
                         {
-                            var _idx_ch = (Int32)idx_ch;
+                            var _idx_ch = idx_ch;
                             var dummy = new FIRChannelParams(_idx_ch, device.GetSampleRate(FSSRGet.NORMAL));
                             FIRChannelParams param = null;
-                            var bCustomAll = new Boolean();
+                            var bCustomAll = false;
                             MsgParser.Parse_GetFIRFilter(device.FWRevision, _idx_ch, device.GetSampleRate(FSSRGet.NORMAL), rcvd, len, ref dummy, ref param, ref bCustomAll);
                             // If the FIR input is not custom (or the parse produced no channel),
                             // the device is not in the expected state. The check stops through
@@ -641,7 +639,7 @@ namespace RenmeRel.DataManager.StateMachine
                         var needNextPkg = false;
                         if (rcvd != null && len != 0)
                         {
-                            var param = new FIRChannelParams((Int32)idx_ch, device.GetSampleRate(FSSRGet.NORMAL));
+                            var param = new FIRChannelParams(idx_ch, device.GetSampleRate(FSSRGet.NORMAL));
                             var errlog = device.DevMsg_GetFIRFIlterCustom_Return(ApplicationTab.firin, opcode, idx_lv, idx_ch, rcvd, len, ref idx_pkg, ref param, ref param);
                             if (errlog == ErrorLog.FIRCustomNeedNextPkg)
                             {
