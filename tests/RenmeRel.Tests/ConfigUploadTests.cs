@@ -29,10 +29,11 @@ namespace RenmeRel.Tests
 			return conf.ValueKind == JsonValueKind.Null ? null : conf.GetString ();
 		}
 
-		// Job 10 as it runs after discovery, against a device stand-in on 127.0.0.12 and a server
-		// stand-in holding its board without a configuration: the device's configuration is read
-		// (StateMachine_SyncDevPc), saved to a temporary .dev file, uploaded and the file deleted.
-		// Discovering it again, with the configuration stored, uploads nothing.
+		// The configuration upload as it runs after discovery, against a device stand-in on
+		// 127.0.0.12 and a server stand-in holding its board without a configuration: the device's
+		// configuration is read (StateMachine_SyncDevPc), saved to a temporary .dev file, uploaded
+		// and the file deleted. Discovering it again, with the configuration stored, uploads
+		// nothing.
 		[Fact]
 		public void DiscoveryUploadsTheDevicesConfiguration ()
 		{

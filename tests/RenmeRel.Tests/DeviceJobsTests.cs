@@ -11,8 +11,9 @@ using XF_FWUpdaterSOLNEREX.CustomControls;
 
 namespace RenmeRel.Tests
 {
-	// Jobs 2, 3, 4 and 9 as a user runs them on the main page, against device stand-ins on
-	// 127.0.0.3x: the row clicks go through the commands the row template binds.
+	// Stopping discovery, selecting a device, the firmware check menu and the standby switch, as a
+	// user runs them on the main page, against device stand-ins on 127.0.0.3x: the row clicks go
+	// through the commands the row template binds.
 	public class DeviceJobsTests
 	{
 		// Discovery from BTN_discovery until every device is listed, checked and idle (the jobs after

@@ -50,10 +50,10 @@ namespace RenmeRel.Tests
 
 		internal static readonly string Records = HexRecord (0, 0, 1, 2, 3, 4) + HexRecord (4, 0, 5, 6, 7, 8) + HexRecord (0, 1);
 
-		// Jobs 6 and 5 as a user runs them against a device stand-in on 127.0.0.8: discovery, a left
-		// click on the device's row, BTN_loadfile and the firmware file's path typed in the open
-		// panel; the device gets the records and the row ends updated. Then BTN_updfw with the file
-		// in the firmware library.
+		// Loading a firmware file and updating from the library, as a user runs them against a
+		// device stand-in on 127.0.0.8: discovery, a left click on the device's row, BTN_loadfile
+		// and the firmware file's path typed in the open panel; the device gets the records and the
+		// row ends updated. Then BTN_updfw with the file in the firmware library.
 		[Fact]
 		public void LoadedFirmwareFileReachesTheDevice ()
 		{
@@ -88,7 +88,8 @@ namespace RenmeRel.Tests
 					dev.ReceivedRecords.Clear ();
 				}
 
-				// Job 5: the firmware library holds a newer firmware, which BTN_updfw flashes.
+				// Update from the library: the firmware library holds a newer firmware, which
+				// BTN_updfw flashes.
 				libfile = Path.Combine (app.renmerel.fwlib_path, "amp.fw");
 				File.Copy (fwfile, libfile);
 				main.FindByName<Button> ("BTN_updfw").SendClicked ();

@@ -9,9 +9,9 @@ namespace RenmeRel.Tests
 {
 	public class SpeakerSerialTests
 	{
-		// Job 15 against a device stand-in on 127.0.0.15 whose board the database holds with no
-		// speaker serial: discovery shows EnterSpeakerSNUI; the first model and 000123 give
-		// B08-000123, whose tag is accepted (status 2), and OK stores it on the board.
+		// Speaker serial entry against a device stand-in on 127.0.0.15 whose board the database
+		// holds with no speaker serial: discovery shows EnterSpeakerSNUI; the first model and
+		// 000123 give B08-000123, whose tag is accepted (status 2), and OK stores it on the board.
 		[Fact]
 		public void AcceptedSpeakerSerialIsStoredOnTheBoard ()
 		{
