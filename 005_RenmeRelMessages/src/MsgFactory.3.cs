@@ -443,10 +443,10 @@ namespace RenmeRel.Messages
             // FRAMESIZE
             send_data[1] += (byte)(((int)info.FrameSize & 0x1f) << 3);
 
-            // FIR ALIGN
+            // LIM ALIGN
             send_data[2] = (byte)(((bLIMAlign ? 1 : 0) & 0x1) << 1);
 
-            // LIM ALIGN
+            // FIR ALIGN
             send_data[2] += (byte)(((bFIRAlign ? 1 : 0) & 0x1) << 2);
 
             // HW LIM ALIGN
