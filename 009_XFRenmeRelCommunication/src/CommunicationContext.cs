@@ -563,9 +563,10 @@ namespace XF_RenmeRelCommunication
                     IPAddress mcastAddress = new IPAddress(ip);
                     IPEndPoint receiveEndPoint = new IPEndPoint(IPAddress.Any, (int)WCommon.CommonDef.DEFAULT_SWPORT_DISC);
 
-                    // The TTL of 1 is set on the receiving socket only; the multicast TTL used for
-                    // outgoing packets is set on the sender socket further down.
-                    broadcaster_receiver_socket.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.IpTimeToLive, 1);
+                    // The receiving socket allows address reuse, so it can share the discovery port
+                    // with other sockets that do the same. The multicast TTL used for outgoing
+                    // packets is set on the sender socket further down.
+                    broadcaster_receiver_socket.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReuseAddress, 1);
 
                     broadcaster_receiver_socket.Bind(receiveEndPoint);
 
