@@ -212,7 +212,7 @@ namespace RenmeRel
             else
             {
                 // Before HLMSG each zone's DSP index selects a 4-byte bitmask at offset 2. The
-                // source id is split into byte gg and bit ii by NUMCHDSP_MAX.
+                // source id is split by NUMCHDSP_MAX into a byte index and a bit index.
                 if (rev < WCommon.CommonDef.GetFWRevChange(WCommon.RevChange.HLMSG))
                 {
                     foreach (var p in zones.ZonesList)
@@ -221,13 +221,13 @@ namespace RenmeRel
                         {
                             int idx = p.data.idx_dsp;
 
-                            foreach (var jj in p.data.source_list)
+                            foreach (var src in p.data.source_list)
                             {
-                                int cc = jj.id;
-                                int gg = cc / WCommon.CommonDef.NUMCHDSP_MAX;
-                                int ii = cc % WCommon.CommonDef.NUMCHDSP_MAX;
+                                int src_id = src.id;
+                                int idx_byte = src_id / WCommon.CommonDef.NUMCHDSP_MAX;
+                                int idx_bit = src_id % WCommon.CommonDef.NUMCHDSP_MAX;
 
-                                jj.bON = ((ret_data[2 + idx * 4 + gg] >> ii) & 0x1) == 1;
+                                src.bON = ((ret_data[2 + idx * 4 + idx_byte] >> idx_bit) & 0x1) == 1;
                             }
                         }
                     }
@@ -238,7 +238,7 @@ namespace RenmeRel
                     // at byte 7, the first source id is an Int16 at byte 10, and the bitmasks
                     // start at byte 13.
                     short idx0 = BitConverter.ToInt16(ret_data, 7);
-                    short is0 = BitConverter.ToInt16(ret_data, 10);
+                    short first_src_id = BitConverter.ToInt16(ret_data, 10);
 
                     foreach (var p in zones.ZonesList)
                     {
@@ -250,18 +250,18 @@ namespace RenmeRel
 
                             if (new_idx >= 0 && new_idx < WCommon.CommonDef.NUMCHDSP_MAX_HL)
                             {
-                                foreach (var jj in p.data.source_list)
+                                foreach (var src in p.data.source_list)
                                 {
                                     // Sources outside the window are skipped, and their bON stays
                                     // as it was.
-                                    int new_cc = jj.id - is0;
+                                    int new_src_id = src.id - first_src_id;
 
-                                    if (new_cc >= 0 && new_cc < WCommon.CommonDef.NUMCHDSP_MAX_HL)
+                                    if (new_src_id >= 0 && new_src_id < WCommon.CommonDef.NUMCHDSP_MAX_HL)
                                     {
-                                        int gg = new_cc / WCommon.CommonDef.NUMCHDSP_MAX;
-                                        int ii = new_cc % WCommon.CommonDef.NUMCHDSP_MAX;
+                                        int idx_byte = new_src_id / WCommon.CommonDef.NUMCHDSP_MAX;
+                                        int idx_bit = new_src_id % WCommon.CommonDef.NUMCHDSP_MAX;
 
-                                        jj.bON = ((ret_data[13 + new_idx * 4 + gg] >> ii) & 0x1) == 1;
+                                        src.bON = ((ret_data[13 + new_idx * 4 + idx_byte] >> idx_bit) & 0x1) == 1;
                                     }
                                 }
                             }
@@ -331,33 +331,33 @@ namespace RenmeRel
             {
                 // The payload base is byte 13 from HLMSG on and byte 2 before it. Every offset
                 // below is relative to this base.
-                int bbb = 13;
+                int base_offset = 13;
 
                 if (rev < WCommon.CommonDef.GetFWRevChange(WCommon.RevChange.HLMSG))
                 {
-                    bbb = 2;
+                    base_offset = 2;
                 }
 
                 tmp_data.mixer.bBypass = false;
 
                 // A set bit means the block is active, so bypass is its inverse. Bit 0 is gain, 1
                 // delay, 2 EQ, 3 mute, 4 ANC, 7 noise masking.
-                tmp_data.gain.bBypass = (((ret_data[bbb] & 0x1) == 1) ? false : true);
-                tmp_data.delay.bBypass = (((ret_data[bbb] >> 1) & 0x1) == 1) ? false : true;
-                tmp_data.eq.bBypass = (((ret_data[bbb] >> 2) & 0x1) == 1) ? false : true;
-                tmp_data.anc.bBypass = (((ret_data[bbb] >> 4) & 0x1) == 1) ? false : true;
+                tmp_data.gain.bBypass = (((ret_data[base_offset] & 0x1) == 1) ? false : true);
+                tmp_data.delay.bBypass = (((ret_data[base_offset] >> 1) & 0x1) == 1) ? false : true;
+                tmp_data.eq.bBypass = (((ret_data[base_offset] >> 2) & 0x1) == 1) ? false : true;
+                tmp_data.anc.bBypass = (((ret_data[base_offset] >> 4) & 0x1) == 1) ? false : true;
 
-                tmp_data.bMute = (((ret_data[bbb] >> 3) & 0x1) == 1) ? true : false;
+                tmp_data.bMute = (((ret_data[base_offset] >> 3) & 0x1) == 1) ? true : false;
 
                 tmp_data.gain.bUse = true;
                 tmp_data.delay.bUse = true;
 
                 // The byte holds half-dB steps with 192 as 0 dB: 192 gives 0, 180 gives -6, 0
                 // gives -96 and 255 gives 31.5.
-                tmp_data.gain.param.gain = (ret_data[bbb + 2] - 192) / 2.0;
-                tmp_data.gain.param.bPhaseInv = (((ret_data[bbb + 1] & 0x1) == 1) ? true : false);
+                tmp_data.gain.param.gain = (ret_data[base_offset + 2] - 192) / 2.0;
+                tmp_data.gain.param.bPhaseInv = (((ret_data[base_offset + 1] & 0x1) == 1) ? true : false);
 
-                short delaytime = BitConverter.ToInt16(ret_data, bbb + 3);
+                short delaytime = BitConverter.ToInt16(ret_data, base_offset + 3);
                 // Delay is a signed Int16 in units of 1/100000. A value of 250 gives 0.0025.
                 tmp_data.delay.param.delay_time = ((double)delaytime / 100000.0);
 
@@ -366,9 +366,9 @@ namespace RenmeRel
 
                 tmp_data.eq.bUse = true;
 
-                // The top three bits of byte bbb+1 select the EQ type. Bit 0 of the same byte is
+                // The top three bits of byte base_offset+1 select the EQ type. Bit 0 of the same byte is
                 // the phase inversion.
-                byte eqtype = (byte)((ret_data[bbb + 1] >> 5) & 0x7);
+                byte eqtype = (byte)((ret_data[base_offset + 1] >> 5) & 0x7);
 
                 switch (eqtype)
                 {
@@ -396,7 +396,7 @@ namespace RenmeRel
                 {
                     for (int i = 0; i < WCommon.CommonDef.NUMBAND_GEQ30; i++)
                     {
-                        tmp_data.eq.param.geq30[i].gain = (((float)ret_data[bbb + 73 + i]) - 192f) / 2.0f;
+                        tmp_data.eq.param.geq30[i].gain = (((float)ret_data[base_offset + 73 + i]) - 192f) / 2.0f;
                         CheckFloatData(ref tmp_data.eq.param.geq30[i].gain, 0.0f, DevOpcode.EXTSERVER_ACK_INMODDATA);
                     }
                 }
@@ -406,9 +406,9 @@ namespace RenmeRel
 
                     for (int i = 0; i < WCommon.CommonDef.NUMBAND_PEQ5; i++)
                     {
-                        tmp_data.eq.param.peq5[i].enable = (((ret_data[bbb + 69] >> i) & 0x1) == 1) ? true : false;
+                        tmp_data.eq.param.peq5[i].enable = (((ret_data[base_offset + 69] >> i) & 0x1) == 1) ? true : false;
 
-                        tmp_data.eq.param.peq5[i].type = (XF_CoreCommon.EQFilterType)((ret_data[bbb + 103 + i]) & 0x3F);
+                        tmp_data.eq.param.peq5[i].type = (XF_CoreCommon.EQFilterType)((ret_data[base_offset + 103 + i]) & 0x3F);
 
                         // Gain is read only for types outside the Chebyshev set listed here. For
                         // those six types the band's previous gain is kept.
@@ -420,14 +420,14 @@ namespace RenmeRel
                            tmp_data.eq.param.peq5[i].type != WCommon.EQFilterType.BandPass_Cheb1
                         )
                         {
-                            tmp_data.eq.param.peq5[i].gain = (((float)ret_data[bbb + 73 + i]) - 192f) / 2.0f;
+                            tmp_data.eq.param.peq5[i].gain = (((float)ret_data[base_offset + 73 + i]) - 192f) / 2.0f;
                         }
 
                         // Q is stored in tenths, so a byte of 7 gives 0.7.
-                        tmp_data.eq.param.peq5[i].Q = (float)(ret_data[bbb + 133 + i] / 10.0);
+                        tmp_data.eq.param.peq5[i].Q = (float)(ret_data[base_offset + 133 + i] / 10.0);
 
-                        // Each band frequency is an Int16, two bytes per band starting at bbb+163.
-                        short freq = BitConverter.ToInt16(ret_data, bbb + 163 + i * 2);
+                        // Each band frequency is an Int16, two bytes per band starting at base_offset+163.
+                        short freq = BitConverter.ToInt16(ret_data, base_offset + 163 + i * 2);
                         tmp_data.eq.param.peq5[i].freq = freq;
 
                         // The prototype comes from the raw type of the first band, before
@@ -465,18 +465,18 @@ namespace RenmeRel
 
                     for (int i = 0; i < WCommon.CommonDef.NUMBAND_PEQ10; i++)
                     {
-                        // Enable bits for bands 0..7 are in byte bbb+69 and bands 8 and up in the
-                        // next byte. Band 9 uses bit 1 of bbb+70.
+                        // Enable bits for bands 0..7 are in byte base_offset+69 and bands 8 and up in the
+                        // next byte. Band 9 uses bit 1 of base_offset+70.
                         if (i < 8)
                         {
-                            tmp_data.eq.param.peq10[i].enable = (((ret_data[bbb + 69] >> i) & 0x1) == 1) ? true : false;
+                            tmp_data.eq.param.peq10[i].enable = (((ret_data[base_offset + 69] >> i) & 0x1) == 1) ? true : false;
                         }
                         else
                         {
-                            tmp_data.eq.param.peq10[i].enable = (((ret_data[bbb + 69 + 1] >> (i - 8)) & 0x1) == 1) ? true : false;
+                            tmp_data.eq.param.peq10[i].enable = (((ret_data[base_offset + 69 + 1] >> (i - 8)) & 0x1) == 1) ? true : false;
                         }
 
-                        tmp_data.eq.param.peq10[i].type = (XF_CoreCommon.EQFilterType)((ret_data[bbb + 103 + i]) & 0x3F);
+                        tmp_data.eq.param.peq10[i].type = (XF_CoreCommon.EQFilterType)((ret_data[base_offset + 103 + i]) & 0x3F);
 
                         if (tmp_data.eq.param.peq10[i].type != WCommon.EQFilterType.Bell_Cheb1 &&
                            tmp_data.eq.param.peq10[i].type != WCommon.EQFilterType.LowPass_Cheb1_6dB &&
@@ -486,12 +486,12 @@ namespace RenmeRel
                            tmp_data.eq.param.peq10[i].type != WCommon.EQFilterType.BandPass_Cheb1
                         )
                         {
-                            tmp_data.eq.param.peq10[i].gain = (((float)ret_data[bbb + 73 + i]) - 192f) / 2.0f;
+                            tmp_data.eq.param.peq10[i].gain = (((float)ret_data[base_offset + 73 + i]) - 192f) / 2.0f;
                         }
 
-                        tmp_data.eq.param.peq10[i].Q = (float)(ret_data[bbb + 133 + i] / 10.0);
+                        tmp_data.eq.param.peq10[i].Q = (float)(ret_data[base_offset + 133 + i] / 10.0);
 
-                        short freq = BitConverter.ToInt16(ret_data, bbb + 163 + i * 2);
+                        short freq = BitConverter.ToInt16(ret_data, base_offset + 163 + i * 2);
                         tmp_data.eq.param.peq10[i].freq = freq;
 
                         if (pr == EQProt.EQ_Uninitialized)
@@ -535,7 +535,7 @@ namespace RenmeRel
                 for (int i = 0; i < minn; i++)
                 {
                     // Mixer levels are unsigned half steps: a byte of 40 gives 20.0.
-                    tmp_data.mixer.param.map.mixer_val[i] = ((int)ret_data[bbb + 5 + i]) / 2.0;
+                    tmp_data.mixer.param.map.mixer_val[i] = ((int)ret_data[base_offset + 5 + i]) / 2.0;
                     CheckDoubleData(ref tmp_data.mixer.param.map.mixer_val[i], 0.0, DevOpcode.EXTSERVER_ACK_INMODDATA);
                 }
 
@@ -543,9 +543,9 @@ namespace RenmeRel
                 minn = Math.Min(nmax, xoinmap.mixer_val.Length);
                 for (int i = 0; i < minn; i++)
                 {
-                    // The XO mixer row sits 32 bytes after the mixer row, at bbb+37, whatever nmax
+                    // The XO mixer row sits 32 bytes after the mixer row, at base_offset+37, whatever nmax
                     // is.
-                    xoinmap.mixer_val[i] = ((int)ret_data[bbb + 37 + i]) / 2.0;
+                    xoinmap.mixer_val[i] = ((int)ret_data[base_offset + 37 + i]) / 2.0;
                     CheckDoubleData(ref xoinmap.mixer_val[i], 0.0, DevOpcode.EXTSERVER_ACK_INMODDATA);
                 }
 
@@ -553,7 +553,7 @@ namespace RenmeRel
                 if (fw_type == WCommon.FWType.NMA)
                 {
                     tmp_data.nmask.bUse = true;
-                    tmp_data.nmask.bBypass = (((ret_data[bbb] >> 7) & 0x1) == 1) ? false : true;
+                    tmp_data.nmask.bBypass = (((ret_data[base_offset] >> 7) & 0x1) == 1) ? false : true;
                 }
 
                 // Anc
@@ -562,15 +562,15 @@ namespace RenmeRel
                     tmp_data.anc.bUse = true;
                     // Repeats the ANC bypass from bit 4. Only the ANC firmware also marks the
                     // block as used.
-                    tmp_data.anc.bBypass = (((ret_data[bbb] >> 4) & 0x1) == 1) ? false : true;
+                    tmp_data.anc.bBypass = (((ret_data[base_offset] >> 4) & 0x1) == 1) ? false : true;
 
-                    tmp_data.anc.param.bMute1 = (((ret_data[bbb] >> 5) & 0x1) == 1) ? true : false;
+                    tmp_data.anc.param.bMute1 = (((ret_data[base_offset] >> 5) & 0x1) == 1) ? true : false;
 
                     if (rev >= CommonDef.GetFWRevChange(RevChange.SPLITANCMUTE))
                     {
                         // From SPLITANCMUTE the second ANC mute has its own bit 6. Before that it
                         // copies the first mute.
-                        tmp_data.anc.param.bMute2 = (((ret_data[bbb] >> 6) & 0x1) == 1) ? true : false;
+                        tmp_data.anc.param.bMute2 = (((ret_data[base_offset] >> 6) & 0x1) == 1) ? true : false;
                     }
                     else
                         tmp_data.anc.param.bMute2 = tmp_data.anc.param.bMute1;
@@ -579,14 +579,14 @@ namespace RenmeRel
                 if (rev >= CommonDef.GetFWRevChange(RevChange.AUDIO3D_3RDPART) && fw_type == WCommon.FWType.Audio3D)
                 {
                     tmp_data.audio3D.bUse = true;
-                    tmp_data.audio3D.bBypass = (((ret_data[bbb + 227] >> 3) & 0x1) == 1) ? false : true;
-                    // The upmixer flags byte at bbb+227 holds bypass in bit 3 and the upmixer type
+                    tmp_data.audio3D.bBypass = (((ret_data[base_offset + 227] >> 3) & 0x1) == 1) ? false : true;
+                    // The upmixer flags byte at base_offset+227 holds bypass in bit 3 and the upmixer type
                     // in the high nibble.
-                    tmp_data.audio3D.param.upmixer.type = (UpmixerType)((ret_data[bbb + 227] >> 4) & 0xf);
+                    tmp_data.audio3D.param.upmixer.type = (UpmixerType)((ret_data[base_offset + 227] >> 4) & 0xf);
 
 
-                    tmp_data.audio3D.param.upmixer.fixedupmix.angle = DSPWrapper.Instance.ConvertUpmixerAngle(ret_data[bbb + 228]);
-                    tmp_data.audio3D.param.upmixer.circular.speed = DSPWrapper.Instance.ConvertUpmixerSpeed(ret_data[bbb + 229]);
+                    tmp_data.audio3D.param.upmixer.fixedupmix.angle = DSPWrapper.Instance.ConvertUpmixerAngle(ret_data[base_offset + 228]);
+                    tmp_data.audio3D.param.upmixer.circular.speed = DSPWrapper.Instance.ConvertUpmixerSpeed(ret_data[base_offset + 229]);
                     // The random upmix speed shares the circular speed byte.
                     tmp_data.audio3D.param.upmixer.random.speed = tmp_data.audio3D.param.upmixer.circular.speed;
                 }
