@@ -267,11 +267,11 @@ namespace RenmeRel.DataManager.StateMachine
                         Process();
                         break;
                     }
-                    byte[] _outmsg3 = null;
-                    var _outmsg3_len = 0;
-                    var _outmsg3_cap = 0;
-                    MsgFactory.Create_GetDeviceNameAndID(ref _outmsg3, ref _outmsg3_len, ref _outmsg3_cap);
-                    renmerel.EnqueueMsg(device, opcode, PayloadVerMan.Standard, _outmsg3, _outmsg3_len, _outmsg3_cap, CommonDef.DEV_BROADCAST_ADDRESS,
+                    byte[] outmsg_nameid = null;
+                    var outmsg_nameid_len = 0;
+                    var outmsg_nameid_cap = 0;
+                    MsgFactory.Create_GetDeviceNameAndID(ref outmsg_nameid, ref outmsg_nameid_len, ref outmsg_nameid_cap);
+                    renmerel.EnqueueMsg(device, opcode, PayloadVerMan.Standard, outmsg_nameid, outmsg_nameid_len, outmsg_nameid_cap, CommonDef.DEV_BROADCAST_ADDRESS,
                                       new AsyncModeMan(false, device.devinfo.async.bMultiPkg, false), timeout_ms: 10000);
                     break;
                 case GetInitInfoState.ReturnNameID:
@@ -284,11 +284,11 @@ namespace RenmeRel.DataManager.StateMachine
                     // ReturnAdvInfoPg0 with a null reply, which skips the parse.
                     if (device.FWRevision >= CommonDef.GetFWRevChange(RevChange.AMPLI_PINAUX))
                     {
-                        byte[] _outmsg5 = null;
-                        var _outmsg5_len = 0;
-                        var _outmsg5_cap = 0;
-                        MsgFactory.Create_GetDeviceAdvancedBoardInfo(0, ref _outmsg5, ref _outmsg5_len, ref _outmsg5_cap);
-                        renmerel.EnqueueMsg(device, opcode, PayloadVerMan.Standard, _outmsg5, _outmsg5_len, _outmsg5_cap, device.ID,
+                        byte[] outmsg = null;
+                        var outmsg_len = 0;
+                        var outmsg_cap = 0;
+                        MsgFactory.Create_GetDeviceAdvancedBoardInfo(0, ref outmsg, ref outmsg_len, ref outmsg_cap);
+                        renmerel.EnqueueMsg(device, opcode, PayloadVerMan.Standard, outmsg, outmsg_len, outmsg_cap, device.ID,
                                           new AsyncModeMan(false, device.devinfo.async.bMultiPkg, false), timeout_ms: 10000);
                         break;
                     }
@@ -307,11 +307,11 @@ namespace RenmeRel.DataManager.StateMachine
                 case GetInitInfoState.ReqAdvInfoPg1:
                     if (device.FWRevision >= CommonDef.GetFWRevChange(RevChange.PREMIC_LIB))
                     {
-                        byte[] _outmsg6 = null;
-                        var _outmsg6_len = 0;
-                        var _outmsg6_cap = 0;
-                        MsgFactory.Create_GetDeviceAdvancedBoardInfo(1, ref _outmsg6, ref _outmsg6_len, ref _outmsg6_cap);
-                        renmerel.EnqueueMsg(device, opcode, PayloadVerMan.Standard, _outmsg6, _outmsg6_len, _outmsg6_cap, device.ID,
+                        byte[] outmsg = null;
+                        var outmsg_len = 0;
+                        var outmsg_cap = 0;
+                        MsgFactory.Create_GetDeviceAdvancedBoardInfo(1, ref outmsg, ref outmsg_len, ref outmsg_cap);
+                        renmerel.EnqueueMsg(device, opcode, PayloadVerMan.Standard, outmsg, outmsg_len, outmsg_cap, device.ID,
                                           new AsyncModeMan(false, device.devinfo.async.bMultiPkg, false), timeout_ms: 10000);
                         break;
                     }
@@ -334,11 +334,11 @@ namespace RenmeRel.DataManager.StateMachine
                     break;
                 case GetInitInfoState.ReqEthernetInfo:
                     {
-                        byte[] _outmsg7 = null;
-                        var _outmsg7_len = 0;
-                        var _outmsg7_cap = 0;
-                        MsgFactory.Create_GetEthernetInfo(ref _outmsg7, ref _outmsg7_len, ref _outmsg7_cap);
-                        renmerel.EnqueueMsg(device, opcode, PayloadVerMan.Standard, _outmsg7, _outmsg7_len, _outmsg7_cap, device.ID,
+                        byte[] outmsg = null;
+                        var outmsg_len = 0;
+                        var outmsg_cap = 0;
+                        MsgFactory.Create_GetEthernetInfo(ref outmsg, ref outmsg_len, ref outmsg_cap);
+                        renmerel.EnqueueMsg(device, opcode, PayloadVerMan.Standard, outmsg, outmsg_len, outmsg_cap, device.ID,
                                           new AsyncModeMan(false, device.devinfo.async.bMultiPkg, false), timeout_ms: 10000);
                         break;
                     }
@@ -391,11 +391,11 @@ namespace RenmeRel.DataManager.StateMachine
                     break;
                 case GetInitInfoState.ReqAudioData:
                     {
-                        byte[] _outmsg37 = null;
-                        var _outmsg37_len = 0;
-                        var _outmsg37_cap = 0;
-                        MsgFactory.Create_GetAudioDataInfo(device.FWRevision, ref _outmsg37, ref _outmsg37_len, ref _outmsg37_cap);
-                        renmerel.EnqueueMsg(device, opcode, PayloadVerMan.Standard, _outmsg37, _outmsg37_len, _outmsg37_cap, device.ID,
+                        byte[] outmsg = null;
+                        var outmsg_len = 0;
+                        var outmsg_cap = 0;
+                        MsgFactory.Create_GetAudioDataInfo(device.FWRevision, ref outmsg, ref outmsg_len, ref outmsg_cap);
+                        renmerel.EnqueueMsg(device, opcode, PayloadVerMan.Standard, outmsg, outmsg_len, outmsg_cap, device.ID,
                                           new AsyncModeMan(false, device.devinfo.async.bMultiPkg, false), timeout_ms: 5000);
                         break;
                     }
@@ -411,15 +411,15 @@ namespace RenmeRel.DataManager.StateMachine
 
                 case GetInitInfoState.ReqLimiterBypass:
                     {
-                        var _outmsg41_index = 0;
-                        var _outmsg41_indexch = 0;
-                        byte[] _outmsg41 = null;
-                        var _outmsg41_len = 0;
-                        var _outmsg41_cap = 0;
+                        var idx_block = 0;
+                        var ch = 0;
+                        byte[] outmsg = null;
+                        var outmsg_len = 0;
+                        var outmsg_cap = 0;
                         var payloadVer = PayloadVerMan.Standard;
-                        MsgFactory.Create_GetOutModuleExternalChange(device.FWRevision, device.count_msg, _outmsg41_indexch, ref _outmsg41, ref _outmsg41_len, ref _outmsg41_cap, ref payloadVer);
-                        renmerel.EnqueueMsg(device, opcode, payloadVer, _outmsg41, _outmsg41_len, _outmsg41_cap, device.ID,
-                                          new AsyncModeMan(false, device.devinfo.async.bMultiPkg, false), _outmsg41_index, timeout_ms: 5000);
+                        MsgFactory.Create_GetOutModuleExternalChange(device.FWRevision, device.count_msg, ch, ref outmsg, ref outmsg_len, ref outmsg_cap, ref payloadVer);
+                        renmerel.EnqueueMsg(device, opcode, payloadVer, outmsg, outmsg_len, outmsg_cap, device.ID,
+                                          new AsyncModeMan(false, device.devinfo.async.bMultiPkg, false), idx_block, timeout_ms: 5000);
                         break;
                     }                
                 case GetInitInfoState.ReturnLimiterBypass:
@@ -439,18 +439,18 @@ namespace RenmeRel.DataManager.StateMachine
                         // idx_ch is split into a DSP block and a channel within it. Only the first
                         // channel of a block passes the block index to EnqueueMsg; the others pass
                         // -1.
-                        var _outmsg39_index_lv = (int)idx_ch / CommonDef.NUMCHDSP_MAX;
-                        var _outmsg39_indexch = (int)idx_ch % CommonDef.NUMCHDSP_MAX;
-                        byte[] _outmsg39 = null;
-                        var _outmsg39_len = 0;
-                        var _outmsg39_cap = 0;
+                        var idx_block = (int)idx_ch / CommonDef.NUMCHDSP_MAX;
+                        var ch_in_block = (int)idx_ch % CommonDef.NUMCHDSP_MAX;
+                        byte[] outmsg = null;
+                        var outmsg_len = 0;
+                        var outmsg_cap = 0;
                         var payloadVer = PayloadVerMan.Standard;
-                        MsgFactory.Create_GetPinOutputDataFromDSP(device.FWRevision, device.count_msg, idx_lv, idx_ch, _outmsg39_indexch,
-                                                                  ref _outmsg39, ref _outmsg39_len, ref _outmsg39_cap, ref payloadVer);
-                        if (_outmsg39_indexch != 0)
-                            _outmsg39_index_lv = -1;
-                        renmerel.EnqueueMsg(device, opcode, payloadVer, _outmsg39, _outmsg39_len, _outmsg39_cap, device.ID,
-                                          new AsyncModeMan(false, device.devinfo.async.bMultiPkg, false), _outmsg39_index_lv, timeout_ms: 5000);
+                        MsgFactory.Create_GetPinOutputDataFromDSP(device.FWRevision, device.count_msg, idx_lv, idx_ch, ch_in_block,
+                                                                  ref outmsg, ref outmsg_len, ref outmsg_cap, ref payloadVer);
+                        if (ch_in_block != 0)
+                            idx_block = -1;
+                        renmerel.EnqueueMsg(device, opcode, payloadVer, outmsg, outmsg_len, outmsg_cap, device.ID,
+                                          new AsyncModeMan(false, device.devinfo.async.bMultiPkg, false), idx_block, timeout_ms: 5000);
                         break;
                     }                
                 case GetInitInfoState.ReturnPinOutput:
