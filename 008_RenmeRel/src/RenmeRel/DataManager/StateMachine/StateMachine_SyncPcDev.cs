@@ -1942,14 +1942,14 @@ namespace RenmeRel.DataManager.StateMachine {
 					for (var i = 0; i < eqparams.Length; i++) {
 						eqparams[i] = true;
 					}
-					EQChannelParams ddd = device.GetCurrentHWPreset(chwpos, hwpreset_curr_sel, ApplicationTab.eqin1) as EQChannelParams;
-					if(ddd != null) { 
+					EQChannelParams preset_eq = device.GetCurrentHWPreset(chwpos, hwpreset_curr_sel, ApplicationTab.eqin1) as EQChannelParams;
+					if(preset_eq != null) { 
 						//Message parameters
 						byte[] buffer = null;
 						int offset = 0, length = 0;
 						MsgFactory.Create_SendMultiEQFilter(device.Protocol, device.FWRevision, ch_sel, CommonDef.NUMCHDSP_MAX, eqparams, CommonDef.NUMBAND_EQDSP,
-														ApplicationTab.eqin1, ddd.curr_eq,
-														ddd, ref buffer, ref offset, ref length);
+														ApplicationTab.eqin1, preset_eq.curr_eq,
+														preset_eq, ref buffer, ref offset, ref length);
 						if (wch != 0) {
 							wpage = -1;
 						}
@@ -1999,14 +1999,14 @@ namespace RenmeRel.DataManager.StateMachine {
 					for (var i = 0; i < eqparams.Length; i++) {
 						eqparams[i] = true;
 					}
-					EQChannelParams ddd = device.GetCurrentHWPreset(chwpos, hwpreset_curr_sel, ApplicationTab.eqout1) as EQChannelParams;
-					if (ddd != null) {
+					EQChannelParams preset_eq = device.GetCurrentHWPreset(chwpos, hwpreset_curr_sel, ApplicationTab.eqout1) as EQChannelParams;
+					if (preset_eq != null) {
 						//Message parameters
 						byte[] buffer = null;
 						int offset = 0, length = 0;
 						MsgFactory.Create_SendMultiEQFilter(device.Protocol, device.FWRevision, ch_sel, CommonDef.NUMCHDSP_MAX, eqparams, CommonDef.NUMBAND_EQDSP,
-														ApplicationTab.eqout1, ddd.curr_eq,
-														ddd, ref buffer, ref offset, ref length);
+														ApplicationTab.eqout1, preset_eq.curr_eq,
+														preset_eq, ref buffer, ref offset, ref length);
 						if (wch != 0) {
 							wpage = -1;
 						}
@@ -2052,12 +2052,12 @@ namespace RenmeRel.DataManager.StateMachine {
 					var wpage = chwpos / CommonDef.NUMCHDSP_MAX;
 					var ch_sel = new bool[CommonDef.NUMCHDSP_MAX]; //mark all live channel dirty
 					ch_sel[wch] = true;
-					DelayChannelParams ddd = device.GetCurrentHWPreset(chwpos, hwpreset_curr_sel, ApplicationTab.delayout) as DelayChannelParams;
-					if (ddd != null) {
+					DelayChannelParams preset_delay = device.GetCurrentHWPreset(chwpos, hwpreset_curr_sel, ApplicationTab.delayout) as DelayChannelParams;
+					if (preset_delay != null) {
 						//Message parameters
 						byte[] buffer = null;
 						int offset = 0, length = 0;
-						MsgFactory.Create_SendGainDelay(device.Protocol, ch_sel, CommonDef.NUMCHDSP_MAX, ddd.delay_time, false, (int)DataFlowDirection.OUTPUT, ref buffer, ref offset, ref length);
+						MsgFactory.Create_SendGainDelay(device.Protocol, ch_sel, CommonDef.NUMCHDSP_MAX, preset_delay.delay_time, false, (int)DataFlowDirection.OUTPUT, ref buffer, ref offset, ref length);
 						if (wch != 0) {
 							wpage = -1;
 						}
