@@ -107,44 +107,44 @@ namespace RenmeRel.Messages
 
                 foreach (OutputZonePresetParams output in zone_param.output_list)
                 {
-                    int num = output.pin_idx;
-                    // num1 picks the byte in the group and num2 the bit, so each byte holds
+                    int pin = output.pin_idx;
+                    // idx_byte picks the byte in the group and idx_bit the bit, so each byte holds
                     // NUMCHDSP_MAX channels; with NUMCHDSP_MAX of 8, pin 11 gives byte 1, bit 3.
-                    int num1 = num / CommonDef.NUMCHDSP_MAX;
-                    int num2 = num % CommonDef.NUMCHDSP_MAX;
+                    int idx_byte = pin / CommonDef.NUMCHDSP_MAX;
+                    int idx_bit = pin % CommonDef.NUMCHDSP_MAX;
                     int side = Utility.GetPerceptSide(output.type, output.xotype, true);
                     if (side == (int)PerceptSide.Both)
                     {
                         // Bit masks per side: byte 10+ for Both, 6+ for Left, 2+ for the rest;
                         // each group is 4 bytes, so pin_idx must stay below 4 * NUMCHDSP_MAX or
                         // the write lands in the next group.
-                        send_data[10 + num1] += (Byte)(1 << num2);
+                        send_data[10 + idx_byte] += (Byte)(1 << idx_bit);
                     }
                     else if (side == (int)PerceptSide.Left)
                     {
-                        send_data[6 + num1] += (Byte)(1 << num2);
+                        send_data[6 + idx_byte] += (Byte)(1 << idx_bit);
                     }
                     else
                     {
-                        send_data[2 + num1] += (Byte)(1 << num2);
+                        send_data[2 + idx_byte] += (Byte)(1 << idx_bit);
                     }
 
                     foreach (int num_rpl in output.replay_list)
                     {
-                        num1 = num_rpl / CommonDef.NUMCHDSP_MAX;
-                        num2 = num_rpl % CommonDef.NUMCHDSP_MAX;
+                        idx_byte = num_rpl / CommonDef.NUMCHDSP_MAX;
+                        idx_bit = num_rpl % CommonDef.NUMCHDSP_MAX;
                         side = Utility.GetPerceptSide(output.type, output.xotype, true);
                         if (side == (int)PerceptSide.Both)
                         {
-                            send_data[10 + num1] += (Byte)(1 << num2);
+                            send_data[10 + idx_byte] += (Byte)(1 << idx_bit);
                         }
                         else if (side == (int)PerceptSide.Left)
                         {
-                            send_data[6 + num1] += (Byte)(1 << num2);
+                            send_data[6 + idx_byte] += (Byte)(1 << idx_bit);
                         }
                         else
                         {
-                            send_data[2 + num1] += (Byte)(1 << num2);
+                            send_data[2 + idx_byte] += (Byte)(1 << idx_bit);
                         }
                     }
                 }
@@ -226,50 +226,50 @@ namespace RenmeRel.Messages
                 int nrep1 = 0;
                 foreach (OutputZonePresetParams output in zone_param.output_list)
                 {
-                    int num = 0;
+                    int offset = 0;
                     int side = Utility.GetPerceptSide(output.type, output.xotype, true);
                     if (side == (int)PerceptSide.Both)
                     {
                         // Each group starts 64 bytes after the one before, which gives 32 entries
                         // per group; the third group starts at 165. There is no bound check, so
                         // more than 32 outputs in one group runs into the next group.
-                        num = 165 + idx2 * 2;
+                        offset = 165 + idx2 * 2;
                         idx2++;
                     }
                     else if (side == (int)PerceptSide.Left)
                     {
-                        num = 101 + idx1 * 2;
+                        offset = 101 + idx1 * 2;
                         idx1++;
                     }
                     else
                     {
-                        num = 37 + nrep1 * 2;
+                        offset = 37 + nrep1 * 2;
                         nrep1++;
                     }
 
                     // Each output writes its own pin and then its replay pins into the same group,
                     // with one shared counter for each group.
-                    Array.Copy(BitConverter.GetBytes((short)output.pin_idx), 0, send_data, num, 2);
+                    Array.Copy(BitConverter.GetBytes((short)output.pin_idx), 0, send_data, offset, 2);
 
                     foreach (int num_rpl in output.replay_list)
                     {
                         side = Utility.GetPerceptSide(output.type, output.xotype, true);
                         if (side == (int)PerceptSide.Both)
                         {
-                            num = 165 + idx2 * 2;
+                            offset = 165 + idx2 * 2;
                             idx2++;
                         }
                         else if (side == (int)PerceptSide.Left)
                         {
-                            num = 101 + idx1 * 2;
+                            offset = 101 + idx1 * 2;
                             idx1++;
                         }
                         else
                         {
-                            num = 37 + nrep1 * 2;
+                            offset = 37 + nrep1 * 2;
                             nrep1++;
                         }
-                        Array.Copy(BitConverter.GetBytes((short)num_rpl), 0, send_data, num, 2);
+                        Array.Copy(BitConverter.GetBytes((short)num_rpl), 0, send_data, offset, 2);
                     }
                 }
             }
@@ -374,11 +374,11 @@ namespace RenmeRel.Messages
                 }
                 foreach (int out_idx in outlist)
                 {
-                    int num0 = out_idx / CommonDef.NUMCHDSP_MAX;
-                    int num1 = out_idx % CommonDef.NUMCHDSP_MAX;
+                    int idx_byte = out_idx / CommonDef.NUMCHDSP_MAX;
+                    int idx_bit = out_idx % CommonDef.NUMCHDSP_MAX;
                     // One bit for each output, in 4 mask bytes from byte 3. Outputs at 4 *
                     // NUMCHDSP_MAX or above run over into the gain field.
-                    send_data[3 + num0] += (Byte)(1 << num1);
+                    send_data[3 + idx_byte] += (Byte)(1 << idx_bit);
                 }
                 // The gain in dB is sent as a linear factor, for example -20 dB gives 0.1.
                 Array.Copy(BitConverter.GetBytes((float)Math.Pow(10, gain / 20)), 0, send_data, 7, 4);
@@ -567,9 +567,9 @@ namespace RenmeRel.Messages
                 int min_ch = Math.Min(param.ch_list.Length, 32);
                 for(int idx_ch=0; idx_ch<min_ch; idx_ch++)
                 {
-                    int num1 = idx_ch / 8;
-                    int num2 = idx_ch % 8;
-                    send_data[7 + num1] += (Byte)((param.ch_list[idx_ch])? (1 << num2) : 0);
+                    int idx_byte = idx_ch / 8;
+                    int idx_bit = idx_ch % 8;
+                    send_data[7 + idx_byte] += (Byte)((param.ch_list[idx_ch])? (1 << idx_bit) : 0);
                 }
                 // If no channel is selected, the mask is sent as all ones. So an empty selection
                 // and the full selection look the same to the device.
@@ -608,9 +608,9 @@ namespace RenmeRel.Messages
                 int min_ch = Math.Min(param.ch_list.Length - first_idx, 32);
                 for (int idx_ch = 0; idx_ch < min_ch; idx_ch++)
                 {
-                    int num1 = idx_ch / 8;
-                    int num2 = idx_ch % 8;
-                    send_data[17 + num1] += (Byte)((param.ch_list[first_idx + idx_ch]) ? (1 << num2) : 0);
+                    int idx_byte = idx_ch / 8;
+                    int idx_bit = idx_ch % 8;
+                    send_data[17 + idx_byte] += (Byte)((param.ch_list[first_idx + idx_ch]) ? (1 << idx_bit) : 0);
                 }
                 // In this layout the mask is not changed, so an empty selection is sent as empty.
                 Array.Copy(param.vect_params, 0, send_data, 21, param.vect_params.Length);
