@@ -7,7 +7,7 @@ namespace RenmeRel.Messages {
         /// entries for column ch. Returns Ackunknown when the opcode byte is wrong, and Invaliddata
         /// when a checked value was replaced or an EQ type was not recognized.
         /// </summary>
-        public static XF_CoreCommon.ErrorLog Parse_GetInModuleDataFromDSP_decrated(uint rev, XF_CoreCommon.FWType fw_type, int lv, int ch, byte[] ret_data, int len, ref XF_CoreShared.ParseInMod_TmpData tmp_data, XF_CoreShared.MixerMap[] xoinmap) {
+        public static XF_CoreCommon.ErrorLog Parse_GetInModuleDataFromDSP_deprecated(uint rev, XF_CoreCommon.FWType fw_type, int lv, int ch, byte[] ret_data, int len, ref XF_CoreShared.ParseInMod_TmpData tmp_data, XF_CoreShared.MixerMap[] xoinmap) {
 			XF_CoreCommon.ErrorLog ret = XF_CoreCommon.WCommon.ErrorLog.Success;
 			bool bDangerousfloat = false;
 

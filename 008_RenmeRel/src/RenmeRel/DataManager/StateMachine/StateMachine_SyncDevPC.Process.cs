@@ -715,7 +715,7 @@ namespace RenmeRel.DataManager.StateMachine
                         var tmp = tmp_data_mixermap;
                         // NMA, ANC and firmware before HLMSG answer in the older layout.
                         if (device.FWType == FWType.NMA || device.FWType == FWType.ANC || device.FWRevision < (ulong)CommonDef.GetFWRevChange(RevChange.HLMSG))
-                            MsgParser.Parse_GetInModuleDataFromDSP_decrated(device.FWRevision, device.FWType, DspLv, idx_ch, rcvd, len, ref tmp, tmp_XOinMap[idx_lv]);
+                            MsgParser.Parse_GetInModuleDataFromDSP_deprecated(device.FWRevision, device.FWType, DspLv, idx_ch, rcvd, len, ref tmp, tmp_XOinMap[idx_lv]);
                         else
                             MsgParser.Parse_GetInModuleDataFromDSP(device.FWRevision, DspLv, idx_ch, rcvd, len, ref tmp);
                         if (tmp.gain.bUse)
@@ -1703,7 +1703,7 @@ namespace RenmeRel.DataManager.StateMachine
                     {
                         var tmp = tmp_data_mixermap;
                         if (device.FWType == FWType.NMA || device.FWType == FWType.ANC || device.FWRevision < (ulong)CommonDef.GetFWRevChange(RevChange.HLMSG))
-                            MsgParser.Parse_GetInModuleDataFromDSP_decrated(device.FWRevision, device.FWType, idx_lv, idx_ch, rcvd, len, ref tmp, new MixerMap[0]);
+                            MsgParser.Parse_GetInModuleDataFromDSP_deprecated(device.FWRevision, device.FWType, idx_lv, idx_ch, rcvd, len, ref tmp, new MixerMap[0]);
                         else
                             MsgParser.Parse_GetInModuleDataFromDSP(device.FWRevision, idx_lv, idx_ch, rcvd, len, ref tmp);
                         LoadHWPreset(ApplicationTab.gainin, 0, tmp.gain.param);
