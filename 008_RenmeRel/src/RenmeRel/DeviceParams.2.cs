@@ -649,7 +649,7 @@ namespace RenmeRel
                         NumModOut,
                         null);
                 }
-                for (int xx = 0; xx < NumModOut; xx++)
+                for (int idx_out = 0; idx_out < NumModOut; idx_out++)
                 {
                     int ch_out = -1;
                     int band = -1;
@@ -659,12 +659,12 @@ namespace RenmeRel
                     // memory.
                     if (GetXoDirection() == 1)
                     {
-                        ch_out = xx;
+                        ch_out = idx_out;
                         band = 0;
                     }
                     else
                     {
-                        GetXoOutChBand(lv, xx, ref ch_out, ref band);
+                        GetXoOutChBand(lv, idx_out, ref ch_out, ref band);
                     }
                     // copy input maps
                     if (ch_out >= 0 && ch_out < device_module_num && band >= 0 && band < xos[ch_out].bands.Length)
@@ -672,14 +672,14 @@ namespace RenmeRel
                         // xodsp and xobypass are indexed by output channel, while xoinMap is
                         // indexed by the target module; all three must hold at least NumModOut
                         // entries per live memory.
-                        xos[ch_out].bands[band].Copy(xodsp[lv][xx], GetSampleRate(FSSRGet.PRESENT));
+                        xos[ch_out].bands[band].Copy(xodsp[lv][idx_out], GetSampleRate(FSSRGet.PRESENT));
                         xos[ch_out].in_map.Copy(xoinMap[lv][ch_out], false);
 
                         // copy out maps
                         xos[ch_out].out_map.Copy(xover.GetOutMap(lv, ch_out));
 
                         // copy bypass
-                        SetBypass(ApplicationTab.xover, lv, ch_out, xobypass[lv][xx], false, false);
+                        SetBypass(ApplicationTab.xover, lv, ch_out, xobypass[lv][idx_out], false, false);
 
                         var p = (XOVERChannelParams)GetCurrentParams(lv, ch_out, ApplicationTab.xover);
                     }
