@@ -194,13 +194,13 @@ namespace RenmeRel.DataManager.StateMachine
 
                 case SwicthFWState.ReqFWInfo:
                     {
-                        byte[] _d = null;
-                        int _s = 0;
-                        int _ds = 0;
+                        byte[] outmsg = null;
+                        int outmsg_len = 0;
+                        int outmsg_cap = 0;
                     
-                        RenmeRel.Messages.MsgFactory.Create_GetDeviceFWInfo(ref _d, ref _s, ref _ds);
+                        RenmeRel.Messages.MsgFactory.Create_GetDeviceFWInfo(ref outmsg, ref outmsg_len, ref outmsg_cap);
 
-                        renmerel.EnqueueMsg(device, opcode, PayloadVerMan.Standard, _d, _s, _ds, CommonDef.DEV_BROADCAST_ADDRESS, new XF_CoreCommon.AsyncModeMan(false, device.devinfo.async.bMultiPkg, false), -1, -1, DevicePauseStreaming.none, 10000);
+                        renmerel.EnqueueMsg(device, opcode, PayloadVerMan.Standard, outmsg, outmsg_len, outmsg_cap, CommonDef.DEV_BROADCAST_ADDRESS, new XF_CoreCommon.AsyncModeMan(false, device.devinfo.async.bMultiPkg, false), -1, -1, DevicePauseStreaming.none, 10000);
                     }
                     break;
 
@@ -244,13 +244,13 @@ namespace RenmeRel.DataManager.StateMachine
                 case SwicthFWState.SwicthMode:
                     {
 
-                        byte[] _d = null;
-                        int _s = 0;
-                        int _ds = 0;
+                        byte[] outmsg = null;
+                        int outmsg_len = 0;
+                        int outmsg_cap = 0;
 
-                        RenmeRel.Messages.MsgFactory.Create_SendSwitchFWMode(device.Protocol, device.FWRevision, init_data.mode, 0, init_data.bStreamOff, ref _d, ref _s, ref _ds);
+                        RenmeRel.Messages.MsgFactory.Create_SendSwitchFWMode(device.Protocol, device.FWRevision, init_data.mode, 0, init_data.bStreamOff, ref outmsg, ref outmsg_len, ref outmsg_cap);
 
-                        renmerel.EnqueueMsg(device, opcode, PayloadVerMan.Standard, _d, _s, _ds, CommonDef.DEV_BROADCAST_ADDRESS, new XF_CoreCommon.AsyncModeMan(false, device.devinfo.async.bMultiPkg, false), -1, -1, DevicePauseStreaming.none, 5000);
+                        renmerel.EnqueueMsg(device, opcode, PayloadVerMan.Standard, outmsg, outmsg_len, outmsg_cap, CommonDef.DEV_BROADCAST_ADDRESS, new XF_CoreCommon.AsyncModeMan(false, device.devinfo.async.bMultiPkg, false), -1, -1, DevicePauseStreaming.none, 5000);
                     }
                     break;
 
@@ -280,13 +280,13 @@ namespace RenmeRel.DataManager.StateMachine
 
                 case SwicthFWState.ReqAgainFWInfo:
                     {
-                        byte[] _d = null;
-                        int _s = 0;
-                        int _ds = 0;
+                        byte[] outmsg = null;
+                        int outmsg_len = 0;
+                        int outmsg_cap = 0;
 
-                        RenmeRel.Messages.MsgFactory.Create_GetDeviceFWInfo(ref _d, ref _s, ref _ds);
+                        RenmeRel.Messages.MsgFactory.Create_GetDeviceFWInfo(ref outmsg, ref outmsg_len, ref outmsg_cap);
 
-                        renmerel.EnqueueMsg(device, opcode, PayloadVerMan.Standard, _d, _s, _ds, CommonDef.DEV_BROADCAST_ADDRESS, new XF_CoreCommon.AsyncModeMan(false, device.devinfo.async.bMultiPkg, false), -1, -1, DevicePauseStreaming.none, 10000);
+                        renmerel.EnqueueMsg(device, opcode, PayloadVerMan.Standard, outmsg, outmsg_len, outmsg_cap, CommonDef.DEV_BROADCAST_ADDRESS, new XF_CoreCommon.AsyncModeMan(false, device.devinfo.async.bMultiPkg, false), -1, -1, DevicePauseStreaming.none, 10000);
                     }
                     break;
 
@@ -357,13 +357,13 @@ namespace RenmeRel.DataManager.StateMachine
 
                 case SwicthFWState.ReqBoardInfo:
                     {
-                        byte[] _d = null;
-                        int _s = 0;
-                        int _ds = 0;
+                        byte[] outmsg = null;
+                        int outmsg_len = 0;
+                        int outmsg_cap = 0;
 
-                        RenmeRel.Messages.MsgFactory.Create_GetDeviceBoardInfo(device.FWRevision, renmerel.SWRevision, renmerel.man.ID, NativeUtility.GetNTPTimeStamp_Wrapper(), ref _d, ref _s, ref _ds);
+                        RenmeRel.Messages.MsgFactory.Create_GetDeviceBoardInfo(device.FWRevision, renmerel.SWRevision, renmerel.man.ID, NativeUtility.GetNTPTimeStamp_Wrapper(), ref outmsg, ref outmsg_len, ref outmsg_cap);
 
-                        renmerel.EnqueueMsg(device, opcode, PayloadVerMan.Standard, _d, _s, _ds, CommonDef.DEV_BROADCAST_ADDRESS, new XF_CoreCommon.AsyncModeMan(false, device.devinfo.async.bMultiPkg, false), -1, -1, DevicePauseStreaming.none, 10000);
+                        renmerel.EnqueueMsg(device, opcode, PayloadVerMan.Standard, outmsg, outmsg_len, outmsg_cap, CommonDef.DEV_BROADCAST_ADDRESS, new XF_CoreCommon.AsyncModeMan(false, device.devinfo.async.bMultiPkg, false), -1, -1, DevicePauseStreaming.none, 10000);
                     }
                     break;
 
