@@ -495,11 +495,11 @@ namespace RenmeRel.Messages
             send_data[134] = (Byte)(((param.bCheckNoisyEnv ? 1 : 0) & 1) + (((param.bCheckMic ? 1 : 0) & 1) << 1));
             for (int k = 0; k < 16; k++)
             {
-                int _k = k / 2;
-                int _k2 = k % 2;
+                int idx_byte = k / 2;
+                int idx_nibble = k % 2;
                 // Two side values go in each byte, even k in the low nibble and odd k in the high
                 // one, over bytes 135-142. Values above 15 spill into the next nibble.
-                send_data[135 + _k] = (Byte)((_k2 == 0 ? 0 : send_data[135 + _k]) + (param.inmod_info_side[k] << (4 * _k2)));
+                send_data[135 + idx_byte] = (Byte)((idx_nibble == 0 ? 0 : send_data[135 + idx_byte]) + (param.inmod_info_side[k] << (4 * idx_nibble)));
             }
 
             return ErrorLog.Success;
