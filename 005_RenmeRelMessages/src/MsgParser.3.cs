@@ -257,11 +257,11 @@ namespace RenmeRel.Messages
                 info.comm_info.macaddress[4] = ret_data[6];
                 info.comm_info.macaddress[5] = ret_data[7];
 
-                int nn = 0;
+                int npremic = 0;
                 if (info.boardInfo.pin_premic != null)
                 {
-                    nn = System.Math.Min(16, info.boardInfo.pin_premic.Length);
-                    for (int i = 0; i < nn; i++)
+                    npremic = System.Math.Min(16, info.boardInfo.pin_premic.Length);
+                    for (int i = 0; i < npremic; i++)
                     {
                         info.boardInfo.pin_premic[i].IDtype = ret_data[8 + i];
                         info.boardInfo.pin_premic[i].idx = ret_data[40 + i];
@@ -286,8 +286,8 @@ namespace RenmeRel.Messages
                 }
                 info.boardInfo.HWFix_Revision = hw_fix_revision;
 
-                // nn stays 0 when pin_premic is null, so this loop is then skipped.
-                for (int i = 0; i < nn; i++)
+                // npremic stays 0 when pin_premic is null, so this loop is then skipped.
+                for (int i = 0; i < npremic; i++)
                 {
                     CheckSignedIntData(ref info.boardInfo.pin_premic[i].IDtype, DevOpcode.DEVINFO_GET_ADVBOARDINFO);
                     CheckSignedIntData(ref info.boardInfo.pin_premic[i].idx, DevOpcode.DEVINFO_GET_ADVBOARDINFO);
