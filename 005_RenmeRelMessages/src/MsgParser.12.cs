@@ -273,10 +273,10 @@ namespace RenmeRel.Messages
                 int j = i / CommonDef.NUMCHDSP_MAX;
                 int k = i % CommonDef.NUMCHDSP_MAX;
 
-                int todx = 1 + i* CommonDef.DEVLOG_VECTDATALEN;
+                int offset = 1 + i* CommonDef.DEVLOG_VECTDATALEN;
                 for (int u = 0; u < CommonDef.DEVLOG_VECTDATALEN; u++)
                 {
-                    param[i].data[u] = ret_data[todx + u];
+                    param[i].data[u] = ret_data[offset + u];
                 }
 
                 // Valid and page flags are bit-packed across two bytes each: j selects the byte
