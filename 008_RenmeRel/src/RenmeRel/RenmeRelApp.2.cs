@@ -408,7 +408,7 @@ namespace RenmeRel {
 		/// last entry that is not other. Any other out-of-range iCol gives other.
 		/// </summary>
 		private ApplicationTab GetCurrentFWTAbList_byPos(ApplicationTab[] list, int iCol, bool bEvaluateSpeakerBlock = false) {
-			ApplicationTab tt = ApplicationTab.other;
+			ApplicationTab tab = ApplicationTab.other;
 			var list_final = new ApplicationTab[list.Length];
 			if (bEvaluateSpeakerBlock) {
 				bool? is_speaker = null;
@@ -432,17 +432,17 @@ namespace RenmeRel {
 
 
 			if (iCol < list_final.Length) {
-				tt = list_final[iCol];
+				tab = list_final[iCol];
 			} else if (iCol == 10000) {
 				for (int i = list_final.Length - 1; i >= 0; i--) {
 					if (list_final[i] != ApplicationTab.other) {
-						tt = list_final[i];
+						tab = list_final[i];
 						break;
 					}
 				}
 			}
 
-			return tt;
+			return tab;
 		}
 
 		/// <summary>
