@@ -934,7 +934,7 @@ namespace RenmeRel.DataBlocks
 
             bool[] band = null;
             // The band-enable vector is filled in by reference; the returned count goes to nSez.
-            int nsex = Utility.EnableBandVector(type, ref band);
+            int nsez = Utility.EnableBandVector(type, ref band);
             int lch = ch;
             int lchMax = ch + 1;
 
@@ -949,7 +949,7 @@ namespace RenmeRel.DataBlocks
             for (int i = lch; i < lchMax; i++)
             {
                 live[lv].channel[i].curr_eq = type;
-                live[lv].channel[i].nSez = nsex;
+                live[lv].channel[i].nSez = nsez;
                 Utility.DesignEqBank(type, live[lv].channel[i], device.GetSampleRate(FSSRGet.MainInput));
             }
 
