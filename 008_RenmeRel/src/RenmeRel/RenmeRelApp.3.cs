@@ -70,9 +70,9 @@ namespace RenmeRel
                 case ServerMsgType.ServerMsg_WRITE_MACADDRESS:
                     {
                         object[] dataarr = indata as object[];
-                        string pn = dataarr[0] as string;
+                        string serial = dataarr[0] as string;
                         bool devON = (bool)dataarr[1];
-                        url += "&serial=" + pn;
+                        url += "&serial=" + serial;
                         url += "&status=" + (devON?1:0).ToString();
                         break;
                     }
@@ -148,11 +148,11 @@ namespace RenmeRel
                 case ServerMsgType.ServerMsg_WRITESERIALSTATUS:
                     {
                         object[] dataarr = indata as object[];
-                        string pn = dataarr[0] as string;
+                        string serial = dataarr[0] as string;
                         int status = (int)dataarr[1];
                         string desc = dataarr[2] as string;
 
-                        url += "&serial=" + pn;
+                        url += "&serial=" + serial;
                         url += "&status=" + status.ToString();
                         if (desc != String.Empty)
                             url += "&desc=" + desc;
@@ -162,10 +162,10 @@ namespace RenmeRel
                 case ServerMsgType.ServerMsg_WRITESERIALLOCATION:
                     {
                         object[] dataarr = indata as object[];
-                        string pn = dataarr[0] as string;
+                        string serial = dataarr[0] as string;
                         string loc = dataarr[1] as string;
 
-                        url += "&serial=" + pn;
+                        url += "&serial=" + serial;
                         url += "&location=" + loc.ToString();
                         break;
                     }
@@ -173,10 +173,10 @@ namespace RenmeRel
                 case ServerMsgType.ServerMsg_WRITEFWVERTOSERVER:
                     {
                         object[] dataarr = indata as object[];
-                        string pn = dataarr[0] as string;
+                        string serial = dataarr[0] as string;
                         int fw = (int)dataarr[1];
 
-                        url += "&serial=" + pn;
+                        url += "&serial=" + serial;
                         url += "&fw=" + fw.ToString();
                         break;
                     }
@@ -184,10 +184,10 @@ namespace RenmeRel
                 case ServerMsgType.ServerMsg_WRITEREHAB:
                     {
                         object[] dataarr = indata as object[];
-                        string pn = dataarr[0] as string;
+                        string serial = dataarr[0] as string;
                         string desc = dataarr[2] as string;
 
-                        url += "&serial=" + pn;
+                        url += "&serial=" + serial;
                         url += "&note=" + Defines.TESTPROD_DEFAULTNOTES;
                         if (desc != String.Empty)
                             url += " - " + desc;
@@ -209,11 +209,11 @@ namespace RenmeRel
                 case ServerMsgType.ServerMsg_HWFix_CHECK:
                     {
                         object[] dataarr = indata as object[];
-                        string pn = dataarr[0] as string;
+                        string serial = dataarr[0] as string;
                         int hwfixval = (int)dataarr[1];
                         string hexval = Convert.ToString((hwfixval > 0) ? hwfixval : 0, 2);
 
-                        url += "&serial=" + pn;
+                        url += "&serial=" + serial;
                         url += "&hwfix=" + hexval;
                         break;
                     }
@@ -240,11 +240,11 @@ namespace RenmeRel
                 case ServerMsgType.ServerMsg_HWFix_STOCK:
                     {
                         object[] dataarr = indata as object[];
-                        string pn = dataarr[0] as string;
+                        string serial = dataarr[0] as string;
                         int status = (int)dataarr[1];
                         string desc = dataarr[2] as string;
 
-                        url += "&serial=" + pn;
+                        url += "&serial=" + serial;
                         url += "&status=" + status.ToString();
                         if (desc != String.Empty)
                             url += "&desc=" + desc;
@@ -255,13 +255,13 @@ namespace RenmeRel
                 case ServerMsgType.ServerMsg_HWFix_TYPE:
                     {
                         object[] dataarr = indata as object[];
-                        string pn = dataarr[0] as string;
+                        string serial = dataarr[0] as string;
                         int val = 0;
                         if (dataarr[1] is SOLNEREXModel)
                             val = SOLNEREXType2dbID((SOLNEREXModel)dataarr[1]);
                         else if (dataarr[1] is int)
                             val = (int)dataarr[1];
-                        url += "&serial=" + pn;
+                        url += "&serial=" + serial;
                         url += "&type=" + val.ToString();
                     }
                     break;
@@ -269,7 +269,7 @@ namespace RenmeRel
                 case ServerMsgType.ServerMsg_HWFix_FWTYPE:
                     {
                         object[] dataarr = indata as object[];
-                        string pn = dataarr[0] as string;
+                        string serial = dataarr[0] as string;
 
                         string val = String.Empty;
                         if (dataarr[1] is FWType)
@@ -277,7 +277,7 @@ namespace RenmeRel
                         else if (dataarr[1] is String)
                             val = (string)dataarr[1];
 
-                        url += "&serial=" + pn;
+                        url += "&serial=" + serial;
                         url += "&fw=" + val;
 
                         break;
@@ -286,7 +286,7 @@ namespace RenmeRel
                 case ServerMsgType.ServerMsg_HWFix_FWVER:
                     {
                         object[] dataarr = indata as object[];
-                        string pn = dataarr[0] as string;
+                        string serial = dataarr[0] as string;
 
                         string val = String.Empty;
                         if (dataarr[1] is VersType)
@@ -295,7 +295,7 @@ namespace RenmeRel
                             val = (string)dataarr[1];
 
 
-                        url += "&serial=" + pn;
+                        url += "&serial=" + serial;
                         url += "&fwver=" + val;
                         break;
                     }
@@ -303,8 +303,8 @@ namespace RenmeRel
                 case ServerMsgType.ServerMsg_GETHWFIX:
                 case ServerMsgType.ServerMsg_CTS:
                     {
-                        string pn = (indata as object[])[0] as string;
-                        url += "&serial=" + pn;
+                        string serial = (indata as object[])[0] as string;
+                        url += "&serial=" + serial;
                         break;
                     }
 
@@ -318,8 +318,8 @@ namespace RenmeRel
                 case ServerMsgType.GET_FIRFILENAME:
                 case ServerMsgType.SELECT_TAG:
                     {
-                        string pn = (indata as object[])[0] as string;
-                        url += "&serial=" + pn;
+                        string serial = (indata as object[])[0] as string;
+                        url += "&serial=" + serial;
                         break;
                     }
 
@@ -329,8 +329,8 @@ namespace RenmeRel
                 case ServerMsgType.GET_FIRFILEDATA:
                     {
                         bReadByte = true;
-                        string pn = (indata as object[])[0] as string;
-                        url += "&serial=" + pn;
+                        string serial = (indata as object[])[0] as string;
+                        url += "&serial=" + serial;
                         break;
                     }
 
@@ -345,9 +345,9 @@ namespace RenmeRel
                     {
                         bReadByte = true;
                         object[] dataarr = indata as object[];
-                        string pn = dataarr[0] as string;
+                        string serial = dataarr[0] as string;
                         string spk = dataarr[1] as string;
-                        url += "&serial=" + pn;
+                        url += "&serial=" + serial;
                         url += "&loudspeaker=" + spk;
                         break;
                     }
@@ -355,10 +355,10 @@ namespace RenmeRel
                 case ServerMsgType.INSERT_TRANSFER_LOG:
                     {
                         object[] dataarr = indata as object[];
-                        string pn = dataarr[0] as string;
+                        string serial = dataarr[0] as string;
                         string spk = dataarr[1] as string;
 
-                        url += "&serial=" + pn;
+                        url += "&serial=" + serial;
                         url += "&loudspeaker=" + spk;
                         break;
                     }
@@ -414,9 +414,9 @@ namespace RenmeRel
                         {
                             chars[i] = (char)outvect[i];
                         }
-                        var sttr = new string(chars);
-                        if (sttr.Contains("Problems"))
-                            result = sttr;
+                        var reply_text = new string(chars);
+                        if (reply_text.Contains("Problems"))
+                            result = reply_text;
                         else result = "TRUE";
                     }
                     else
