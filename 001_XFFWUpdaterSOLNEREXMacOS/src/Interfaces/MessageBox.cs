@@ -30,20 +30,20 @@ namespace XF_FWUpdaterSOLNEREX.MacOS.Interfaces
         /// </summary>
         string GetCaption(MessageBoxType type, string caption = null)
         {
-            // Assumes the running Application is App; otherwise ccp is null and this throws.
-            App ccp = Application.Current as App;
+            // Assumes the running Application is App; otherwise app is null and this throws.
+            App app = Application.Current as App;
             string converted_caption = string.Empty;
             switch (type)
             {
                 case MessageBoxType.Information:
                 case MessageBoxType.Question:
-                    converted_caption = ccp.renmerel.lang.GetLabel(LabelID.info);
+                    converted_caption = app.renmerel.lang.GetLabel(LabelID.info);
                     break;
                 case MessageBoxType.Warning:
-                    converted_caption = ccp.renmerel.lang.GetLabel(LabelID.warning);
+                    converted_caption = app.renmerel.lang.GetLabel(LabelID.warning);
                     break;
                 case MessageBoxType.Error:
-                    converted_caption = ccp.renmerel.lang.GetLabel(LabelID.error);
+                    converted_caption = app.renmerel.lang.GetLabel(LabelID.error);
                     break;
             }
             if (caption != null)
