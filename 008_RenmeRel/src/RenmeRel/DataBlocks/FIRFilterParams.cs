@@ -205,14 +205,14 @@ namespace RenmeRel.DataBlocks
             if (lv < 0)                 return;
             if (lv >= NumLive)          return;
 
-            int che = ch, ches = ch + 1;
+            int start_ch = ch, end_ch = ch + 1;
             if (ch == -1)
             {
-                che = 0;
-                ches = NumMod;
+                start_ch = 0;
+                end_ch = NumMod;
             }
 
-            for (int c = che; c < ches; c++)
+            for (int c = start_ch; c < end_ch; c++)
                 SaveInFile(fp, live[lv].channel[c]);
 
             int cum_val = (bAlignment == true) ? 1 : 0;
@@ -289,19 +289,19 @@ namespace RenmeRel.DataBlocks
                 if (lv >= NumLive)      return true;
             }
 
-            int che = ch, ches = ch + 1;
+            int start_ch = ch, end_ch = ch + 1;
             if (ch == -1)
             {
-                che = 0;
-                ches = NumMod;
+                start_ch = 0;
+                end_ch = NumMod;
 
                 if (rev < RevChange.BLOCK_NUMCHMAX)
                 {
-                    ches = NumChMax;
+                    end_ch = NumChMax;
                 }
             }                
 
-            for (int c = che; c < ches; c++)
+            for (int c = start_ch; c < end_ch; c++)
             {
                 FIRChannelParams channel_param = new FIRChannelParams(c, device.GetSampleRate(FSSRGet.Read));
 
@@ -458,14 +458,14 @@ namespace RenmeRel.DataBlocks
         }
         public override void LoadHWPreset(int lv, int ch, int[] curr_sel)
         {
-            int che = ch, ches = ch + 1;
+            int start_ch = ch, end_ch = ch + 1;
             if (ch == -1)
             {
-                che = 0;
-                ches = NumMod;
+                start_ch = 0;
+                end_ch = NumMod;
             }
 
-            for (int c = che; c < ches; c++)
+            for (int c = start_ch; c < end_ch; c++)
             {
                 FIRChannelParams _param = GetHWPreset(c, curr_sel) as FIRChannelParams;
                 if (_param != null)
@@ -476,14 +476,14 @@ namespace RenmeRel.DataBlocks
         public override void SaveHWPresetDataInFile_Binary(BinaryWriter fp, int ch)
         {
             {
-                int che = ch, ches = ch + 1;
+                int start_ch = ch, end_ch = ch + 1;
                 if (ch == -1)
                 {
-                    che = 0;
-                    ches = NumMod;
+                    start_ch = 0;
+                    end_ch = NumMod;
                 }
 
-                for (int c = che; c < ches; c++)
+                for (int c = start_ch; c < end_ch; c++)
                 {
                     int numval = 0;
                     if (hwpreset != null && hwpreset.channel[c] != null)
@@ -501,14 +501,14 @@ namespace RenmeRel.DataBlocks
         public override bool LoadHWPresetDataFromFile_Binary(int rev, BinaryReader fp, int ch)
         {
             {
-                int che = ch, ches = ch + 1;
+                int start_ch = ch, end_ch = ch + 1;
                 if (ch == -1)
                 {
-                    che = 0;
-                    ches = NumMod;
+                    start_ch = 0;
+                    end_ch = NumMod;
                 }
 
-                for (int c = che; c < ches; c++)
+                for (int c = start_ch; c < end_ch; c++)
                 {
                     int numval = fp.ReadInt32();
                     for (int hwpr = 0; hwpr < numval; hwpr++)

@@ -196,14 +196,14 @@ namespace RenmeRel.DataBlocks
             if (lv < 0)                 return;
             if (lv >= NumLive)          return;
 
-            int che = ch, ches = ch + 1;
+            int start_ch = ch, end_ch = ch + 1;
             if (ch == -1)
             {
-                che = 0;
-                ches = NumMod;
+                start_ch = 0;
+                end_ch = NumMod;
             }
 
-            for (int c = che; c < ches; c++)
+            for (int c = start_ch; c < end_ch; c++)
                 SaveInFile(fp, live[lv].channel[c]);
         }
 
@@ -232,21 +232,21 @@ namespace RenmeRel.DataBlocks
                 if (lv >= NumLive)      return true;
             }
 
-            int che = ch, ches = ch + 1;
+            int start_ch = ch, end_ch = ch + 1;
             if (ch == -1)
             {
-                che = 0;
-                ches = NumMod;
+                start_ch = 0;
+                end_ch = NumMod;
 
                 // Older files stored NumChMax channels regardless of this device's channel count,
                 // so all of them must be consumed.
                 if (rev < RevChange.BLOCK_NUMCHMAX)
                 {
-                    ches = NumChMax;
+                    end_ch = NumChMax;
                 }
             }
 
-            for (int c = che; c < ches; c++)
+            for (int c = start_ch; c < end_ch; c++)
             {
                 GainChannelParams channel_param = new GainChannelParams(direction);
 
@@ -383,14 +383,14 @@ namespace RenmeRel.DataBlocks
         public override void LoadHWPreset(int lv, int ch, int[] curr_sel)
         {
             // ch of -1 means every module channel; any other value handles just that one.
-            int che = ch, ches = ch + 1;
+            int start_ch = ch, end_ch = ch + 1;
             if (ch == -1)
             {
-                che = 0;
-                ches = NumMod;
+                start_ch = 0;
+                end_ch = NumMod;
             }
 
-            for (int c = che; c < ches; c++)
+            for (int c = start_ch; c < end_ch; c++)
             {
                 GainChannelParams _param = GetHWPreset(c, curr_sel) as GainChannelParams;
                 if (_param != null)
@@ -406,14 +406,14 @@ namespace RenmeRel.DataBlocks
         public override void SaveHWPresetDataInFile_Binary(BinaryWriter fp, int ch)
         {
             {
-                int che = ch, ches = ch + 1;
+                int start_ch = ch, end_ch = ch + 1;
                 if (ch == -1)
                 {
-                    che = 0;
-                    ches = NumMod;
+                    start_ch = 0;
+                    end_ch = NumMod;
                 }
 
-                for (int c = che; c < ches; c++)
+                for (int c = start_ch; c < end_ch; c++)
                 {
                     int numval = 0;
                     if (hwpreset != null && hwpreset.channel[c] != null)
@@ -438,14 +438,14 @@ namespace RenmeRel.DataBlocks
                 return true;
 
             {
-                int che = ch, ches = ch + 1;
+                int start_ch = ch, end_ch = ch + 1;
                 if (ch == -1)
                 {
-                    che = 0;
-                    ches = NumMod;
+                    start_ch = 0;
+                    end_ch = NumMod;
                 }
 
-                for (int c = che; c < ches; c++)
+                for (int c = start_ch; c < end_ch; c++)
                 {
                     // The count comes from the file and can differ from the current preset layout;
                     // extra entries are read and dropped, missing ones keep their defaults.
