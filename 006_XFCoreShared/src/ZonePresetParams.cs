@@ -156,26 +156,26 @@ namespace XF_CoreShared
             }
 
             output_list = new List<OutputZonePresetParams>();
-            foreach (OutputZonePresetParams outoknum in src.output_list)
+            foreach (OutputZonePresetParams outpar in src.output_list)
             {
                 OutputZonePresetParams dest = new OutputZonePresetParams();
-                dest.Copy(outoknum);
+                dest.Copy(outpar);
                 output_list.Add(dest);
             }
 
             module_list = new List<ModuleZonePresetParams>();
-            foreach (ModuleZonePresetParams ko in src.module_list)
+            foreach (ModuleZonePresetParams modpar in src.module_list)
             {
                 ModuleZonePresetParams dest = new ModuleZonePresetParams();
-                dest.Copy(ko);
+                dest.Copy(modpar);
                 module_list.Add(dest);
             }
 
             pinin_list = new List<PinInZonePresetParams>();
-            foreach (PinInZonePresetParams ko in src.pinin_list)
+            foreach (PinInZonePresetParams pinpar in src.pinin_list)
             {
                 PinInZonePresetParams dest = new PinInZonePresetParams();
-                dest.Copy(ko);
+                dest.Copy(pinpar);
                 pinin_list.Add(dest);
             }
 
@@ -224,16 +224,16 @@ namespace XF_CoreShared
                 srcpar.SaveInFile(bw);
 
             bw.Write(output_list.Count);
-            foreach (OutputZonePresetParams outokp in output_list)
-                outokp.SaveInFile(bw);
+            foreach (OutputZonePresetParams outpar in output_list)
+                outpar.SaveInFile(bw);
 
             bw.Write(module_list.Count);
-            foreach (ModuleZonePresetParams kp in module_list)
-                kp.SaveInFile(bw);
+            foreach (ModuleZonePresetParams modpar in module_list)
+                modpar.SaveInFile(bw);
 
             bw.Write(pinin_list.Count);
-            foreach (PinInZonePresetParams blu in pinin_list)
-                blu.SaveInFile(bw);
+            foreach (PinInZonePresetParams pinpar in pinin_list)
+                pinpar.SaveInFile(bw);
         }
 
         public void LoadFromFile(System.IO.BinaryReader br, int rev, int manid)
@@ -311,7 +311,7 @@ namespace XF_CoreShared
             maxprior++; //ora e' il num di src
             numsource = sourcetemp.Count;
 
-            int betternum = 0;
+            int new_priority = 0;
             // Only one source per priority value is taken; duplicates and negative priorities stay
             // in sourcetemp and are dropped. Example: priorities 0,3,5 become 0,1,2.
             for (int i = 0; i < maxprior; ++i)
@@ -320,8 +320,8 @@ namespace XF_CoreShared
                 {
                     if (cpspar.priority == i)
                     {
-                        cpspar.priority = betternum;
-                        betternum++;
+                        cpspar.priority = new_priority;
+                        new_priority++;
                         source_list.Add(cpspar);
                         // Safe to remove here since the loop breaks immediately afterwards.
                         sourcetemp.Remove(cpspar);
@@ -334,27 +334,27 @@ namespace XF_CoreShared
             numsource = br.ReadInt32();
             for (int i = 0; i < numsource; ++i)
             {
-                OutputZonePresetParams srcpar = new OutputZonePresetParams();
-                srcpar.LoadFromFile(br, rev);
-                output_list.Add(srcpar);
+                OutputZonePresetParams outpar = new OutputZonePresetParams();
+                outpar.LoadFromFile(br, rev);
+                output_list.Add(outpar);
             }
 
             module_list = new List<ModuleZonePresetParams>();
             numsource = br.ReadInt32();
             for (int i = 0; i < numsource; ++i)
             {
-                ModuleZonePresetParams srcpar = new ModuleZonePresetParams();
-                srcpar.LoadFromFile(br, rev);
-                module_list.Add(srcpar);
+                ModuleZonePresetParams modpar = new ModuleZonePresetParams();
+                modpar.LoadFromFile(br, rev);
+                module_list.Add(modpar);
             }
 
             pinin_list = new List<PinInZonePresetParams>();
             numsource = br.ReadInt32();
             for (int i = 0; i < numsource; ++i)
             {
-                PinInZonePresetParams bl = new PinInZonePresetParams();
-                bl.LoadFromFile(br, rev);
-                pinin_list.Add(bl);
+                PinInZonePresetParams pinpar = new PinInZonePresetParams();
+                pinpar.LoadFromFile(br, rev);
+                pinin_list.Add(pinpar);
             }
         }
     }
