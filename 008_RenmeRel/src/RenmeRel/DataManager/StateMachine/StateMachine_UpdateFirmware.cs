@@ -527,13 +527,13 @@ namespace RenmeRel.DataManager.StateMachine
                                             string sn_str = string.Empty;
                                             byte[] empty = null;
                                             Utility.CreateSNString(device.SN, ref sn_str);
-                                            string rres = string.Empty;
+                                            string server_reply = string.Empty;
                                             object[] param_server = { sn_str };
-                                            renmerel.PostServer(ref_hWnd, true, ServerMsgType.GetHWFix, param_server, ref rres, ref empty);
+                                            renmerel.PostServer(ref_hWnd, true, ServerMsgType.GetHWFix, param_server, ref server_reply, ref empty);
                                             int new_val = -1;
                                             try
                                             {
-                                                new_val = Convert.ToInt32(rres);
+                                                new_val = Convert.ToInt32(server_reply);
                                             }
                                             catch
                                             { }
