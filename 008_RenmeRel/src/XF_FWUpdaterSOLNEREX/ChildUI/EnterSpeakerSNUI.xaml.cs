@@ -208,32 +208,32 @@ namespace XF_FWUpdaterSOLNEREX.ChildUI
 			// typed digits.
 			if (item != null)
 			{
-				SOLNEREXModel hm = SOLNEREXModelConverter.String2SOLNEREXModel(item);
-				if (hm == SOLNEREXModel.SOLNEREX_18S)
+				SOLNEREXModel model = SOLNEREXModelConverter.String2SOLNEREXModel(item);
+				if (model == SOLNEREXModel.SOLNEREX_18S)
 				{
 					prefix = "B08-";
 				}
-				else if (hm == SOLNEREXModel.SOLNEREX_25W)
+				else if (model == SOLNEREXModel.SOLNEREX_25W)
 				{
 					prefix = "B12-";
 				}
-				else if (hm == SOLNEREXModel.SOLNEREX_20SW)
+				else if (model == SOLNEREXModel.SOLNEREX_20SW)
 				{
 					prefix = "05-";
 				}
-				else if (hm == SOLNEREXModel.SOLNEREX_20W)
+				else if (model == SOLNEREXModel.SOLNEREX_20W)
 				{
 					prefix = "07-";
 				}
-				else if (hm == SOLNEREXModel.SOLNEREX_15W)
+				else if (model == SOLNEREXModel.SOLNEREX_15W)
 				{
 					prefix = "20-";
 				}
-				else if (hm == SOLNEREXModel.SOLNEREX_17W)
+				else if (model == SOLNEREXModel.SOLNEREX_17W)
 				{
 					prefix = "30-";
 				}
-				else if (hm == SOLNEREXModel.SOLNEREX_UNKNOWN)
+				else if (model == SOLNEREXModel.SOLNEREX_UNKNOWN)
 				{
 					prefix = "HD-";
 				}
