@@ -2333,14 +2333,14 @@ namespace RenmeRel.DataManager.StateMachine {
 				for (var i = 0; i < eqparams.Length; i++) {
 					eqparams[i] = true;
 				}
-				EQChannelParams dd = (block as EQFilterParams).GetParams(tmp_lv, chan) as EQChannelParams;
-				if (dd != null) {
+				EQChannelParams live_eq = (block as EQFilterParams).GetParams(tmp_lv, chan) as EQChannelParams;
+				if (live_eq != null) {
 					//Message parameters
 					byte[] buffer = null;
 					int offset = 0, length = 0;
 					MsgFactory.Create_SendMultiEQFilter(device.Protocol, device.FWRevision, ch_sel, CommonDef.NUMCHDSP_MAX, eqparams, CommonDef.NUMBAND_EQDSP,
-													tab, dd.curr_eq,
-													dd, ref buffer, ref offset, ref length);
+													tab, live_eq.curr_eq,
+													live_eq, ref buffer, ref offset, ref length);
 					if (ch != 0) {
 						page = -1;
 					}
