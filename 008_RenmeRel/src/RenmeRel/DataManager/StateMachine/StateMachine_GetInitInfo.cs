@@ -439,8 +439,8 @@ namespace RenmeRel.DataManager.StateMachine
                         // idx_ch is split into a DSP block and a channel within it. Only the first
                         // channel of a block passes the block index to EnqueueMsg; the others pass
                         // -1.
-                        var idx_block = (int)idx_ch / CommonDef.NUMCHDSP_MAX;
-                        var ch_in_block = (int)idx_ch % CommonDef.NUMCHDSP_MAX;
+                        var idx_block = idx_ch / CommonDef.NUMCHDSP_MAX;
+                        var ch_in_block = idx_ch % CommonDef.NUMCHDSP_MAX;
                         byte[] outmsg = null;
                         var outmsg_len = 0;
                         var outmsg_cap = 0;
