@@ -1,6 +1,6 @@
-// Stand-in for the native CoreCommon library that 003 messages through objc_msgSend: each native
+// Stand-in for the native CoreCommon library that Mac_CoreCommon messages through objc_msgSend: each native
 // class answers its selectors here. Constants come from NativeConstants; the functions do the work
-// their callers in 004-009 expect.
+// their callers in the other projects expect.
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -125,7 +125,7 @@ namespace CoreCommon
 			return (long) ErrorLogEnum.Success;
 		}
 
-		// The frame that 009's DeviceCmdManager checks: [dst, src, len-1, index or length high bits,
+		// The frame that DeviceCmdManager checks: [dst, src, len-1, index or length high bits,
 		// header nibble sum << 4 | first << 3 | protocol << 2 | index high bits], payload, payload sum.
 		public static byte [] CreateCompleteMessagePacket (byte rcv, byte snd, byte [] data, int size, int iPkg, bool first, ProtocolType proto)
 		{

@@ -7,7 +7,7 @@ namespace CoreCommon
 		// class name -> selector name -> value (int, uint, byte or string)
 		public static readonly Dictionary<string, Dictionary<string, object>> Values = new Dictionary<string, Dictionary<string, object>> {
 			// DevOpcode: PC->device (GET/SET/SEND/QUEST/...) 0x01-0xA6 plus 22 test/diagnostic ones sharing their reply value;
-			// no code is 0xB8, 0xE5-0xE7 or 0xEF (older literal opcodes: 005 MsgFactory.cs:22,28, MsgFactory.InputModule.cs:512,
+			// no code is 0xB8, 0xE5-0xE7 or 0xEF (older literal opcodes: MsgFactory.cs:22,28, MsgFactory.InputModule.cs:512,
 			// MsgFactory.PinSettings.cs:25, MsgFactory.PowerSpeakerZones.cs:114). Device->PC (ACK/RCVD) 0xA7-0xFF plus the stream replies below.
 			["DevOpcode"] = new Dictionary<string, object> {
 				["AMPLI_ACK_AVAILABLE"] = 0xBE, ["AMPLI_GET_AVAILABLE"] = 0x01, ["BROADCAST_ACK_WHOISTHERE"] = 0xBF,
@@ -81,7 +81,7 @@ namespace CoreCommon
 				["MISC_SEND_STARTSTREAMING"] = 0x62, ["MISC_SEND_STOPIDENTIFY"] = 0x63,
 				["MISC_SEND_STOPSTREAMING"] = 0x64, ["MISC_SET_ASYNCMSG"] = 0x65, ["MISC_SET_BOARDID"] = 0x66,
 				["MISC_SET_FWMODE"] = 0x68, ["MISC_SET_LIVEMASTERGAIN"] = 0x6A,
-				// 005 MsgParser.cs:339-340 accepts only VUMETER_RCVD_* or 70 (keep-alive reply STRST), then :412-428
+				// MsgParser.cs:339-340 accepts only VUMETER_RCVD_* or 70 (keep-alive reply STRST), then :412-428
 				// match NOSMBRD_STRADVST_*, so each equals its VUMETER_RCVD_* (older literals 103/105/114 at :32,214)
 				["NOSMBRD_STRADVST_AMP"] = 0x72,
 				["NOSMBRD_STRADVST_CPU"] = 0x69, ["NOSMBRD_STRADVST_IO"] = 0x67, ["NOSMBRD_STRST"] = 0x46,
@@ -117,7 +117,7 @@ namespace CoreCommon
 				["VUMETER_RCVD_CPU"] = 0x69, ["VUMETER_RCVD_IO"] = 0x67, ["ZONE_ACK_CREATE"] = 0xFD,
 				["ZONE_ACK_IDLIST"] = 0xFE, ["ZONE_ACK_PARAMS"] = 0xFF, ["ZONE_GET_IDLIST"] = 0xA3,
 				["ZONE_GET_PARAMS"] = 0xA4, ["ZONE_SEND_REMOVEALL"] = 0xA5, ["ZONE_SET_PARAMS"] = 0xA6,
-				// program-side codes (008): log/state-machine references and single-block enable/bypass commands,
+				// program-side codes (RenmeRel): log/state-machine references and single-block enable/bypass commands,
 				// on PC->device values left free above; LAN7T5x_DIRECT is a mask that no state-machine opcode contains
 				["GET_DEVONOFF_INFO_EX"] = 0xBE, ["SET_DHCP"] = 0xB8, ["LAN7T5x_DIRECT"] = 0xFF, ["LAN7T5xWIFI_SET_PAIRINGMODE"] = 0xC0, ["BT_SET_PAIRINGMODE"] = 0xC1, ["BT_CONNECT_TO"] = 0xC2, ["BT_SET_PINCODE"] = 0xC3, ["SPEAKER_SET_OVERLAY_ENABLE"] = 0xC4, ["XO_SET_ENABLE"] = 0xC5, ["ANCIIR_SET_ENABLE"] = 0xC6, ["VBASS_SET_ENABLE"] = 0xC7, ["AUDIO3D_SET_ENABLE"] = 0xC8, ["NMASK_SET_ENABLE"] = 0xC9, ["ANC_SET_ENABLE"] = 0xCA, ["EQ_DYNAMIC_SET_ENABLE"] = 0xCB, ["PERCEPT_HPF_SET_ENABLE"] = 0xCC, ["INMOD_SET_ENABLE"] = 0xCD, ["PEQ_BYPASS"] = 0xCE, ["VIRTUAL_BASS_BYPASS"] = 0xCF, ["NOISE_MASKING_BYPASS"] = 0xD0, ["ANC_BYPASS"] = 0xD1, ["AUDIO3D_BYPASS"] = 0xD2, ["PEQ_MUTING"] = 0xD3
 			},
@@ -130,7 +130,7 @@ namespace CoreCommon
 				["DEVICE_GET_STATISTICS"] = 4, ["DEVICE_SET_AMPLIMODETEST"] = 35, ["DEVICE_SET_AUTOPOWERONTEST"] = 3,
 				["DEVICE_SET_BOARDGAIN"] = 3, ["DEVICE_SET_CUSTOMDEFCONF"] = 3, ["DEVICE_SET_DEBUGDATA"] = 18,
 				["DEVICE_SET_FANSPEED"] = 11,
-				// 21 + 29-byte vect_params (older layout: 11 + 29 = 40, 005 MsgFactory.IdentificationGPIO.cs:544)
+				// 21 + 29-byte vect_params (older layout: 11 + 29 = 40, MsgFactory.IdentificationGPIO.cs:544)
 				["DEVICE_SET_GPIOPARAMS"] = 50,
 				["DEVICE_SET_GPIOTEST"] = 72, ["DEVICE_SET_GPOFIXED"] = 6, ["DEVICE_SET_PEAKEVALTEST"] = 3,
 				["DEVICE_SET_POTENTIOMETERTEST"] = 3, ["DEVICE_SET_RESETSTATISTICS"] = 1,
@@ -151,16 +151,16 @@ namespace CoreCommon
 				["INMOD_GET_DATA"] = 10, ["INMOD_GET_MIXERXOMAP"] = 14, ["INMOD_GET_NMRTCURVE"] = 2,
 				["INMOD_SET_ANC"] = 17, ["INMOD_SET_ANCWFILTER"] = 2050, ["INMOD_SET_CONFIG"] = 35,
 				["INMOD_SET_ENABLEANDCONFIG"] = 30,
-				// older-revision length 17 + 24 kept (005 MsgFactory.EQAndDynamics.cs:465); IOMOD_SET_EQ alike
+				// older-revision length 17 + 24 kept (MsgFactory.EQAndDynamics.cs:465); IOMOD_SET_EQ alike
 				["INMOD_SET_EQ"] = 41,
 				["INMOD_SET_IIRFILTER"] = 12, ["INMOD_SET_MIXERXOMAP"] = 53, ["INMOD_SET_NMASKING"] = 48,
 				["INMOD_SET_RACE"] = 37, ["INMOD_SET_SPATIALIZER"] = 28, ["INMOD_SET_UPMIXER"] = 42,
 				["INMOD_SET_VBASS"] = 24, ["IOMOD_GET_EQ"] = 11, ["IOMOD_GET_FIRCUSTOM"] = 3,
 				["IOMOD_GET_FIRCUSTOM_HL"] = 13, ["IOMOD_GET_FIRFILTER"] = 3, ["IOMOD_SET_BYPASSALL"] = 18,
 				["IOMOD_SET_EQ"] = 41,
-				// 18 + 32 sections * 20 (005 MsgFactory.EQAndDynamics.cs:674-700)
+				// 18 + 32 sections * 20 (MsgFactory.EQAndDynamics.cs:674-700)
 				["IOMOD_SET_EQCUSTOM"] = 658,
-				// older-revision header 31 kept (005 MsgFactory.EQAndDynamics.cs:355)
+				// older-revision header 31 kept (MsgFactory.EQAndDynamics.cs:355)
 				["IOMOD_SET_EQMULTI_HEADER"] = 31,
 				["IOMOD_SET_EQMULTI_TAPS"] = 13, ["IOMOD_SET_FIRCUSTOM_HL"] = 1040, ["IOMOD_SET_FIRFILTER"] = 36,
 				["IOMOD_SET_GAINDELAY"] = 7, ["LICENCE_GET_ARRAY"] = 1, ["LICENCE_SEND_ARRAY"] = 97,
@@ -212,19 +212,19 @@ namespace CoreCommon
 				["GROUP_ACK_DEVLIST"] = 105, ["IDENT_ACK_ANCPATH"] = 4102, ["IDENT_ACK_IR"] = 4112,
 				["IDENT_ACK_IR_HL"] = 1052, ["IDENT_ACK_NMPATH_DLY"] = 102, ["IDENT_ACK_SETANCPATH"] = 4,
 				["INMOD_ACK_ANCWFILTER"] = 2050, ["INMOD_ACK_CONF"] = 67, ["INMOD_ACK_DATA"] = 37,
-				// zone id at 544 / 587 (005 MsgParser.InModuleDataDeprecated.cs:627-632) + 82 as in the plain layout
+				// zone id at 544 / 587 (MsgParser.InModuleDataDeprecated.cs:627-632) + 82 as in the plain layout
 				["INMOD_ACK_DATA_NANC"] = 626,
 				["INMOD_ACK_DATA_NMA"] = 669, ["INMOD_ACK_MIXERXOMAP"] = 53, ["INMOD_ACK_NMRTCURVE"] = 97,
-				// one buffer also takes the IOMOD_ACK_EQCUSTOM form (005 MsgParser.EQParams.cs:33)
+				// one buffer also takes the IOMOD_ACK_EQCUSTOM form (MsgParser.EQParams.cs:33)
 				["IOMOD_ACK_EQ"] = 658,
 				["IOMOD_ACK_EQCUSTOM"] = 658, ["IOMOD_ACK_FIRCUSTOM"] = 8197, ["IOMOD_ACK_FIRCUSTOM_HL"] = 1040,
 				["IOMOD_ACK_FIRFILTER"] = 37, ["LICENCE_ACK_ARRAY"] = 97, ["LIVEMEM_ACK_DATA"] = 3,
 				["LIVEMEM_ACK_DATA_NANC"] = 3, ["MISC_ACK_ETHINFO"] = 22, ["MISC_ACK_LIVEMASTERGAIN"] = 6,
 				["MISC_ACK_REALTIMEAMPLI"] = 247, ["MISC_ACK_REALTIMECPU"] = 247, ["MISC_ACK_REALTIMEVU"] = 247,
 				["MISC_ACK_STREAMINGST"] = 20, ["MISC_SEND_ACKOK"] = 1,
-				// HighLevel acknowledge: id, opcode, flags up to byte 12 (005 MsgParser.cs:712-742)
+				// HighLevel acknowledge: id, opcode, flags up to byte 12 (MsgParser.cs:712-742)
 				["MISC_SEND_ACKOK_HL"] = 13,
-				// largest of the IO/AMP/CPU layouts (005 MsgParser.cs:441-700, amplifier data to 31+215)
+				// largest of the IO/AMP/CPU layouts (MsgParser.cs:441-700, amplifier data to 31+215)
 				["NOSLMBRD_STRADVST"] = 247,
 				["NOSLMBRD_STRST"] = 20, ["NOSLMBRD_KEEPALIVESTREAM_OLD"] = 20, ["NOSLMBRD_ADVSTREAM32_CLIPP"] = 247, ["NOSLMBRD_ADVSTREAM32_CLIPPIN"] = 247,
 				["NOSLMBRD_ADVSTREAM16_VU_OLD"] = 247, ["NOSLMBRD_ADVSTREAM16_VU_CLIPPIN"] = 247,
@@ -239,7 +239,7 @@ namespace CoreCommon
 				["ZONE_SET_PARAMS"] = 7
 			},
 			// Device stand-in reports firmware revision 100 or more; every threshold is 1 so all features are on
-			// (005 compares rev >= CommonDef.GetFWRevChange(RevChange.X)).
+			// (RenmeRel.Messages compares rev >= CommonDef.GetFWRevChange(RevChange.X)).
 			["RevChange"] = new Dictionary<string, object> {
 				["ACTIVATEALL"] = 1, ["ADMINMANLEVEL"] = 1, ["ADVBOARDINFO_CTRL"] = 1, ["ALLDATAINPRESET"] = 1,
 				["AMPLAVAILABLELIST"] = 1, ["AMPLICONFIGURATION"] = 1, ["AMPLIENABLE_osLV"] = 1,
@@ -304,88 +304,88 @@ namespace CoreCommon
 				["WIZARD_SAVESOURCEIDX"] = 1, ["WORKSPACE"] = 1, ["XOVER_HWPRESET"] = 1, ["ZONEDATA_onMODULE"] = 1,
 				["ZONEMICLVL"] = 1, ["ZONE_ALLinPRESET"] = 1, ["ZONE_newDATA"] = 1, ["_16CHANNEL"] = 1,
 				["_32CHANNEL"] = 1,
-				// file revisions of two withdrawn changes (008 FIRFilterParams.cs:268-273 compares for equality)
+				// file revisions of two withdrawn changes (FIRFilterParams.cs:268-273 compares for equality)
 				["FAILED_MODIFICATION_EA29mr3"] = 2903, ["FAILED_MODIFICATION_EA34sp1"] = 3401, ["SUBWOOFER_SUPPORT"] = 1
 			},
 			["CommonDef"] = new Dictionary<string, object> {
-				// 005 MsgFactory.InputModule.cs:519-525 (floats from 2, delay at 98)
+				// MsgFactory.InputModule.cs:519-525 (floats from 2, delay at 98)
 				["BARKCURVE_LEN"] = 24,
 				["CHART_STYLE_CURVE"] = 0, ["CHART_STYLE_SURFACE_REF0"] = 1, ["CHART_STYLE_SURFACE_REFMIN"] = 2,
 				["CONNECTSOCKET_MAXATTEMPT"] = 3, ["CPULOAD_NBLOCK"] = 8, ["DANTE_CMD_MAXLEN"] = 256,
 				["DEFAULT_DEVPORT_COMM"] = 41001, ["DEFAULT_DEVPORTDISC"] = 41002,
 				["DEFAULT_DEVPORTUNICAST"] = 41003, ["DEFAULT_SWPORT_DISC"] = 41004,
 				["DEFAULT_SWPORT_FINGER"] = 41005,
-				// 009 DeviceCmdManager.cs:1015 merges firmware records up to this - 4
+				// DeviceCmdManager.cs:1015 merges firmware records up to this - 4
 				["DEVCOM_LENDATAPACKET"] = 64,
-				// 005 MsgParser.StatusAndZones.cs:270-276 (12 vectors in bytes 1..192)
+				// MsgParser.StatusAndZones.cs:270-276 (12 vectors in bytes 1..192)
 				["DEVLOG_VECTDATALEN"] = 16,
-				// = AddressesDef BROADCAST_ADDR: 009 DeviceCmdManager.cs:1611 accepts any sender
+				// = AddressesDef BROADCAST_ADDR: DeviceCmdManager.cs:1611 accepts any sender
 				["DEV_BROADCAST_ADDRESS"] = 255,
 				["DISCOVERY_LIST_CHECKTIME"] = 1500, ["DISCOVERY_RESEND_REQTIME"] = 500,
-				// ms: 009 DiscoveryManager.cs:224-248
+				// ms: DiscoveryManager.cs:224-248
 				["DISCOVERY_TOTTIME"] = 3000,
-				// 005 MsgParser.PinsAndSettings.cs:47,56 (label 15..26, gain at 27)
+				// MsgParser.PinsAndSettings.cs:47,56 (label 15..26, gain at 27)
 				["DSPNAME_MAXLEN"] = 12,
 				["FFT_MAXLEN"] = 4096,
-				// 009 FingerPrintChecker.cs:459-486 (fields up to byte 18, checksum last)
+				// FingerPrintChecker.cs:459-486 (fields up to byte 18, checksum last)
 				["FINGER_LEN"] = 32,
-				// 009 FingerPrintChecker.cs:550 (UInt64 at 9)
+				// FingerPrintChecker.cs:550 (UInt64 at 9)
 				["FINGER_LEN_old"] = 24,
 				["FINGER_TIMEOUT"] = 2000,
-				// HighLevel 16 + 4*FIRPKG_LEN <= 2048 (005 MsgFactory.FIRLimiterIIR.cs:326-330)
+				// HighLevel 16 + 4*FIRPKG_LEN <= 2048 (MsgFactory.FIRLimiterIIR.cs:326-330)
 				["FIRPKG_LEN"] = 256,
 				["FIR_MAXLEN"] = 2048,
-				// 007 XF_DSPComponent.macOS.cs:16
+				// XF_DSPComponent.macOS.cs:16
 				["FIR_SWMAXLEN_DEC"] = 2048,
 				["FIR_SWMAXLEN_NODEC"] = 32768,
-				// 009 DeviceCmdManager.cs:503-507 (keep-alive ids in [base, 2*base))
+				// DeviceCmdManager.cs:503-507 (keep-alive ids in [base, 2*base))
 				["IDMSG_KEEPALIVEBASE"] = 0x10000U,
-				// two 48 dB/oct slopes of 6 dB sections (006 IIR_COMMONPARAM.cs:410)
+				// two 48 dB/oct slopes of 6 dB sections (IIR_COMMONPARAM.cs:410)
 				["IIRFILTER_MAXSEZ"] = 16,
 				["IIR_MAXLEN"] = 96,
 				// -1 (infinite) once cast to int for WaitAny
 				["INFINITE_TIMEOUT"] = 0xFFFFFFFFU,
-				// a log record is 305 header bytes and the data, filling its 400-byte slot (006 LogManager.cs)
+				// a log record is 305 header bytes and the data, filling its 400-byte slot (LogManager.cs)
 				["KEEPALIVE_TIMEOUT"] = 1000, ["LOGDATA_MAXDATALEN"] = 95, ["MULTICASTGROUP"] = "239.255.10.1",
 				["MULTICASTGROUP_OLD"] = "239.255.10.2", ["MULTICASTREQ_TIMEOUT"] = 2000U, ["MULTICASTTTL"] = 1,
-				// HighLevel length field is 11 bits (009 DeviceCmdManager.cs:1357-1361)
+				// HighLevel length field is 11 bits (DeviceCmdManager.cs:1357-1361)
 				["NOS_COMM_MAXLENHL"] = 2048,
-				// 008 StateMachine_SyncPcDev.cs:1939-1948 (one flag per GEQ30 band)
+				// StateMachine_SyncPcDev.cs:1939-1948 (one flag per GEQ30 band)
 				["NUMBAND_EQDSP"] = 30,
-				// 005 MsgFactory.EQAndDynamics.cs:141-146 (28-byte float rows)
+				// MsgFactory.EQAndDynamics.cs:141-146 (28-byte float rows)
 				["NUMBAND_EQDYN"] = 7,
-				// 005 MsgParser.ExternalChange.cs:120-132 (gains 73.., types 103..)
+				// MsgParser.ExternalChange.cs:120-132 (gains 73.., types 103..)
 				["NUMBAND_GEQ30"] = 30,
-				// 005 MsgParser.OutModuleData.cs:307-330 (16-byte float rows)
+				// MsgParser.OutModuleData.cs:307-330 (16-byte float rows)
 				["NUMBAND_LIMITER"] = 4,
 				["NUMBAND_MAXPEQ"] = 10, ["NUMBAND_PEQ10"] = 10,
-				// 006 ChannelSettings.cs:480-494 (shelving first/last, 7 freqs)
+				// ChannelSettings.cs:480-494 (shelving first/last, 7 freqs)
 				["NUMBAND_PEQ5"] = 7,
 				["NUMBAND_PEQ5_NOSH"] = 5,
-				// 005 MsgParser.StatusAndZones.cs:79-82 (types 10..14, floats 15..34)
+				// MsgParser.StatusAndZones.cs:79-82 (types 10..14, floats 15..34)
 				["NUMBAND_PEQGROUP"] = 5,
-				// 006 ChannelSettings.cs:512 (at most 6)
+				// ChannelSettings.cs:512 (at most 6)
 				["NUMBAND_PhEQ"] = 6,
 				["NUMBAND_VBASS"] = 2,
-				// 005 MsgParser.IdentificationGPIO.cs:426-459 (bits per byte of 4-byte masks)
+				// MsgParser.IdentificationGPIO.cs:426-459 (bits per byte of 4-byte masks)
 				["NUMCHDSP_MAX"] = 8, ["NUMCHDSP_16ch"] = 16,
-				// 005 MsgParser.cs:453-467 (32 values then 8 high-bit bytes)
+				// MsgParser.cs:453-467 (32 values then 8 high-bit bytes)
 				["NUMCHDSP_MAX_HL"] = 32,
-				// 005 MsgParser.cs:538-552
+				// MsgParser.cs:538-552
 				["NUMCHSW_MAX"] = 32,
-				// 008 MsgFactoryExt.cs:29-39 (ids 2..9, names from 10)
+				// MsgFactoryExt.cs:29-39 (ids 2..9, names from 10)
 				["NUMDEVGROUP_MAX"] = 8,
-				// 006 IIR_COMMONPARAM.cs:295-298 (one tap read back)
+				// IIR_COMMONPARAM.cs:295-298 (one tap read back)
 				["PERCEPT_LENFIR_FIRpIIR"] = 1,
 				["PERCEPT_MAXPOSITION"] = 8, ["PERCEPT_MAXWAY"] = 4, ["PROTOPKG_LENDATAPACKET"] = 64,
 				["PROTOPKG_MAX_ATTEMPT"] = 3, ["PROTOPKG_MAX_ATTEMPT_onBUSY"] = 10, ["RANGEIP_MAX"] = 254,
 				["RANGEIP_MIN"] = 2,
-				// 009 DeviceCmdManager.cs:1339-1346 (5-byte frame header)
+				// DeviceCmdManager.cs:1339-1346 (5-byte frame header)
 				["SIZEOFHEADER"] = 5,
 				["SUPERADMINPSWD_HASHLEN"] = 32, ["SUPERADMINPSWD_RC4KEY_OFFSET"] = 0,
 				["UNBLOCKINGDEV_HASHLEN"] = 32, ["UNBLOCKINGDEV_RC4KEY_OFFSET"] = 0, ["UPDATEFW_TIMEOUT"] = 10000U,
 				["VBFILTER_MAXSEZ"] = 8, ["XOVER_MAXSEZ"] = 16,
-				// 008 SpeakerQCTest.cs:62-94 (output/input pin indices), SetHWFixRevision.cs:97, GroupsManager.cs:36
+				// SpeakerQCTest.cs:62-94 (output/input pin indices), SetHWFixRevision.cs:97, GroupsManager.cs:36
 				["DEFAULT_TIMEOUT_MILLI"] = 5000U, ["REF_NAT_LEVEL"] = 0, ["MODPIN_DIR_INPUT"] = 0, ["MODPIN_DIR_OUTPUT"] = 1, ["INTERNALPIN_OUTMOD_LEFT"] = 0, ["INTERNALPIN_OUTMOD_RIGHT"] = 1, ["INTERNALPIN_OUTMOD_SUBWOOFER"] = 2, ["INTERNALPIN_OUTMOD_SUBWOOFER3"] = 3, ["INTERNALPIN_LEFT"] = 0, ["INTERNALPIN_RIGHT"] = 1, ["INTERNALPIN_SUB"] = 2, ["NUMCHDSP_8"] = 8, ["NUMPRESET_LIVEMEM"] = 8
 			},
 			["DevLogOpcode"] = new Dictionary<string, object> {
@@ -396,7 +396,7 @@ namespace CoreCommon
 				["EXT_CONNECTED"] = 17, ["EXT_DISCONNECTED"] = 18, ["FACTORY_DEF"] = 19, ["FACTORY_DEF_AUTO"] = 20,
 				["FAN_STATUS"] = 21, ["FINALIZED"] = 22, ["IP_ASSIGNED_BY_DHCP"] = 23, ["IP_AUTO_ASSIGNED"] = 24,
 				["IP_CHANGED"] = 25, ["IP_SWTCP_RESTART"] = 26,
-				// log type in the high byte, entry in the low byte (006 LogManager.cs:884-889)
+				// log type in the high byte, entry in the low byte (LogManager.cs:884-889)
 				["LOGTYPE_DEVICEEVENT"] = 0x0200,
 				["LOGTYPE_DEVLOG"] = 0x0100, ["LOGTYPE_SWLOG"] = 0x0300, ["MCU_RESUME"] = 27, ["MCU_START"] = 28,
 				["MCU_START_R854"] = 29, ["MEMORY_STATUS"] = 30, ["POWERON"] = 31, ["POWERON_R854"] = 32,
@@ -409,7 +409,7 @@ namespace CoreCommon
 				["ANTELOPE"] = 0x0200, ["EVRANOR"] = 0x0300, ["AUTOINIT"] = 0x0400, ["PRILATIA"] = 0x0500,
 				["DEMO"] = 0x0600, ["TELRETOR"] = 0x0700, ["RALVONOR"] = 0x0800, ["RENMEZO"] = 0x0900,
 				["NORLEFEN"] = 0x0A00, ["LANRATEC"] = 0x0B00, ["SOLNEREX"] = 0x0100,
-				// roles in the low byte, makers in the high byte (006 Manufacturer.cs:116-170, AdminSettingsManager.cs:348)
+				// roles in the low byte, makers in the high byte (Manufacturer.cs:116-170, AdminSettingsManager.cs:348)
 				["isADMIN"] = 0x000A,
 				["isAUTOINIT"] = 0x000B, ["isRALROLIO"] = 0x000C, ["TORRENIA"] = 0x0C00, ["TALROTOR"] = 0x0D00,
 				["LSS"] = 0x0E00, ["MAG"] = 0x0F00, ["DRAROVIO"] = 0x1000, ["MELLALOR"] = 0x1100,
@@ -419,7 +419,7 @@ namespace CoreCommon
 			["BroadcasterDef"] = new Dictionary<string, object> {
 				["MAXDATALEN"] = 1500U, ["OPCODE_SEND_THEREISANOTHERONE"] = (byte)0x5A,
 				["OPCODE_SEND_THEREISANOTHERONE_OLD"] = (byte)0x59,
-				// ms (009 CommunicationContext.cs:212-226)
+				// ms (CommunicationContext.cs:212-226)
 				["TIMEOUT_WAIT_RECEIVER"] = 100
 			},
 			["AddressesDef"] = new Dictionary<string, object> {

@@ -1,5 +1,5 @@
-// Stand-in for Mac_DSPComponent, 007's binding of the native DSP library: the two conversions
-// 007 calls, from the byte a device reports to the upmixer's angle (degrees) and speed (Hz).
+// Stand-in for Mac_DSPComponent, XF_DSPComponent's binding of the native DSP library: the two conversions
+// XF_DSPComponent calls, from the byte a device reports to the upmixer's angle (degrees) and speed (Hz).
 namespace Mac_DSPComponent
 {
 	public static class MacDSPComponent

@@ -1,6 +1,6 @@
 // Stand-in for the SOLNEREX device firmware's answers to the GET requests that the program sends
 // while reading a device's configuration (StateMachine_SyncDevPc): each reply has the opcode(s) and
-// the length (WCommon.LenRcvd) that 005's MsgParser reads, gives back the request fields the parser
+// the length (WCommon.LenRcvd) that MsgParser reads, gives back the request fields the parser
 // checks (message id, channel, live memory, first index), and carries the state the device keeps:
 // the master gain the program last set, zeros for what it never set.
 using System;

@@ -1,7 +1,7 @@
 // Stand-in for the SOLNEREX device firmware's GPIO test (DEVICE_SET_GPIOTEST) in the form the
-// program's LED identification sends it (005's MsgFactory.Create_StartLEDwGPIOTest): it keeps
+// program's LED identification sends it (MsgFactory.Create_StartLEDwGPIOTest): it keeps
 // and prints the output pin, value and time it is given, holds the pin for that time, and acks
-// with DEVICE_ACK_GPIOTEST as 005's MsgParser.Parse_GetGPIOTestResult reads it.
+// with DEVICE_ACK_GPIOTEST as MsgParser.Parse_GetGPIOTestResult reads it.
 using System;
 using XF_CoreCommon;
 

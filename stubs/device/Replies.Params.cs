@@ -1,6 +1,6 @@
 // Stand-in for the SOLNEREX device firmware's handling of the parameters the program sends
 // (StateMachine_SendAllParams): it keeps the audio settings (standby) and the amplifier load
-// setting it is sent, and answers their GET requests laid out as 005's MsgParser reads them.
+// setting it is sent, and answers their GET requests laid out as MsgParser reads them.
 using System;
 using System.Collections.Generic;
 using XF_CoreCommon;

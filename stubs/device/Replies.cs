@@ -1,5 +1,5 @@
 // Stand-in for the SOLNEREX device firmware's answers to the GET requests that the program sends
-// while reading a device (StateMachine_GetInitInfo): laid out as 005's MsgParser reads them, as
+// while reading a device (StateMachine_GetInitInfo): laid out as MsgParser reads them, as
 // long as WCommon.LenRcvd says, filled from the state the device keeps.
 using System;
 using System.Text;

@@ -13,7 +13,7 @@ namespace XF_CoreCommon.Tests
 			Xamarin.Forms.Forms.Init ();
 		}
 
-		// The frame that 009's DeviceCmdManager checks: header nibble sum, payload sum.
+		// The frame that DeviceCmdManager checks: header nibble sum, payload sum.
 		static void CheckFrame (byte [] pkt, int len, byte [] payload)
 		{
 			int header = WCommon.CommonDef.SIZEOFHEADER;
