@@ -66,11 +66,12 @@ namespace RenmeRel.Tests
 				Assert.Same (row.device, app.renmerel.CurrentDevice);
 				if (stop)
 					dev.Stop ();
-				Console.SetIn (new StringReader ("1\n1\n1\n"));
+				Console.SetIn (new StringReader ("1\n"));
 				Console.SetOut (console);
 				BuildAdminMenu (app, main);
 				ChooseAdminEntry (main, 2);
-				Assert.True (loop.RunUntil (() => Text ().Contains (" Done!") || Text ().Contains (" Error!"), limit), "no end message:\n" + Text ());
+				// The end message is printed before its OK is read: the input is kept until it is.
+				Assert.True (loop.RunUntil (() => (Text ().Contains (" Done!") || Text ().Contains (" Error!")) && Console.In.Peek () == -1, limit), "no end message:\n" + Text ());
 				return (row, Text ());
 			} finally {
 				Console.SetIn (stdin);
