@@ -84,17 +84,26 @@ namespace RenmeRel.DataManager.StateMachine
             {
                 renmerel.logman.OutDebugString("... and jump to " + retstate.state.ToString("X4") + " [" + retstate.opcode.ToString("X4") + "]");
 
-                if (retstate.dev != null)
-                {
-                    retstate.dev.StateMachine_GoTo(retstate.opcode, retstate.state, (int)err);
-                }
-                else
-                {
-                    device.StateMachine_GoTo(retstate.opcode, retstate.state, (int)err);
-                }
+                GoToReturnState(retstate, err);
             }
 
             return ErrorLog.Success;
+        }
+
+        // Sends the calling machine (a redirect of opcode > 0) to its return state with err.
+        protected void GoToReturnState(StateMachineReturnState _state, ErrorLog err)
+        {
+            if (_state != null && _state.opcode > 0)
+            {
+                if (_state.dev != null)
+                {
+                    _state.dev.StateMachine_GoTo(_state.opcode, _state.state, (int)err);
+                }
+                else
+                {
+                    device.StateMachine_GoTo(_state.opcode, _state.state, (int)err);
+                }
+            }
         }
 
         private void StartWatchDog(uint whatchdog_timeout)
@@ -850,21 +859,6 @@ namespace RenmeRel.DataManager.StateMachine
             }
 
             return err;
-        }
-
-        private void GoToReturnState(StateMachineReturnState _state, ErrorLog err)
-        {
-            if (_state != null && _state.opcode > 0)
-            {
-                if (_state.dev != null)
-                {
-                    _state.dev.StateMachine_GoTo(_state.opcode, _state.state, (int)err);
-                }
-                else
-                {
-                    device.StateMachine_GoTo(_state.opcode, _state.state, (int)err);
-                }
-            }
         }
 
 
