@@ -123,11 +123,8 @@ namespace RenmeRel.Tests
 			try {
 				var app = TestHome.Open ();
 				var main = Assert.IsType<XF_FWUpdaterSOLNEREX.MainPage> (app.MainPage);
-				main.FindByName<Button> ("BTN_discovery").SendClicked ();
-				DeviceElemInfo row = null;
-				Assert.True (loop.RunUntil (() => (row = main.ViewModel.DevList.FirstOrDefault (d => d.SN == dev.SN)) != null
-					&& row.Status != DeviceElemInfo.StatusStringEnum.check_upd, TimeSpan.FromSeconds (60)), "device not listed");
-				main.ViewModel.GridDevice_LeftClickedCommand.Execute (new XF_FWUpdaterSOLNEREX.CustomControls.CustomClickedEventArgs { param = row });
+				var row = DeviceJobsTests.Discover (app, loop, dev) [0];
+				DeviceJobsTests.LeftClick (main, row);
 				string model = row.device.devinfo.boardInfo.model_name;
 				Assert.False (string.IsNullOrEmpty (model));
 
