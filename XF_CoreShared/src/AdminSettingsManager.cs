@@ -364,9 +364,9 @@ namespace XF_CoreShared
 
             // With no drives recorded, the USB scan is skipped and only the resource folders are
             // tried.
+            selDriver = 0x00;
             if (USBUnitMask != 0)
             {
-                selDriver = 0x00;
                 // Bit i maps to a drive letter, so bit 4 gives "E:/". The 32-bit loop goes past
                 // 'Z', but only bits the device events set are tested.
                 for(int i=0; i < 32; i++)
