@@ -434,10 +434,9 @@ namespace XF_CoreShared
         /// </summary>
         private void Restore_timer_Tick(object sender, System.EventArgs e)
         {
-            restore_timer.Stop();
-
             if (div_factor == 1)
             {
+                restore_timer.Stop();
                 return;
             }
 

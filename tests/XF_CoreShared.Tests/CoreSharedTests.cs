@@ -61,6 +61,26 @@ namespace XF_CoreShared.Tests
 			Assert.Equal (0, ContainerFileUtility.ExtractData (container, "missing.xml", ref data, true));
 		}
 
+		// Escalated to the maximum factor after a recovery, the keep-alive intervals come back to
+		// the normal ones one restore tick at a time (the one-minute tick is shortened here).
+		[Fact]
+		public void KeepAliveFactorReturnsToOneAfterRestoreTicks ()
+		{
+			var man = new KeepAliveErrorManager (1);
+			var timer = (System.Timers.Timer) typeof (KeepAliveErrorManager).GetField ("restore_timer", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue (man);
+			timer.Interval = 200;
+			man.NewAttempt ();
+			man.NewAttempt ();
+			man.ResetAttempt ();
+			Assert.Equal (KeepAliveErrorManagerRet.ChangeInterval, man.NewAttempt ());
+			Assert.Equal (8u, man.DIV_FACTOR);
+
+			var until = DateTime.Now.AddSeconds (5);
+			while (man.DIV_FACTOR != 1 && DateTime.Now < until)
+				System.Threading.Thread.Sleep (10);
+			Assert.Equal (1u, man.DIV_FACTOR);
+		}
+
 		[Fact]
 		public void CodecFlagsHoldingAChannelNumberAreWrittenBackAsOn ()
 		{
