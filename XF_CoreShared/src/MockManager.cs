@@ -139,9 +139,7 @@ namespace XF_CoreShared
                         di.boardInfo.BTModel = (Byte)XMLUtility.GetXMLInt(node, "val", 0);
                         //Manufacturer ID
                         node = child_node.SelectSingleNode("ManufactuerID");
-                        // The cast to Byte keeps only the low 8 bits, so the default 56832 is
-                        // stored as 0.
-                        di.boardInfo.manufacturer_id = (Byte)XMLUtility.GetXMLInt(node, "val", 56832);
+                        di.boardInfo.manufacturer_id = XMLUtility.GetXMLInt(node, "val", 56832);
                         //Model Name
                         node = child_node.SelectSingleNode("ModelName");
                         if (node != null)

@@ -81,6 +81,27 @@ namespace XF_CoreShared.Tests
 			Assert.Equal (1u, man.DIV_FACTOR);
 		}
 
+		// A mock device (Admin/MockDSP.info beside the program) keeps its whole manufacturer ID,
+		// and one without it gets the default.
+		[Fact]
+		public void MockDevicesKeepTheirManufacturerID ()
+		{
+			string admin = Path.Combine (Path.GetDirectoryName (System.Reflection.Assembly.GetEntryAssembly ().Location), "Admin");
+			Directory.CreateDirectory (admin);
+			string file = Path.Combine (admin, "MockDSP.info");
+			File.WriteAllText (file, "<MockDSP><DSP/><DSP><ManufactuerID val=\"1234\"/></DSP></MockDSP>");
+			try {
+				var mock = new MockManager ();
+				var info = new DeviceInfo ();
+				Assert.True (mock.CopyInfo (info, 0));
+				Assert.Equal (56832, info.boardInfo.manufacturer_id);
+				Assert.True (mock.CopyInfo (info, 1));
+				Assert.Equal (1234, info.boardInfo.manufacturer_id);
+			} finally {
+				File.Delete (file);
+			}
+		}
+
 		[Fact]
 		public void CodecFlagsHoldingAChannelNumberAreWrittenBackAsOn ()
 		{
