@@ -38,6 +38,7 @@ namespace RenmeRel.DataManager.StateMachine
             // A negative channel skips muting, volume and shelving and goes straight to
             // generating; this path is the one that unmutes at the end.
             Init(18000);
+            retstate = _state;
             ref_ch = iCh;
             bTestLED = _bTestLED;
             ref_hWnd = hWnd;

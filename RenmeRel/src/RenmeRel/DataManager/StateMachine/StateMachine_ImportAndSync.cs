@@ -25,6 +25,7 @@ namespace RenmeRel.DataManager.StateMachine
             // The base timer is armed before Process so the first step already runs under the
             // timeout.
             Init(18000);
+            retstate = _state;
             ref_hWnd = hWnd;
             // The wait bar started here is stopped only in End, so every exit path must go through
             // End.

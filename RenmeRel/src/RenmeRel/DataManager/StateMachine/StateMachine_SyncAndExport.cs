@@ -34,6 +34,7 @@ namespace RenmeRel.DataManager.StateMachine
 
             // 6000 is handed to the base Init.
             Init(6000);
+            retstate = _state;
 
             device.waitbar.StartWaitBar();
 
