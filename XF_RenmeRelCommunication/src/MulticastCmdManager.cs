@@ -225,7 +225,7 @@ namespace XF_RenmeRelCommunication
                     {
                         MulticastMsgMan msg_ = null;
 
-                        if (bc.queue_multicastcmd_from_bc_reader.Pop(out msg_))
+                        while (!bFinished && bc.queue_multicastcmd_from_bc_reader.Pop(out msg_))
                         {
                             // The copy is capped at the shorter of the two lengths so neither
                             // buffer is overrun.
@@ -242,7 +242,7 @@ namespace XF_RenmeRelCommunication
                     {
                         MulticastMsgMan msg_old = null;
 
-                        if (bc_old.queue_multicastcmd_from_bc_reader.Pop(out msg_old))
+                        while (!bFinished && bc_old.queue_multicastcmd_from_bc_reader.Pop(out msg_old))
                         {
                             Array.Copy(msg_old.msg.data, evt.blockmsg.rcvmsg.msg.data, Math.Min(msg_old.msg.len, evt.blockmsg.rcvmsg.msg.len));
                             XF_CoreShared.MulticastMsgMan.ClearMulticastMsg(ref msg_old);
