@@ -134,7 +134,8 @@ namespace XF_RenmeRelCommunication
         }
 
         /// <summary>
-        /// The finalizer stops the threads, then shuts down and closes both sockets.
+        /// The finalizer stops the threads, then closes both sockets, shutting down a connected one
+        /// first.
         /// </summary>
         ~BroadCaster()
         {
@@ -142,7 +143,7 @@ namespace XF_RenmeRelCommunication
 
             if (broadcaster_sender_socket != null)
             {
-                broadcaster_sender_socket.Shutdown(SocketShutdown.Send);
+                if (broadcaster_sender_socket.Connected) broadcaster_sender_socket.Shutdown(SocketShutdown.Send);
                 broadcaster_sender_socket.Close();
 
                 broadcaster_sender_socket = null;
@@ -150,7 +151,7 @@ namespace XF_RenmeRelCommunication
 
             if (broadcaster_receiver_socket != null)
             {
-                broadcaster_receiver_socket.Shutdown(SocketShutdown.Send);
+                if (broadcaster_receiver_socket.Connected) broadcaster_receiver_socket.Shutdown(SocketShutdown.Send);
                 broadcaster_receiver_socket.Close();
 
                 broadcaster_receiver_socket = null;

@@ -91,14 +91,14 @@ namespace XF_RenmeRelCommunication
 
             if (broadcaster_sender_socket != null)
             {
-                broadcaster_sender_socket.Shutdown(SocketShutdown.Send);
+                if (broadcaster_sender_socket.Connected) broadcaster_sender_socket.Shutdown(SocketShutdown.Send);
                 broadcaster_sender_socket.Close();
                 broadcaster_sender_socket = null;
             }
 
             if (broadcaster_receiver_socket != null)
             {
-                broadcaster_receiver_socket.Shutdown(SocketShutdown.Send);
+                if (broadcaster_receiver_socket.Connected) broadcaster_receiver_socket.Shutdown(SocketShutdown.Send);
                 broadcaster_receiver_socket.Close();
                 broadcaster_receiver_socket = null;
             }
