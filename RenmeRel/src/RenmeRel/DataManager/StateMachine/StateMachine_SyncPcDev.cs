@@ -2606,9 +2606,9 @@ namespace RenmeRel.DataManager.StateMachine {
 				device.waitbar.StopWaitBar();
 			}
 			device.devinfo.rcxn_flag.bLastReconnectionFailed = (err != ErrorLog.Success);
-			// A config-only sync does not mark the device as synced. The degender state set at
-			// InitSync is only cleared by a full sync.
-			if (init_data.mode != SyncDevPCMode.OnlySyncConfig) {
+			// A failed or config-only sync does not mark the device as synced. The degender state
+			// set at InitSync is only cleared by a full sync that succeeds.
+			if (err == ErrorLog.Success && init_data.mode != SyncDevPCMode.OnlySyncConfig) {
 				device.devinfo.IsSync = true;
 				device.devinfo.bWaitFirstSync = false;
 				//remove transient state
