@@ -362,9 +362,9 @@ namespace XF_CoreShared
             string driveName=string.Empty;
             isLoaded = false;
 
+            selDriver = 0x00;
             // With no drives recorded, the USB scan is skipped and only the resource folders are
             // tried.
-            selDriver = 0x00;
             if (USBUnitMask != 0)
             {
                 // Bit i maps to a drive letter, so bit 4 gives "E:/". The 32-bit loop goes past
